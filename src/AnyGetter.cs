@@ -1,0 +1,9 @@
+/// <summary>
+/// Has no members.
+/// </summary>
+internal class AnyGetter
+{
+    public AnyGetter()
+    {
+    }
+};

@@ -1,0 +1,170 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Runtime.ConstrainedExecution;
+using System.Security;
+using Microsoft.VisualC;
+using ATL;
+using MDB;
+using std;
+
+#pragma warning disable 109
+internal partial class Module1
+{
+	/// <summary>
+	/// Registers func at the end of an encoded exit list, growing the block when full. Returns 0 on
+	/// success and -1 when func is null, the lock is not taken, or growth fails.
+	/// </summary>
+	[SecurityCritical]
+	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+	{
+		delegate*<void>* ptr = null;
+		delegate*<void>* ptr2 = null;
+		delegate*<void> @new = null;
+		if (func == null)
+		{
+			return -1;
+		}
+		if (cfc())
+		{
+			try
+			{
+				try
+				{
+					// Both ends are stored encoded, so they are decoded before any arithmetic and
+					// encoded again before being written back.
+					ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+					ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					int num = (int)((nint)ptr2 - (nint)ptr);
+					// Byte distance over 4 gives the used slot count. When size minus one is below
+					// it the list is full, and a size of 0 wraps to the maximum so it never counts
+					// as full.
+					if (unchecked(*__pexit_list_size - 1u) < ((uint)num >> 2))
+					{
+						try
+						{
+							// Growth doubles the size, capped at 2048 extra bytes. For example, 32
+							// slots means 128 bytes plus 128 gives 256 bytes.
+							uint num2 = *__pexit_list_size * 4;
+							uint num3;
+							if (num2 < 2048)
+							{
+								num3 = num2;
+							}
+							else
+							{
+								num3 = 2048u;
+							}
+							// The slot count below grows by the same amount, at most 512 slots,
+							// which is 2048 bytes over 4.
+							IntPtr intPtr = new IntPtr((int)(num2 + num3));
+							IntPtr intPtr2 = new IntPtr((void*)ptr);
+							IntPtr intPtr3 = Marshal.ReAllocHGlobal(intPtr2, intPtr);
+							IntPtr intPtr4 = intPtr3;
+							ptr = (delegate*<void>*)intPtr4.ToPointer();
+							// The end pointer is rebuilt from the saved byte offset because the
+							// reallocation may move the block.
+							ptr2 = (delegate*<void>*)((nint)ptr + num);
+							uint num4 = *__pexit_list_size;
+							uint num5;
+							if (512 < num4)
+							{
+								num5 = 512u;
+							}
+							else
+							{
+								num5 = num4;
+							}
+							*__pexit_list_size = num4 + num5;
+						}
+						catch (OutOfMemoryException)
+						{
+							// If the larger growth fails, the fallback adds only 8 bytes to the
+							// buffer while the size still grows by 4 slots.
+							IntPtr intPtr5 = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+							IntPtr intPtr6 = new IntPtr((void*)ptr);
+							IntPtr intPtr7 = Marshal.ReAllocHGlobal(intPtr6, intPtr5);
+							IntPtr intPtr8 = intPtr7;
+							ptr = (delegate*<void>*)intPtr8.ToPointer();
+							ptr2 = (delegate*<void>*)((nint)ptr + num);
+							*__pexit_list_size = *__pexit_list_size + 4;
+						}
+					}
+					*ptr2 = func;
+					// Each slot is 4 bytes wide, which matches the 4-byte pointer layout used
+					// throughout.
+					ptr2 = (delegate*<void>*)((nint)ptr2 + 4);
+					@new = func;
+					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(ptr);
+					*__ponexitend_e = (delegate*<void>*)EncodePointer(ptr2);
+				}
+				catch (OutOfMemoryException)
+				{
+				}
+			}
+			finally
+			{
+				// The lock is released even if growth throws. An OutOfMemoryException leaves @new
+				// null, so the call returns -1.
+				cfd();
+			}
+			if (@new != null)
+			{
+				return 0;
+			}
+		}
+		return -1;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal unsafe static int _initatexit_m()
+	{
+		// Sets up the module exit list with 128 bytes, which is 32 four-byte slots. The list
+		// starts empty because the begin and end pointers are equal.
+		bool flag = true;
+		int result = 0;
+		if (cfe() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			aqf = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			aqg = aqf;
+			aqe = 32u;
+			result = 1;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal unsafe static int _initatexit_app_domain()
+	{
+		// Same setup for the app-domain list. Unlike _initatexit_m, this one returns 1 even when
+		// cfe() is false.
+		bool flag = true;
+		if (cfe() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_app_domain = __onexitbegin_app_domain;
+			__exit_list_size_app_domain = 32u;
+		}
+		return 1;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle GetCurrentModuleHandle()
+	{
+		return typeof(g.ThisModule).Module.ModuleHandle;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
+	{
+		// The token is reinterpreted as a metadata method token of this module, so it must belong
+		// to the same module as g.ThisModule.
+		global::System.IntPtr functionPointer = GetCurrentModuleHandle().ResolveMethodHandle((int)(void*)methodToken).GetFunctionPointer();
+		return (delegate*<void*>)functionPointer.ToPointer();
+	}
+}

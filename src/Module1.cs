@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Security.Cryptography.X509Certificates;
+
+internal static partial class Module1
+{
+	/// <summary>
+	/// These static fields last for the whole process and start at zero, false or default.
+	/// </summary>
+	internal static int InitCounter;
+	internal static g.Progress.State CurrentProgress;
+	internal static bool IsCancelled;
+	internal static g.Progress.State PreviousProgress;
+	internal static int ProgressStepCount;
+	internal static g.Progress.State PendingProgress;
+	internal static g.Progress.State SavedProgress;
+}

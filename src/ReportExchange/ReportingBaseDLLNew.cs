@@ -1,0 +1,10 @@
+using ATL;
+using Microsoft.VisualC;
+using std;
+
+namespace ReportExchange
+{
+    public class ReportingBaseDLLNew
+    {
+    }
+}
