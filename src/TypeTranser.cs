@@ -11,6 +11,15 @@ class TypeTranser
     {
     }
 
+    /// <summary>
+    /// The address held by a boxed IntPtr. Only the address is taken; ownership stays with the
+    /// caller.
+    /// </summary>
+    static unsafe public void* ToPtr(ValueType p)
+    {
+        return ((IntPtr)(p)).ToPointer();
+    }
+
     static unsafe public string ToString(NativeString* str)
     {
         // Builds a managed copy, so later changes to the native string are not reflected.

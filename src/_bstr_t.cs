@@ -31,8 +31,19 @@ internal struct _bstr_t
         uint data = (uint)(*(int*)this_ptr);
         if (data != 0u)
         {
-            Module1.bkn(data);
+            Module1.ReleaseBstrData((_bstr_t.Data_t*)data);
             *(int*)this_ptr = 0;
         }
+    }
+
+    /// <summary>
+    /// The shared block: wide text at +0, cached narrow copy at +4, reference count at +8.
+    /// </summary>
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
+    [MiscellaneousBits(64)]
+    [DebugInfoInPDB]
+    internal struct Data_t
+    {
     }
 };

@@ -1,0 +1,545 @@
+// Stands in for the MSVC STL template code that the native half compiled in: vector growth,
+// uninitialized range copies, element construct/destroy, vector copy/assign/insert, tree and
+// stream-buffer accessors. Every vector is 16 bytes (first +0, last +4, end of capacity +8,
+// allocator +12) and every pointer is a 32-bit word; all blocks come from @new and go to delete.
+using System;
+
+internal unsafe partial class Module1
+{
+    // The element types the template instantiations hold: 4- and 8-byte plain words, or
+    // classes copied and destroyed through their own helpers.
+    private enum El : byte { W4, D8, Str, Any, Entry, Ec, Col, Cloud, Item, Block, Floor, Lou, Cond, NodeSet, Res }
+
+    private static int Sz(El k) => k switch
+    {
+        El.W4 or El.Str or El.Any => 4,
+        El.D8 or El.Entry or El.Ec or El.Col => 8,
+        El.Cloud => 12,
+        El.Item or El.Block => 16,
+        El.Floor or El.Lou => 24,
+        El.Cond => 32,
+        El.NodeSet => 36,
+        _ => 208,
+    };
+
+    private static byte* P(int word) => (byte*)(uint)word;
+    private static int A(void* p) => (int)(nint)p;
+    private static byte* It<T>(T iterator) where T : unmanaged => P(*(int*)&iterator);
+
+    /// <summary>Copy-constructs one element of kind k at d from s.</summary>
+    private static void Ct(El k, byte* d, byte* s)
+    {
+        switch (k)
+        {
+            case El.W4: *(int*)d = *(int*)s; break;
+            case El.D8: *(double*)d = *(double*)s; break;
+            case El.Str: ConstructAgAt(null, (ATL.NativeString*)d, (ATL.NativeString*)s); break;
+            case El.Any: boost.any.Copy((boost.any*)d, (boost.any*)s); break;
+            case El.Entry: bph(null, (std.EntryNode*)d, (std.EntryNode*)s); break;
+            case El.Ec: bpc(null, A(d), A(s)); break;
+            case El.Col: cfj((ATL.NativeString*)d, (ATL.NativeString*)s); *(int*)(d + 4) = *(int*)(s + 4); break;
+            case El.Cloud: ConstructCloudNode((CEachCloudNode*)d, (CEachCloudNode*)s); break;
+            case El.Item: bpi(null, (std.ItemNode*)d, (std.ItemNode*)s); break;
+            case El.Block: VecCopy(d, s, El.D8); break;
+            case El.Floor: bgn((CSplitFloorInfo*)d, (CSplitFloorInfo*)s); break;
+            case El.Lou: aqr((CLouCeng*)d, (CLouCeng*)s); break;
+            case El.Cond: ConstructCondition((ReportNodeSet.NodeSetConditon*)d, (ReportNodeSet.NodeSetConditon*)s); break;
+            case El.NodeSet: bqq((ReportNodeSet*)d, (ReportNodeSet*)s); break;
+            default: ConstructResultAt(null, (CGJResultEx*)d, (CGJResultEx*)s); break;
+        }
+    }
+
+    /// <summary>Destroys one element of kind k; plain words need nothing.</summary>
+    private static void Dt(El k, byte* d)
+    {
+        switch (k)
+        {
+            case El.Str: cfk((ATL.NativeString*)d); break;
+            case El.Any: boost.any.Destroy((boost.any*)d); break;
+            case El.Entry: brs(null, (std.EntryNode*)d); break;
+            case El.Ec: bqo(A(d), A(d + 8), null, default); break;
+            case El.Col: DestroyColumnName(null, (ColumnName*)d); break;
+            case El.Cloud: DestroyEachCloudAt(null, (CEachCloudNode*)d); break;
+            case El.Item: bit((std.ItemNode*)d); break;
+            case El.Block: ClearHkVector((std.ColumnBlock*)d); break;
+            case El.Floor: DestroyFloorInfoAt(null, (CSplitFloorInfo*)d); break;
+            case El.Lou: DestroyLouCeng((CLouCeng*)d); break;
+            case El.Cond: blc((ReportNodeSet.NodeSetConditon*)d); break;
+            case El.NodeSet: bqp((ReportNodeSet*)d, (ReportNodeSet*)(d + 36), null, default); break;
+            case El.Res: DestroyResultAt(null, (CGJResultEx*)d); break;
+        }
+    }
+
+    private static void DtRange(byte* f, byte* l, El k)
+    {
+        if (k > El.D8)
+            for (int sz = Sz(k); f != l; f += sz) Dt(k, f);
+    }
+
+    /// <summary>
+    /// The shared uninitialized copy: constructs copies of [f, l) at d and returns the end of the
+    /// copies. Plain words go through memmove. If one copy throws, those already made are
+    /// destroyed before the exception goes on.
+    /// </summary>
+    private static byte* Ucopy(byte* f, byte* l, byte* d, El k)
+    {
+        if (k <= El.D8)
+        {
+            uint n = (uint)(l - f);
+            if (n != 0) memmove(d, f, n);
+            return d + n;
+        }
+        byte* d0 = d;
+        int sz = Sz(k);
+        try
+        {
+            for (; f != l; f += sz, d += sz) Ct(k, d, f);
+        }
+        catch
+        {
+            DtRange(d0, d, k);
+            throw;
+        }
+        return d;
+    }
+
+    /// <summary>
+    /// The shared growth routine. Makes room for extra more elements and constructs the cnt
+    /// elements at src into the vector at index at (cnt 0: growth only, which does nothing while
+    /// the capacity suffices). A new block gets the existing capacity rule: 1.5 times the capacity,
+    /// at least the needed count (see GetGrowCapacity / bon). The old elements are copied into it
+    /// around the new ones, then destroyed and their block freed; src may point into the vector.
+    /// </summary>
+    private static void Rebuild(void* v, uint extra, uint at, byte* src, uint cnt, El k)
+    {
+        int* w = (int*)v;
+        uint sz = (uint)Sz(k), size = (uint)(w[1] - w[0]) / sz, cap = (uint)(w[2] - w[0]) / sz, max = uint.MaxValue / sz;
+        if (max - size < extra) throw new InvalidOperationException("vector<T> too long");
+        uint need = size + extra, nc = cap;
+        if (need > cap)
+        {
+            nc = max - cap / 2 < cap ? 0 : cap + cap / 2;
+            if (nc < need) nc = need;
+        }
+        else if (cnt == 0) return;
+        byte* f = P(w[0]), l = P(w[1]), mid = f + at * sz, b = (byte*)@new(nc * sz), e = b;
+        try
+        {
+            e = Ucopy(f, mid, b, k);
+            e = Ucopy(src, src + cnt * sz, e, k);
+            e = Ucopy(mid, l, e, k);
+        }
+        catch
+        {
+            DtRange(b, e, k);
+            delete(b);
+            throw;
+        }
+        if (f != null)
+        {
+            DtRange(f, l, k);
+            delete(f);
+        }
+        w[0] = A(b);
+        w[1] = A(e);
+        w[2] = A(b + nc * sz);
+    }
+
+    /// <summary>vector::insert of the cnt elements at src before where; returns the first inserted.</summary>
+    private static int Insert(void* v, byte* where, byte* src, uint cnt, El k)
+    {
+        uint at = (uint)(where - P(*(int*)v)) / (uint)Sz(k);
+        if (cnt != 0) Rebuild(v, cnt, at, src, cnt, k);
+        return *(int*)v + (int)at * Sz(k);
+    }
+
+    /// <summary>Vector copy constructor: d gets its own block holding copies of s's elements.</summary>
+    private static void VecCopy(void* d, void* s, El k)
+    {
+        int* dw = (int*)d, sw = (int*)s;
+        uint bytes = (uint)(sw[1] - sw[0]);
+        dw[0] = dw[1] = dw[2] = 0;
+        if (bytes == 0) return;
+        byte* b = (byte*)@new(bytes);
+        try
+        {
+            Ucopy(P(sw[0]), P(sw[1]), b, k);
+        }
+        catch
+        {
+            delete(b);
+            throw;
+        }
+        dw[0] = A(b);
+        dw[1] = dw[2] = A(b + bytes);
+    }
+
+    /// <summary>Vector destructor: destroys the elements, frees the block, zeroes the words.</summary>
+    private static void VecFree(void* v, El k)
+    {
+        int* w = (int*)v;
+        if (w[0] != 0)
+        {
+            DtRange(P(w[0]), P(w[1]), k);
+            delete(P(w[0]));
+        }
+        w[0] = w[1] = w[2] = 0;
+    }
+
+    /// <summary>Vector assignment: the copy is made first, so a throw leaves d as it was.</summary>
+    private static void VecAssign(void* d, void* s, El k)
+    {
+        if (d == s) return;
+        int* t = stackalloc int[3];
+        VecCopy(t, s, k);
+        VecFree(d, k);
+        ((int*)d)[0] = t[0];
+        ((int*)d)[1] = t[1];
+        ((int*)d)[2] = t[2];
+    }
+
+    // Debug-iterator bookkeeping: the release STL keeps no iterator proxies, so there is nothing
+    // to orphan (cgp) or to swap between two containers (chg).
+    internal static void cgp(std._Container_base0* container) { }
+    internal static void chg(std._Container_base0* left, std._Container_base0* right) { }
+
+    // ItemNode = vector<boost::any>: copy-construct and destroy
+    internal static void bqv(std.ItemNode* dest, std.ItemNode* src) => VecCopy(dest, src, El.Any);
+    internal static void bit(std.ItemNode* node) => VecFree(node, El.Any);
+
+    /// <summary>
+    /// NativeColumnItem (vector of 8-byte ColumnName) copy. As with NativeString.CopyAssign,
+    /// this_ptr is raw storage: its old words are overwritten, not released.
+    /// </summary>
+    internal static void bui(std.NativeColumnItem* dest, std.NativeColumnItem* src) => VecCopy(dest, src, El.Col);
+
+    // vector growth, all called as (vector, 1u) when the vector is full
+    internal static void avi(std.DataValueVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void bnp(std.ItemVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.Item);
+    internal static void bba(std.ElementPair* v, uint n) => Rebuild(v, n, 0, null, 0, El.Str);
+    internal static void bbd(std.SplitFloorVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.Floor);
+    internal static void bbf(std.JudgBaseVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void bbk(std.CloudNodeVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void bby(std.JudgMngVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void bbz(std.UintVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void bna(std.ConditionHolder* v, uint n) => Rebuild(v, n, 0, null, 0, El.Ec);
+    internal static void bng(std.NodeSetVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.NodeSet);
+    internal static void bnk(std.IntVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void bnm(std.EntryVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.Entry);
+    internal static void bvs(std.LouCengAccessor* v, uint n) => Rebuild(v, n, 0, null, 0, El.Lou);
+    internal static void bwa(std.NodePtrVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void bzr(std.TeamTypeVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+
+    // vector destructors
+    internal static void bbb(std.ElementPair* v) => DestroyPtrVector(v);
+    internal static void bbe(std.SplitFloorVector* v) => DestroyFloorInfoVector(v);
+    internal static void bcb(std.FtVector* v) => DestroyEachCloudNodeVector(v);
+
+    // vector assignment
+    internal static void bqr(std.ElementPair* dest, std.ElementPair* src) => VecAssign(dest, src, El.Str);
+    internal static void bqu(std.ConditionVector* dest, std.ConditionVector* src) => VecAssign(dest, src, El.Cond);
+    internal static void bsf(std.ConditionHolder* dest, std.ConditionHolder* src) => VecAssign(dest, src, El.Ec);
+
+    // vector insert
+    internal static void bgg(std.SplitFloorVector* v, std.SplitFloorIterator* result, std.PointerIterator where, CSplitFloorInfo* val) =>
+        *(int*)result = Insert(v, It(where), (byte*)val, 1, El.Floor);
+    internal static void bzf(std.TeamTypeVector* v, std.TeamTypeInsertIterator* result, std.TeamTypeIterator where, TeamType* value) =>
+        *(int*)result = Insert(v, It(where), (byte*)value, 1, El.W4);
+    internal static void bqk(std.ItemVector* v, std.ItemPosition where, std.ItemIterator f, std.ItemIterator l, std.forward_iterator_tag tag) =>
+        Insert(v, It(where), It(f), (uint)(It(l) - It(f)) / 16, El.Item);
+    // Appends the 208-byte results of [f, l) at the end.
+    internal static void bzg(std.RecordVector* v, std.ForwardCursor f, std.ForwardCursor l, std.input_iterator_tag tag) =>
+        Insert(v, P(*(int*)((byte*)v + 4)), It(f), (uint)(It(l) - It(f)) / 208, El.Res);
+
+    // uninitialized range copies
+    internal static ATL.NativeString* bgz(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Str);
+    internal static CSplitFloorInfo* bha(CSplitFloorInfo* f, CSplitFloorInfo* l, CSplitFloorInfo* d, std.NativeRefG* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Floor);
+    internal static CEachCloudNode* bhc(CEachCloudNode* f, CEachCloudNode* l, CEachCloudNode* d, std.NativeRefL* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CEachCloudNode*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Cloud);
+    internal static ATL.NativeString* bhn(std.StringIterator f, std.StringIterator l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)Ucopy(It(f), It(l), (byte*)d, El.Str);
+    internal static CSplitFloorInfo* bho(std.SplitFloorIterator f, std.SplitFloorIterator l, CSplitFloorInfo* d, std.NativeRefG* al, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)Ucopy(It(f), It(l), (byte*)d, El.Floor);
+    internal static std.EcItem* brl(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Ec);
+    internal static ReportNodeSet.NodeSetConditon* brn(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Cond);
+    internal static boost.any* bro(boost.any* f, boost.any* l, boost.any* d, std.NativeRefR* al, int u, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Any);
+    internal static ReportNodeSet* brp(ReportNodeSet* f, ReportNodeSet* l, ReportNodeSet* d, std.NativeRefU* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.NodeSet);
+    internal static std.EntryNode* brr(std.EntryNode* f, std.EntryNode* l, std.EntryNode* d, std.NativeRefV* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EntryNode*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Entry);
+    internal static std.ItemNode* brt(std.ItemNode* f, std.ItemNode* l, std.ItemNode* d, std.NativeRefQ* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Item);
+    internal static std.ItemNode* bsk(std.ItemIterator f, std.ItemIterator l, std.ItemNode* d, std.NativeRefQ* al, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)Ucopy(It(f), It(l), (byte*)d, El.Item);
+    internal static ATL.NativeString* bsm(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Str);
+    internal static std.EcItem* bsn(std.EcIterator f, std.EcIterator l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)Ucopy(It(f), It(l), (byte*)d, El.Ec);
+    internal static ReportNodeSet.NodeSetConditon* bso(std.ConditionIterator f, std.ConditionIterator l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)Ucopy(It(f), It(l), (byte*)d, El.Cond);
+    internal static ReportNodeSet.NodeSetConditon* bsp(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Cond);
+    internal static boost.any* bsq(std.AnyIterator f, std.AnyIterator l, boost.any* d, std.NativeRefR* al, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)Ucopy(It(f), It(l), (byte*)d, El.Any);
+    internal static std.EcItem* bsu(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Ec);
+    internal static ColumnName* bzy(std.ColumnNameIterator f, std.ColumnNameIterator l, ColumnName* d, std.NativeRefF* al, std._Nonscalar_ptr_iterator_tag t) => (ColumnName*)Ucopy(It(f), It(l), (byte*)d, El.Col);
+    internal static TeamType* bzz(std.TeamTypeIterator f, std.TeamTypeIterator l, TeamType* d, std.TeamTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (TeamType*)Ucopy(It(f), It(l), (byte*)d, El.W4);
+    internal static DataType* caa(std.DataTypeIterator f, std.DataTypeIterator l, DataType* d, std.DataTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (DataType*)Ucopy(It(f), It(l), (byte*)d, El.W4);
+    internal static std.ColumnBlock* cab(std.ColumnBlockIterator f, std.ColumnBlockIterator l, std.ColumnBlock* d, std.ColumnBlockAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (std.ColumnBlock*)Ucopy(It(f), It(l), (byte*)d, El.Block);
+    internal static double* cac(std.DoubleCursor f, std.DoubleCursor l, double* d, std.NativeRefP* al, std._Nonscalar_ptr_iterator_tag t) => (double*)Ucopy(It(f), It(l), (byte*)d, El.D8);
+    internal static CLouCeng* cad(CLouCeng* f, CLouCeng* l, CLouCeng* d, std.NativeRefC* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CLouCeng*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Lou);
+
+    // EcItem = pair of two strings. bpc constructs one at dest (skipped when 0) from src; bqo
+    // destroys [f, l). Both are called with raw words and with EcItem pointers.
+    internal static void bpc(std.NativeRefS* al, int dest, int src)
+    {
+        if (dest == 0) return;
+        cfj((ATL.NativeString*)P(dest), (ATL.NativeString*)P(src));
+        cfj((ATL.NativeString*)P(dest + 4), (ATL.NativeString*)P(src + 4));
+    }
+
+    internal static void bpc(std.NativeRefS* al, int dest, std.EcItem* src) => bpc(al, dest, A(src));
+
+    internal static void bqo(int f, int l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t)
+    {
+        for (; f != l; f += 8)
+        {
+            cfk((ATL.NativeString*)P(f + 4));
+            cfk((ATL.NativeString*)P(f));
+        }
+    }
+
+    internal static void bqo(std.EcItem* f, std.EcItem* l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => bqo(A(f), A(l), al, t);
+
+    /// <summary>pair&lt;CString, vector&lt;CString&gt;&gt; built from its two parts.</summary>
+    internal static void bhm(std.hb* dest, ATL.NativeString* key, std.ElementPair* list)
+    {
+        cfj((ATL.NativeString*)dest, key);
+        VecCopy((byte*)dest + 4, list, El.Str);
+    }
+
+    /// <summary>iter_swap of two CSplitFloorInfo: the 24 bytes trade places, no count changes.</summary>
+    internal static void bhp(CSplitFloorInfo* a, CSplitFloorInfo* b)
+    {
+        for (int i = 0; i < 6; i++)
+        {
+            int t = ((int*)a)[i];
+            ((int*)a)[i] = ((int*)b)[i];
+            ((int*)b)[i] = t;
+        }
+    }
+
+    // Red-black trees: the tree keeps its head node at +4 (map<CString,...>) or +20 (the result
+    // multiset, after its 16-byte lessGjResultEx), the size in the next word. A node has left +0,
+    // parent +4, right +8, then the value, a color byte (0 red, 1 black) and an is-nil byte.
+    private static ref int Ln(int node, int offset) => ref *(int*)(P(node) + offset);
+    private static ref byte Fl(int node, int offset) => ref *(P(node) + offset);
+
+    /// <summary>
+    /// Frees the nodes under n, right side by recursion, left side by loop. The value: kind 0 plain,
+    /// 1 pair&lt;CString, vector&lt;CString&gt;&gt; at +12, 2 statistics value at +12, 3 CGJResultEx at +16.
+    /// </summary>
+    private static void EraseNodes(int n, int nil, int kind)
+    {
+        while (Fl(n, nil) == 0)
+        {
+            EraseNodes(Ln(n, 8), nil, kind);
+            int left = Ln(n, 0);
+            if (kind == 1) DestroyPtrVector((std.ElementPair*)(P(n) + 16));
+            if (kind == 2) bit((std.ItemNode*)(P(n) + 16));
+            if (kind == 1 || kind == 2) cfk((ATL.NativeString*)(P(n) + 12));
+            if (kind == 3) bzo((CGJResultEx*)(P(n) + 16));
+            delete(P(n));
+            n = left;
+        }
+    }
+
+    /// <summary>Tree destructor: all nodes, then the head; the head word and the size are zeroed.</summary>
+    private static void FreeTree(void* tree, int nil, int kind)
+    {
+        int head = *(int*)((byte*)tree + 4);
+        if (head == 0) return;
+        EraseNodes(Ln(head, 4), nil, kind);
+        delete(P(head));
+        *(int*)((byte*)tree + 4) = 0;
+        *(int*)((byte*)tree + 8) = 0;
+    }
+
+    internal static void azq(std.fj* tree) => FreeTree(tree, 33, 1);     // map<CString, vector<CString>>
+    internal static void bae(std.fo* tree) => FreeTree(tree, 33, 0);     // map<int, double>
+    internal static void bmr(std.HeadLinkHolder* tree) => FreeTree(tree, 37, 2); // statistics map
+
+    // The result multiset: CGJResultEx at +16, color +224, is-nil +225, head at tree +20.
+    private const int ResColor = 224, ResNil = 225;
+
+    /// <summary>Makes a red node holding a copy of value, its links at the head.</summary>
+    internal static std.NodeList._Node* byy(std.NodeTreeBase* tree, CGJResultEx* value)
+    {
+        int head = *(int*)((byte*)tree + 20), n = A(@new(232u));
+        Ln(n, 0) = Ln(n, 4) = Ln(n, 8) = head;
+        Fl(n, ResColor) = 0;
+        Fl(n, ResNil) = 0;
+        try
+        {
+            bzn((CGJResultEx*)(P(n) + 16), value);
+        }
+        catch
+        {
+            delete(P(n));
+            throw;
+        }
+        return (std.NodeList._Node*)P(n);
+    }
+
+    /// <summary>Rotates node w: side 8 lifts its right child (left rotation), side 0 its left.</summary>
+    private static void Rotate(int head, int w, int side)
+    {
+        int other = 8 - side, p = Ln(w, side);
+        Ln(w, side) = Ln(p, other);
+        if (Fl(Ln(p, other), ResNil) == 0) Ln(Ln(p, other), 4) = w;
+        Ln(p, 4) = Ln(w, 4);
+        if (w == Ln(head, 4)) Ln(head, 4) = p;
+        else if (w == Ln(Ln(w, 4), other)) Ln(Ln(w, 4), other) = p;
+        else Ln(Ln(w, 4), side) = p;
+        Ln(p, other) = w;
+        Ln(w, 4) = p;
+    }
+
+    /// <summary>
+    /// multiset insert of a node made by byy: goes down by lessGjResultEx (leftish puts it before
+    /// its equals, otherwise after), links it, rebalances, and returns its iterator in result.
+    /// </summary>
+    internal static std.NodeIterator* bza(std.NodeTree* tree, std.NodeIterator* result, std.NodeList._Node* node, bool leftish)
+    {
+        lessGjResultEx* less = (lessGjResultEx*)tree;
+        int head = *(int*)((byte*)tree + 20), nn = A(node), where = head, x = Ln(head, 4);
+        CGJResultEx* val = (CGJResultEx*)(P(nn) + 16);
+        bool left = true;
+        while (Fl(x, ResNil) == 0)
+        {
+            where = x;
+            CGJResultEx* key = (CGJResultEx*)(P(x) + 16);
+            left = leftish ? !LessGjResultEx(less, key, val) : LessGjResultEx(less, val, key);
+            x = Ln(x, left ? 0 : 8);
+        }
+        ++*(int*)((byte*)tree + 24);
+        Ln(nn, 4) = where;
+        if (where == head) Ln(head, 4) = Ln(head, 0) = Ln(head, 8) = nn;
+        else if (left)
+        {
+            Ln(where, 0) = nn;
+            if (where == Ln(head, 0)) Ln(head, 0) = nn;
+        }
+        else
+        {
+            Ln(where, 8) = nn;
+            if (where == Ln(head, 8)) Ln(head, 8) = nn;
+        }
+        for (int p = nn; Fl(Ln(p, 4), ResColor) == 0;)
+        {
+            int parent = Ln(p, 4), grand = Ln(parent, 4);
+            int side = parent == Ln(grand, 0) ? 0 : 8, other = 8 - side, uncle = Ln(grand, other);
+            if (Fl(uncle, ResColor) == 0)
+            {
+                Fl(parent, ResColor) = Fl(uncle, ResColor) = 1;
+                Fl(grand, ResColor) = 0;
+                p = grand;
+            }
+            else
+            {
+                if (p == Ln(parent, other))
+                {
+                    p = parent;
+                    Rotate(head, p, other);
+                }
+                Fl(Ln(p, 4), ResColor) = 1;
+                Fl(Ln(Ln(p, 4), 4), ResColor) = 0;
+                Rotate(head, Ln(Ln(p, 4), 4), side);
+            }
+        }
+        Fl(Ln(head, 4), ResColor) = 1;
+        *(int*)result = nn;
+        return result;
+    }
+
+    /// <summary>++iterator: the in-order successor; end (the head) stays where it is.</summary>
+    internal static std.TreeIterator* bwl(std.TreeIterator* it)
+    {
+        int n = *(int*)it, p;
+        if (Fl(n, ResNil) != 0) return it;
+        if (Fl(Ln(n, 8), ResNil) == 0)
+            for (n = Ln(n, 8); Fl(Ln(n, 0), ResNil) == 0;) n = Ln(n, 0);
+        else
+        {
+            while (Fl(p = Ln(n, 4), ResNil) == 0 && n == Ln(p, 8)) n = p;
+            n = p;
+        }
+        *(int*)it = n;
+        return it;
+    }
+
+    /// <summary>multiset assignment: erase all, take the comparator's kinds, insert right's values in order.</summary>
+    internal static void bwg(std.NodeTree* self, std.NodeTree* right)
+    {
+        if (self == right) return;
+        int head = *(int*)((byte*)self + 20), rhead = *(int*)((byte*)right + 20);
+        EraseNodes(Ln(head, 4), ResNil, 3);
+        Ln(head, 4) = Ln(head, 0) = Ln(head, 8) = head;
+        *(int*)((byte*)self + 24) = 0;
+        VecAssign(self, right, El.W4);
+        int it = Ln(rhead, 0), pos;
+        for (; it != rhead; bwl((std.TreeIterator*)&it))
+            bza(self, (std.NodeIterator*)&pos, byy((std.NodeTreeBase*)self, (CGJResultEx*)(P(it) + 16)), false);
+    }
+
+    // basic_streambuf<char> (std.CharBuffer): vtable +0, lock +4, then the get and put areas,
+    // reached through the indirect words _IGfirst +16, _IPfirst +20, _IGnext +32, _IPnext +36,
+    // _IGcount +48, _IPcount +52.
+    private static int* Area(std.CharBuffer* b, int offset) => (int*)P(*(int*)((byte*)b + offset));
+
+    internal static sbyte* cga(std.CharBuffer* b) => (sbyte*)P(*Area(b, 16));                      // eback
+    internal static sbyte* cft(std.CharBuffer* b) => (sbyte*)P(*Area(b, 32));                      // gptr
+    internal static sbyte* cgc(std.CharBuffer* b) => (sbyte*)P(*Area(b, 32) + *Area(b, 48));       // egptr
+    internal static sbyte* cfu(std.CharBuffer* b) => (sbyte*)P(*Area(b, 36));                      // pptr
+    internal static sbyte* cge(std.CharBuffer* b) => (sbyte*)P(*Area(b, 36) + *Area(b, 52));       // epptr
+
+    internal static void cfv(std.CharBuffer* b, int off)                                          // gbump
+    {
+        *Area(b, 48) -= off;
+        *Area(b, 32) += off;
+    }
+
+    internal static void cgd(std.CharBuffer* b, sbyte* first, sbyte* next, sbyte* last)          // setg
+    {
+        *Area(b, 16) = A(first);
+        *Area(b, 32) = A(next);
+        *Area(b, 48) = (int)(last - next);
+    }
+
+    internal static void cgf(std.CharBuffer* b, sbyte* first, sbyte* last)                       // setp
+    {
+        *Area(b, 20) = A(first);
+        *Area(b, 36) = A(first);
+        *Area(b, 52) = (int)(last - first);
+    }
+
+    /// <summary>basic_ios destructor: the stream buffer (+56) and tied stream (+60) are not owned, only dropped.</summary>
+    internal static void asg(std.StreamImpl* s)
+    {
+        *(int*)((byte*)s + 56) = 0;
+        *(int*)((byte*)s + 60) = 0;
+    }
+
+    /// <summary>
+    /// ios_base destructor: frees the iword/pword nodes (+40) and the callback nodes (+44), each
+    /// linked through its first word, and the locale block (+48). The callbacks are native code
+    /// and are not called.
+    /// </summary>
+    internal static void cfo(std.StreamBase* s)
+    {
+        for (int offset = 40; offset <= 44; offset += 4)
+            for (int n = *(int*)((byte*)s + offset), next; n != 0; n = next)
+            {
+                next = *(int*)P(n);
+                delete(P(n));
+            }
+        if (*(int*)((byte*)s + 48) != 0) delete(P(*(int*)((byte*)s + 48)));
+        *(int*)((byte*)s + 40) = *(int*)((byte*)s + 44) = *(int*)((byte*)s + 48) = 0;
+    }
+
+    /// <summary>std::exception destructor (bad_cast): frees the message at +4 when the flag at +8 says it is owned.</summary>
+    internal static void cgk(std.bad_cast* e)
+    {
+        if (*((byte*)e + 8) != 0) delete(P(*(int*)((byte*)e + 4)));
+        *(int*)((byte*)e + 4) = 0;
+        *((byte*)e + 8) = 0;
+    }
+}
