@@ -45,15 +45,15 @@ internal unsafe partial class Module1
     {
         std.ElementPair* names = (std.ElementPair*)((byte*)judge + 4);
         for (uint i = 0; i < GetSize(names); i++)
-            if (EqualsString((ATL.NativeString*)P(*(int*)names + (int)i * 4), strInfo)) return true;
+            if (EqualsString((ATL.NativeString*)AsPointer(*(int*)names + (int)i * 4), strInfo)) return true;
         return false;
     }
 
     /// <summary>NodeSetConditon copy constructor: string vector at +0, EcItem vector at +16.</summary>
     internal static void ConstructCondition(ReportNodeSet.NodeSetConditon* dest, ReportNodeSet.NodeSetConditon* src)
     {
-        VecCopy(dest, src, El.Str);
-        VecCopy((byte*)dest + 16, (byte*)src + 16, El.Ec);
+        VecCopy(dest, src, ElementKind.Str);
+        VecCopy((byte*)dest + 16, (byte*)src + 16, ElementKind.Ec);
     }
 
     /// <summary>NodeSetConditon destructor.</summary>
@@ -67,8 +67,8 @@ internal unsafe partial class Module1
     internal static void bqq(ReportNodeSet* dest, ReportNodeSet* src)
     {
         cfj((ATL.NativeString*)dest, (ATL.NativeString*)src);
-        VecCopy((byte*)dest + 4, (byte*)src + 4, El.Cond);
-        VecCopy((byte*)dest + 20, (byte*)src + 20, El.Str);
+        VecCopy((byte*)dest + 4, (byte*)src + 4, ElementKind.Cond);
+        VecCopy((byte*)dest + 20, (byte*)src + 20, ElementKind.Str);
     }
 
     internal static void bql(std.NativeRefU* al, ReportNodeSet* dest, ReportNodeSet* src) => bsg(al, dest, src);
@@ -100,8 +100,8 @@ internal unsafe partial class Module1
         memmove(d, s, 208u);
         for (int o = 100; o <= 196; o = NextResultString(o))
             cfj((ATL.NativeString*)(d + o), (ATL.NativeString*)(s + o));
-        VecCopy(d + 148, s + 148, El.Str);
-        VecCopy(d + 164, s + 164, El.Str);
+        VecCopy(d + 148, s + 148, ElementKind.Str);
+        VecCopy(d + 164, s + 164, ElementKind.Str);
     }
 
     /// <summary>CGJResultEx destructor.</summary>
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
         uint n = GetSize(x), m = GetSize(y);
         for (uint i = 0; i < n && i < m; i++)
         {
-            ATL.NativeString* s = (ATL.NativeString*)P(*(int*)x + (int)i * 4), t = (ATL.NativeString*)P(*(int*)y + (int)i * 4);
+            ATL.NativeString* s = (ATL.NativeString*)AsPointer(*(int*)x + (int)i * 4), t = (ATL.NativeString*)AsPointer(*(int*)y + (int)i * 4);
             int r = chb(s, cgo((ATL.StringKeyFinder*)t));
             if (r != 0) return r < 0;
         }
@@ -146,7 +146,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static bool LessGjResultEx(lessGjResultEx* comparer, CGJResultEx* a, CGJResultEx* b)
     {
-        for (int* k = (int*)P(*(int*)comparer); k != (int*)P(*(int*)((byte*)comparer + 4)); k++)
+        for (int* k = (int*)AsPointer(*(int*)comparer); k != (int*)AsPointer(*(int*)((byte*)comparer + 4)); k++)
         {
             if (CompareLessByKind(comparer, a, b, (TeamType)(*k))) return true;
             if (CompareLessByKind(comparer, b, a, (TeamType)(*k))) return false;
@@ -161,8 +161,8 @@ internal unsafe partial class Module1
     internal static void bla(int statistics)
     {
         if (statistics == 0) return;
-        bmr((std.HeadLinkHolder*)P(statistics));
-        delete(P(statistics));
+        bmr((std.HeadLinkHolder*)AsPointer(statistics));
+        delete(AsPointer(statistics));
     }
 
     /// <summary>

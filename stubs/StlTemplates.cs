@@ -8,72 +8,72 @@ internal unsafe partial class Module1
 {
     // The element types the template instantiations hold: 4- and 8-byte plain words, or
     // classes copied and destroyed through their own helpers.
-    private enum El : byte { W4, D8, Str, Any, Entry, Ec, Col, Cloud, Item, Block, Floor, Lou, Cond, NodeSet, Res }
+    private enum ElementKind : byte { W4, D8, Str, Any, Entry, Ec, Col, Cloud, Item, Block, Floor, Lou, Cond, NodeSet, Res }
 
-    private static int Sz(El k) => k switch
+    private static int ElementSize(ElementKind k) => k switch
     {
-        El.W4 or El.Str or El.Any => 4,
-        El.D8 or El.Entry or El.Ec or El.Col => 8,
-        El.Cloud => 12,
-        El.Item or El.Block => 16,
-        El.Floor or El.Lou => 24,
-        El.Cond => 32,
-        El.NodeSet => 36,
+        ElementKind.W4 or ElementKind.Str or ElementKind.Any => 4,
+        ElementKind.D8 or ElementKind.Entry or ElementKind.Ec or ElementKind.Col => 8,
+        ElementKind.Cloud => 12,
+        ElementKind.Item or ElementKind.Block => 16,
+        ElementKind.Floor or ElementKind.Lou => 24,
+        ElementKind.Cond => 32,
+        ElementKind.NodeSet => 36,
         _ => 208,
     };
 
-    private static byte* P(int word) => (byte*)(uint)word;
-    private static int A(void* p) => (int)(nint)p;
-    private static byte* It<T>(T iterator) where T : unmanaged => P(*(int*)&iterator);
+    private static byte* AsPointer(int word) => (byte*)(uint)word;
+    private static int AsWord(void* p) => (int)(nint)p;
+    private static byte* IteratorTarget<T>(T iterator) where T : unmanaged => AsPointer(*(int*)&iterator);
 
     /// <summary>Copy-constructs one element of kind k at d from s.</summary>
-    private static void Ct(El k, byte* d, byte* s)
+    private static void ConstructElement(ElementKind k, byte* d, byte* s)
     {
         switch (k)
         {
-            case El.W4: *(int*)d = *(int*)s; break;
-            case El.D8: *(double*)d = *(double*)s; break;
-            case El.Str: ConstructAgAt(null, (ATL.NativeString*)d, (ATL.NativeString*)s); break;
-            case El.Any: boost.any.Copy((boost.any*)d, (boost.any*)s); break;
-            case El.Entry: bph(null, (std.EntryNode*)d, (std.EntryNode*)s); break;
-            case El.Ec: bpc(null, A(d), A(s)); break;
-            case El.Col: cfj((ATL.NativeString*)d, (ATL.NativeString*)s); *(int*)(d + 4) = *(int*)(s + 4); break;
-            case El.Cloud: ConstructCloudNode((CEachCloudNode*)d, (CEachCloudNode*)s); break;
-            case El.Item: bpi(null, (std.ItemNode*)d, (std.ItemNode*)s); break;
-            case El.Block: VecCopy(d, s, El.D8); break;
-            case El.Floor: bgn((CSplitFloorInfo*)d, (CSplitFloorInfo*)s); break;
-            case El.Lou: aqr((CLouCeng*)d, (CLouCeng*)s); break;
-            case El.Cond: ConstructCondition((ReportNodeSet.NodeSetConditon*)d, (ReportNodeSet.NodeSetConditon*)s); break;
-            case El.NodeSet: bqq((ReportNodeSet*)d, (ReportNodeSet*)s); break;
+            case ElementKind.W4: *(int*)d = *(int*)s; break;
+            case ElementKind.D8: *(double*)d = *(double*)s; break;
+            case ElementKind.Str: ConstructAgAt(null, (ATL.NativeString*)d, (ATL.NativeString*)s); break;
+            case ElementKind.Any: boost.any.Copy((boost.any*)d, (boost.any*)s); break;
+            case ElementKind.Entry: bph(null, (std.EntryNode*)d, (std.EntryNode*)s); break;
+            case ElementKind.Ec: bpc(null, AsWord(d), AsWord(s)); break;
+            case ElementKind.Col: cfj((ATL.NativeString*)d, (ATL.NativeString*)s); *(int*)(d + 4) = *(int*)(s + 4); break;
+            case ElementKind.Cloud: ConstructCloudNode((CEachCloudNode*)d, (CEachCloudNode*)s); break;
+            case ElementKind.Item: bpi(null, (std.ItemNode*)d, (std.ItemNode*)s); break;
+            case ElementKind.Block: VecCopy(d, s, ElementKind.D8); break;
+            case ElementKind.Floor: bgn((CSplitFloorInfo*)d, (CSplitFloorInfo*)s); break;
+            case ElementKind.Lou: aqr((CLouCeng*)d, (CLouCeng*)s); break;
+            case ElementKind.Cond: ConstructCondition((ReportNodeSet.NodeSetConditon*)d, (ReportNodeSet.NodeSetConditon*)s); break;
+            case ElementKind.NodeSet: bqq((ReportNodeSet*)d, (ReportNodeSet*)s); break;
             default: ConstructResultAt(null, (CGJResultEx*)d, (CGJResultEx*)s); break;
         }
     }
 
     /// <summary>Destroys one element of kind k; plain words need nothing.</summary>
-    private static void Dt(El k, byte* d)
+    private static void DestroyElement(ElementKind k, byte* d)
     {
         switch (k)
         {
-            case El.Str: cfk((ATL.NativeString*)d); break;
-            case El.Any: boost.any.Destroy((boost.any*)d); break;
-            case El.Entry: brs(null, (std.EntryNode*)d); break;
-            case El.Ec: bqo(A(d), A(d + 8), null, default); break;
-            case El.Col: DestroyColumnName(null, (ColumnName*)d); break;
-            case El.Cloud: DestroyEachCloudAt(null, (CEachCloudNode*)d); break;
-            case El.Item: bit((std.ItemNode*)d); break;
-            case El.Block: ClearHkVector((std.ColumnBlock*)d); break;
-            case El.Floor: DestroyFloorInfoAt(null, (CSplitFloorInfo*)d); break;
-            case El.Lou: DestroyLouCeng((CLouCeng*)d); break;
-            case El.Cond: blc((ReportNodeSet.NodeSetConditon*)d); break;
-            case El.NodeSet: bqp((ReportNodeSet*)d, (ReportNodeSet*)(d + 36), null, default); break;
-            case El.Res: DestroyResultAt(null, (CGJResultEx*)d); break;
+            case ElementKind.Str: cfk((ATL.NativeString*)d); break;
+            case ElementKind.Any: boost.any.Destroy((boost.any*)d); break;
+            case ElementKind.Entry: brs(null, (std.EntryNode*)d); break;
+            case ElementKind.Ec: bqo(AsWord(d), AsWord(d + 8), null, default); break;
+            case ElementKind.Col: DestroyColumnName(null, (ColumnName*)d); break;
+            case ElementKind.Cloud: DestroyEachCloudAt(null, (CEachCloudNode*)d); break;
+            case ElementKind.Item: bit((std.ItemNode*)d); break;
+            case ElementKind.Block: ClearHkVector((std.ColumnBlock*)d); break;
+            case ElementKind.Floor: DestroyFloorInfoAt(null, (CSplitFloorInfo*)d); break;
+            case ElementKind.Lou: DestroyLouCeng((CLouCeng*)d); break;
+            case ElementKind.Cond: blc((ReportNodeSet.NodeSetConditon*)d); break;
+            case ElementKind.NodeSet: bqp((ReportNodeSet*)d, (ReportNodeSet*)(d + 36), null, default); break;
+            case ElementKind.Res: DestroyResultAt(null, (CGJResultEx*)d); break;
         }
     }
 
-    private static void DtRange(byte* f, byte* l, El k)
+    private static void DestroyRange(byte* f, byte* l, ElementKind k)
     {
-        if (k > El.D8)
-            for (int sz = Sz(k); f != l; f += sz) Dt(k, f);
+        if (k > ElementKind.D8)
+            for (int sz = ElementSize(k); f != l; f += sz) DestroyElement(k, f);
     }
 
     /// <summary>
@@ -81,23 +81,23 @@ internal unsafe partial class Module1
     /// copies. Plain words go through memmove. If one copy throws, those already made are
     /// destroyed before the exception goes on.
     /// </summary>
-    private static byte* Ucopy(byte* f, byte* l, byte* d, El k)
+    private static byte* UninitializedCopy(byte* f, byte* l, byte* d, ElementKind k)
     {
-        if (k <= El.D8)
+        if (k <= ElementKind.D8)
         {
             uint n = (uint)(l - f);
             if (n != 0) memmove(d, f, n);
             return d + n;
         }
         byte* d0 = d;
-        int sz = Sz(k);
+        int sz = ElementSize(k);
         try
         {
-            for (; f != l; f += sz, d += sz) Ct(k, d, f);
+            for (; f != l; f += sz, d += sz) ConstructElement(k, d, f);
         }
         catch
         {
-            DtRange(d0, d, k);
+            DestroyRange(d0, d, k);
             throw;
         }
         return d;
@@ -110,10 +110,10 @@ internal unsafe partial class Module1
     /// at least the needed count (see GetGrowCapacity / bon). The old elements are copied into it
     /// around the new ones, then destroyed and their block freed; src may point into the vector.
     /// </summary>
-    private static void Rebuild(void* v, uint extra, uint at, byte* src, uint cnt, El k)
+    private static void Rebuild(void* v, uint extra, uint at, byte* src, uint cnt, ElementKind k)
     {
         int* w = (int*)v;
-        uint sz = (uint)Sz(k), size = (uint)(w[1] - w[0]) / sz, cap = (uint)(w[2] - w[0]) / sz, max = uint.MaxValue / sz;
+        uint sz = (uint)ElementSize(k), size = (uint)(w[1] - w[0]) / sz, cap = (uint)(w[2] - w[0]) / sz, max = uint.MaxValue / sz;
         if (max - size < extra) throw new InvalidOperationException("vector<T> too long");
         uint need = size + extra, nc = cap;
         if (need > cap)
@@ -122,39 +122,39 @@ internal unsafe partial class Module1
             if (nc < need) nc = need;
         }
         else if (cnt == 0) return;
-        byte* f = P(w[0]), l = P(w[1]), mid = f + at * sz, b = (byte*)@new(nc * sz), e = b;
+        byte* f = AsPointer(w[0]), l = AsPointer(w[1]), mid = f + at * sz, b = (byte*)@new(nc * sz), e = b;
         try
         {
-            e = Ucopy(f, mid, b, k);
-            e = Ucopy(src, src + cnt * sz, e, k);
-            e = Ucopy(mid, l, e, k);
+            e = UninitializedCopy(f, mid, b, k);
+            e = UninitializedCopy(src, src + cnt * sz, e, k);
+            e = UninitializedCopy(mid, l, e, k);
         }
         catch
         {
-            DtRange(b, e, k);
+            DestroyRange(b, e, k);
             delete(b);
             throw;
         }
         if (f != null)
         {
-            DtRange(f, l, k);
+            DestroyRange(f, l, k);
             delete(f);
         }
-        w[0] = A(b);
-        w[1] = A(e);
-        w[2] = A(b + nc * sz);
+        w[0] = AsWord(b);
+        w[1] = AsWord(e);
+        w[2] = AsWord(b + nc * sz);
     }
 
     /// <summary>vector::insert of the cnt elements at src before where; returns the first inserted.</summary>
-    private static int Insert(void* v, byte* where, byte* src, uint cnt, El k)
+    private static int Insert(void* v, byte* where, byte* src, uint cnt, ElementKind k)
     {
-        uint at = (uint)(where - P(*(int*)v)) / (uint)Sz(k);
+        uint at = (uint)(where - AsPointer(*(int*)v)) / (uint)ElementSize(k);
         if (cnt != 0) Rebuild(v, cnt, at, src, cnt, k);
-        return *(int*)v + (int)at * Sz(k);
+        return *(int*)v + (int)at * ElementSize(k);
     }
 
     /// <summary>Vector copy constructor: d gets its own block holding copies of s's elements.</summary>
-    private static void VecCopy(void* d, void* s, El k)
+    private static void VecCopy(void* d, void* s, ElementKind k)
     {
         int* dw = (int*)d, sw = (int*)s;
         uint bytes = (uint)(sw[1] - sw[0]);
@@ -163,31 +163,31 @@ internal unsafe partial class Module1
         byte* b = (byte*)@new(bytes);
         try
         {
-            Ucopy(P(sw[0]), P(sw[1]), b, k);
+            UninitializedCopy(AsPointer(sw[0]), AsPointer(sw[1]), b, k);
         }
         catch
         {
             delete(b);
             throw;
         }
-        dw[0] = A(b);
-        dw[1] = dw[2] = A(b + bytes);
+        dw[0] = AsWord(b);
+        dw[1] = dw[2] = AsWord(b + bytes);
     }
 
     /// <summary>Vector destructor: destroys the elements, frees the block, zeroes the words.</summary>
-    private static void VecFree(void* v, El k)
+    private static void VecFree(void* v, ElementKind k)
     {
         int* w = (int*)v;
         if (w[0] != 0)
         {
-            DtRange(P(w[0]), P(w[1]), k);
-            delete(P(w[0]));
+            DestroyRange(AsPointer(w[0]), AsPointer(w[1]), k);
+            delete(AsPointer(w[0]));
         }
         w[0] = w[1] = w[2] = 0;
     }
 
     /// <summary>Vector assignment: the copy is made first, so a throw leaves d as it was.</summary>
-    private static void VecAssign(void* d, void* s, El k)
+    private static void VecAssign(void* d, void* s, ElementKind k)
     {
         if (d == s) return;
         int* t = stackalloc int[3];
@@ -204,31 +204,31 @@ internal unsafe partial class Module1
     internal static void chg(std._Container_base0* left, std._Container_base0* right) { }
 
     // ItemNode = vector<boost::any>: copy-construct and destroy
-    internal static void bqv(std.ItemNode* dest, std.ItemNode* src) => VecCopy(dest, src, El.Any);
-    internal static void bit(std.ItemNode* node) => VecFree(node, El.Any);
+    internal static void bqv(std.ItemNode* dest, std.ItemNode* src) => VecCopy(dest, src, ElementKind.Any);
+    internal static void bit(std.ItemNode* node) => VecFree(node, ElementKind.Any);
 
     /// <summary>
     /// NativeColumnItem (vector of 8-byte ColumnName) copy. As with NativeString.CopyAssign,
     /// this_ptr is raw storage: its old words are overwritten, not released.
     /// </summary>
-    internal static void bui(std.NativeColumnItem* dest, std.NativeColumnItem* src) => VecCopy(dest, src, El.Col);
+    internal static void bui(std.NativeColumnItem* dest, std.NativeColumnItem* src) => VecCopy(dest, src, ElementKind.Col);
 
     // vector growth, all called as (vector, 1u) when the vector is full
-    internal static void avi(std.DataValueVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
-    internal static void bnp(std.ItemVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.Item);
-    internal static void bba(std.ElementPair* v, uint n) => Rebuild(v, n, 0, null, 0, El.Str);
-    internal static void bbd(std.SplitFloorVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.Floor);
-    internal static void bbf(std.JudgBaseVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
-    internal static void bbk(std.CloudNodeVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
-    internal static void bby(std.JudgMngVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
-    internal static void bbz(std.UintVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
-    internal static void bna(std.ConditionHolder* v, uint n) => Rebuild(v, n, 0, null, 0, El.Ec);
-    internal static void bng(std.NodeSetVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.NodeSet);
-    internal static void bnk(std.IntVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
-    internal static void bnm(std.EntryVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.Entry);
-    internal static void bvs(std.LouCengAccessor* v, uint n) => Rebuild(v, n, 0, null, 0, El.Lou);
-    internal static void bwa(std.NodePtrVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
-    internal static void bzr(std.TeamTypeVector* v, uint n) => Rebuild(v, n, 0, null, 0, El.W4);
+    internal static void avi(std.DataValueVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void bnp(std.ItemVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Item);
+    internal static void bba(std.ElementPair* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Str);
+    internal static void bbd(std.SplitFloorVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Floor);
+    internal static void bbf(std.JudgBaseVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void bbk(std.CloudNodeVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void bby(std.JudgMngVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void bbz(std.UintVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void bna(std.ConditionHolder* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Ec);
+    internal static void bng(std.NodeSetVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.NodeSet);
+    internal static void bnk(std.IntVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void bnm(std.EntryVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Entry);
+    internal static void bvs(std.LouCengAccessor* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Lou);
+    internal static void bwa(std.NodePtrVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void bzr(std.TeamTypeVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
 
     // vector destructors
     internal static void bbb(std.ElementPair* v) => DestroyPtrVector(v);
@@ -236,74 +236,74 @@ internal unsafe partial class Module1
     internal static void bcb(std.FtVector* v) => DestroyEachCloudNodeVector(v);
 
     // vector assignment
-    internal static void bqr(std.ElementPair* dest, std.ElementPair* src) => VecAssign(dest, src, El.Str);
-    internal static void bqu(std.ConditionVector* dest, std.ConditionVector* src) => VecAssign(dest, src, El.Cond);
-    internal static void bsf(std.ConditionHolder* dest, std.ConditionHolder* src) => VecAssign(dest, src, El.Ec);
+    internal static void bqr(std.ElementPair* dest, std.ElementPair* src) => VecAssign(dest, src, ElementKind.Str);
+    internal static void bqu(std.ConditionVector* dest, std.ConditionVector* src) => VecAssign(dest, src, ElementKind.Cond);
+    internal static void bsf(std.ConditionHolder* dest, std.ConditionHolder* src) => VecAssign(dest, src, ElementKind.Ec);
 
     // vector insert
     internal static void bgg(std.SplitFloorVector* v, std.SplitFloorIterator* result, std.PointerIterator where, CSplitFloorInfo* val) =>
-        *(int*)result = Insert(v, It(where), (byte*)val, 1, El.Floor);
+        *(int*)result = Insert(v, IteratorTarget(where), (byte*)val, 1, ElementKind.Floor);
     internal static void bzf(std.TeamTypeVector* v, std.TeamTypeInsertIterator* result, std.TeamTypeIterator where, TeamType* value) =>
-        *(int*)result = Insert(v, It(where), (byte*)value, 1, El.W4);
+        *(int*)result = Insert(v, IteratorTarget(where), (byte*)value, 1, ElementKind.W4);
     internal static void bqk(std.ItemVector* v, std.ItemPosition where, std.ItemIterator f, std.ItemIterator l, std.forward_iterator_tag tag) =>
-        Insert(v, It(where), It(f), (uint)(It(l) - It(f)) / 16, El.Item);
+        Insert(v, IteratorTarget(where), IteratorTarget(f), (uint)(IteratorTarget(l) - IteratorTarget(f)) / 16, ElementKind.Item);
     // Appends the 208-byte results of [f, l) at the end.
     internal static void bzg(std.RecordVector* v, std.ForwardCursor f, std.ForwardCursor l, std.input_iterator_tag tag) =>
-        Insert(v, P(*(int*)((byte*)v + 4)), It(f), (uint)(It(l) - It(f)) / 208, El.Res);
+        Insert(v, AsPointer(*(int*)((byte*)v + 4)), IteratorTarget(f), (uint)(IteratorTarget(l) - IteratorTarget(f)) / 208, ElementKind.Res);
 
     // uninitialized range copies
-    internal static ATL.NativeString* bgz(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Str);
-    internal static CSplitFloorInfo* bha(CSplitFloorInfo* f, CSplitFloorInfo* l, CSplitFloorInfo* d, std.NativeRefG* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Floor);
-    internal static CEachCloudNode* bhc(CEachCloudNode* f, CEachCloudNode* l, CEachCloudNode* d, std.NativeRefL* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CEachCloudNode*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Cloud);
-    internal static ATL.NativeString* bhn(std.StringIterator f, std.StringIterator l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)Ucopy(It(f), It(l), (byte*)d, El.Str);
-    internal static CSplitFloorInfo* bho(std.SplitFloorIterator f, std.SplitFloorIterator l, CSplitFloorInfo* d, std.NativeRefG* al, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)Ucopy(It(f), It(l), (byte*)d, El.Floor);
-    internal static std.EcItem* brl(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Ec);
-    internal static ReportNodeSet.NodeSetConditon* brn(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Cond);
-    internal static boost.any* bro(boost.any* f, boost.any* l, boost.any* d, std.NativeRefR* al, int u, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Any);
-    internal static ReportNodeSet* brp(ReportNodeSet* f, ReportNodeSet* l, ReportNodeSet* d, std.NativeRefU* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.NodeSet);
-    internal static std.EntryNode* brr(std.EntryNode* f, std.EntryNode* l, std.EntryNode* d, std.NativeRefV* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EntryNode*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Entry);
-    internal static std.ItemNode* brt(std.ItemNode* f, std.ItemNode* l, std.ItemNode* d, std.NativeRefQ* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Item);
-    internal static std.ItemNode* bsk(std.ItemIterator f, std.ItemIterator l, std.ItemNode* d, std.NativeRefQ* al, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)Ucopy(It(f), It(l), (byte*)d, El.Item);
-    internal static ATL.NativeString* bsm(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Str);
-    internal static std.EcItem* bsn(std.EcIterator f, std.EcIterator l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)Ucopy(It(f), It(l), (byte*)d, El.Ec);
-    internal static ReportNodeSet.NodeSetConditon* bso(std.ConditionIterator f, std.ConditionIterator l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)Ucopy(It(f), It(l), (byte*)d, El.Cond);
-    internal static ReportNodeSet.NodeSetConditon* bsp(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Cond);
-    internal static boost.any* bsq(std.AnyIterator f, std.AnyIterator l, boost.any* d, std.NativeRefR* al, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)Ucopy(It(f), It(l), (byte*)d, El.Any);
-    internal static std.EcItem* bsu(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Ec);
-    internal static ColumnName* bzy(std.ColumnNameIterator f, std.ColumnNameIterator l, ColumnName* d, std.NativeRefF* al, std._Nonscalar_ptr_iterator_tag t) => (ColumnName*)Ucopy(It(f), It(l), (byte*)d, El.Col);
-    internal static TeamType* bzz(std.TeamTypeIterator f, std.TeamTypeIterator l, TeamType* d, std.TeamTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (TeamType*)Ucopy(It(f), It(l), (byte*)d, El.W4);
-    internal static DataType* caa(std.DataTypeIterator f, std.DataTypeIterator l, DataType* d, std.DataTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (DataType*)Ucopy(It(f), It(l), (byte*)d, El.W4);
-    internal static std.ColumnBlock* cab(std.ColumnBlockIterator f, std.ColumnBlockIterator l, std.ColumnBlock* d, std.ColumnBlockAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (std.ColumnBlock*)Ucopy(It(f), It(l), (byte*)d, El.Block);
-    internal static double* cac(std.DoubleCursor f, std.DoubleCursor l, double* d, std.NativeRefP* al, std._Nonscalar_ptr_iterator_tag t) => (double*)Ucopy(It(f), It(l), (byte*)d, El.D8);
-    internal static CLouCeng* cad(CLouCeng* f, CLouCeng* l, CLouCeng* d, std.NativeRefC* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CLouCeng*)Ucopy((byte*)f, (byte*)l, (byte*)d, El.Lou);
+    internal static ATL.NativeString* bgz(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Str);
+    internal static CSplitFloorInfo* bha(CSplitFloorInfo* f, CSplitFloorInfo* l, CSplitFloorInfo* d, std.NativeRefG* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Floor);
+    internal static CEachCloudNode* bhc(CEachCloudNode* f, CEachCloudNode* l, CEachCloudNode* d, std.NativeRefL* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CEachCloudNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cloud);
+    internal static ATL.NativeString* bhn(std.StringIterator f, std.StringIterator l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Str);
+    internal static CSplitFloorInfo* bho(std.SplitFloorIterator f, std.SplitFloorIterator l, CSplitFloorInfo* d, std.NativeRefG* al, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Floor);
+    internal static std.EcItem* brl(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Ec);
+    internal static ReportNodeSet.NodeSetConditon* brn(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cond);
+    internal static boost.any* bro(boost.any* f, boost.any* l, boost.any* d, std.NativeRefR* al, int u, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Any);
+    internal static ReportNodeSet* brp(ReportNodeSet* f, ReportNodeSet* l, ReportNodeSet* d, std.NativeRefU* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.NodeSet);
+    internal static std.EntryNode* brr(std.EntryNode* f, std.EntryNode* l, std.EntryNode* d, std.NativeRefV* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EntryNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Entry);
+    internal static std.ItemNode* brt(std.ItemNode* f, std.ItemNode* l, std.ItemNode* d, std.NativeRefQ* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Item);
+    internal static std.ItemNode* bsk(std.ItemIterator f, std.ItemIterator l, std.ItemNode* d, std.NativeRefQ* al, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Item);
+    internal static ATL.NativeString* bsm(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Str);
+    internal static std.EcItem* bsn(std.EcIterator f, std.EcIterator l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Ec);
+    internal static ReportNodeSet.NodeSetConditon* bso(std.ConditionIterator f, std.ConditionIterator l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Cond);
+    internal static ReportNodeSet.NodeSetConditon* bsp(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cond);
+    internal static boost.any* bsq(std.AnyIterator f, std.AnyIterator l, boost.any* d, std.NativeRefR* al, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Any);
+    internal static std.EcItem* bsu(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Ec);
+    internal static ColumnName* bzy(std.ColumnNameIterator f, std.ColumnNameIterator l, ColumnName* d, std.NativeRefF* al, std._Nonscalar_ptr_iterator_tag t) => (ColumnName*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Col);
+    internal static TeamType* bzz(std.TeamTypeIterator f, std.TeamTypeIterator l, TeamType* d, std.TeamTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (TeamType*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.W4);
+    internal static DataType* caa(std.DataTypeIterator f, std.DataTypeIterator l, DataType* d, std.DataTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (DataType*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.W4);
+    internal static std.ColumnBlock* cab(std.ColumnBlockIterator f, std.ColumnBlockIterator l, std.ColumnBlock* d, std.ColumnBlockAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (std.ColumnBlock*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Block);
+    internal static double* cac(std.DoubleCursor f, std.DoubleCursor l, double* d, std.NativeRefP* al, std._Nonscalar_ptr_iterator_tag t) => (double*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.D8);
+    internal static CLouCeng* cad(CLouCeng* f, CLouCeng* l, CLouCeng* d, std.NativeRefC* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CLouCeng*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Lou);
 
     // EcItem = pair of two strings. bpc constructs one at dest (skipped when 0) from src; bqo
     // destroys [f, l). Both are called with raw words and with EcItem pointers.
     internal static void bpc(std.NativeRefS* al, int dest, int src)
     {
         if (dest == 0) return;
-        cfj((ATL.NativeString*)P(dest), (ATL.NativeString*)P(src));
-        cfj((ATL.NativeString*)P(dest + 4), (ATL.NativeString*)P(src + 4));
+        cfj((ATL.NativeString*)AsPointer(dest), (ATL.NativeString*)AsPointer(src));
+        cfj((ATL.NativeString*)AsPointer(dest + 4), (ATL.NativeString*)AsPointer(src + 4));
     }
 
-    internal static void bpc(std.NativeRefS* al, int dest, std.EcItem* src) => bpc(al, dest, A(src));
+    internal static void bpc(std.NativeRefS* al, int dest, std.EcItem* src) => bpc(al, dest, AsWord(src));
 
     internal static void bqo(int f, int l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t)
     {
         for (; f != l; f += 8)
         {
-            cfk((ATL.NativeString*)P(f + 4));
-            cfk((ATL.NativeString*)P(f));
+            cfk((ATL.NativeString*)AsPointer(f + 4));
+            cfk((ATL.NativeString*)AsPointer(f));
         }
     }
 
-    internal static void bqo(std.EcItem* f, std.EcItem* l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => bqo(A(f), A(l), al, t);
+    internal static void bqo(std.EcItem* f, std.EcItem* l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => bqo(AsWord(f), AsWord(l), al, t);
 
     /// <summary>pair&lt;CString, vector&lt;CString&gt;&gt; built from its two parts.</summary>
     internal static void bhm(std.hb* dest, ATL.NativeString* key, std.ElementPair* list)
     {
         cfj((ATL.NativeString*)dest, key);
-        VecCopy((byte*)dest + 4, list, El.Str);
+        VecCopy((byte*)dest + 4, list, ElementKind.Str);
     }
 
     /// <summary>iter_swap of two CSplitFloorInfo: the 24 bytes trade places, no count changes.</summary>
@@ -320,8 +320,8 @@ internal unsafe partial class Module1
     // Red-black trees: the tree keeps its head node at +4 (map<CString,...>) or +20 (the result
     // multiset, after its 16-byte lessGjResultEx), the size in the next word. A node has left +0,
     // parent +4, right +8, then the value, a color byte (0 red, 1 black) and an is-nil byte.
-    private static ref int Ln(int node, int offset) => ref *(int*)(P(node) + offset);
-    private static ref byte Fl(int node, int offset) => ref *(P(node) + offset);
+    private static ref int Link(int node, int offset) => ref *(int*)(AsPointer(node) + offset);
+    private static ref byte Flag(int node, int offset) => ref *(AsPointer(node) + offset);
 
     /// <summary>
     /// Frees the nodes under n, right side by recursion, left side by loop. The value: kind 0 plain,
@@ -329,15 +329,15 @@ internal unsafe partial class Module1
     /// </summary>
     private static void EraseNodes(int n, int nil, int kind)
     {
-        while (Fl(n, nil) == 0)
+        while (Flag(n, nil) == 0)
         {
-            EraseNodes(Ln(n, 8), nil, kind);
-            int left = Ln(n, 0);
-            if (kind == 1) DestroyPtrVector((std.ElementPair*)(P(n) + 16));
-            if (kind == 2) bit((std.ItemNode*)(P(n) + 16));
-            if (kind == 1 || kind == 2) cfk((ATL.NativeString*)(P(n) + 12));
-            if (kind == 3) bzo((CGJResultEx*)(P(n) + 16));
-            delete(P(n));
+            EraseNodes(Link(n, 8), nil, kind);
+            int left = Link(n, 0);
+            if (kind == 1) DestroyPtrVector((std.ElementPair*)(AsPointer(n) + 16));
+            if (kind == 2) bit((std.ItemNode*)(AsPointer(n) + 16));
+            if (kind == 1 || kind == 2) cfk((ATL.NativeString*)(AsPointer(n) + 12));
+            if (kind == 3) bzo((CGJResultEx*)(AsPointer(n) + 16));
+            delete(AsPointer(n));
             n = left;
         }
     }
@@ -347,8 +347,8 @@ internal unsafe partial class Module1
     {
         int head = *(int*)((byte*)tree + 4);
         if (head == 0) return;
-        EraseNodes(Ln(head, 4), nil, kind);
-        delete(P(head));
+        EraseNodes(Link(head, 4), nil, kind);
+        delete(AsPointer(head));
         *(int*)((byte*)tree + 4) = 0;
         *(int*)((byte*)tree + 8) = 0;
     }
@@ -363,34 +363,34 @@ internal unsafe partial class Module1
     /// <summary>Makes a red node holding a copy of value, its links at the head.</summary>
     internal static std.NodeList._Node* byy(std.NodeTreeBase* tree, CGJResultEx* value)
     {
-        int head = *(int*)((byte*)tree + 20), n = A(@new(232u));
-        Ln(n, 0) = Ln(n, 4) = Ln(n, 8) = head;
-        Fl(n, ResColor) = 0;
-        Fl(n, ResNil) = 0;
+        int head = *(int*)((byte*)tree + 20), n = AsWord(@new(232u));
+        Link(n, 0) = Link(n, 4) = Link(n, 8) = head;
+        Flag(n, ResColor) = 0;
+        Flag(n, ResNil) = 0;
         try
         {
-            bzn((CGJResultEx*)(P(n) + 16), value);
+            bzn((CGJResultEx*)(AsPointer(n) + 16), value);
         }
         catch
         {
-            delete(P(n));
+            delete(AsPointer(n));
             throw;
         }
-        return (std.NodeList._Node*)P(n);
+        return (std.NodeList._Node*)AsPointer(n);
     }
 
     /// <summary>Rotates node w: side 8 lifts its right child (left rotation), side 0 its left.</summary>
     private static void Rotate(int head, int w, int side)
     {
-        int other = 8 - side, p = Ln(w, side);
-        Ln(w, side) = Ln(p, other);
-        if (Fl(Ln(p, other), ResNil) == 0) Ln(Ln(p, other), 4) = w;
-        Ln(p, 4) = Ln(w, 4);
-        if (w == Ln(head, 4)) Ln(head, 4) = p;
-        else if (w == Ln(Ln(w, 4), other)) Ln(Ln(w, 4), other) = p;
-        else Ln(Ln(w, 4), side) = p;
-        Ln(p, other) = w;
-        Ln(w, 4) = p;
+        int other = 8 - side, p = Link(w, side);
+        Link(w, side) = Link(p, other);
+        if (Flag(Link(p, other), ResNil) == 0) Link(Link(p, other), 4) = w;
+        Link(p, 4) = Link(w, 4);
+        if (w == Link(head, 4)) Link(head, 4) = p;
+        else if (w == Link(Link(w, 4), other)) Link(Link(w, 4), other) = p;
+        else Link(Link(w, 4), side) = p;
+        Link(p, other) = w;
+        Link(w, 4) = p;
     }
 
     /// <summary>
@@ -400,52 +400,52 @@ internal unsafe partial class Module1
     internal static std.NodeIterator* bza(std.NodeTree* tree, std.NodeIterator* result, std.NodeList._Node* node, bool leftish)
     {
         lessGjResultEx* less = (lessGjResultEx*)tree;
-        int head = *(int*)((byte*)tree + 20), nn = A(node), where = head, x = Ln(head, 4);
-        CGJResultEx* val = (CGJResultEx*)(P(nn) + 16);
+        int head = *(int*)((byte*)tree + 20), nn = AsWord(node), where = head, x = Link(head, 4);
+        CGJResultEx* val = (CGJResultEx*)(AsPointer(nn) + 16);
         bool left = true;
-        while (Fl(x, ResNil) == 0)
+        while (Flag(x, ResNil) == 0)
         {
             where = x;
-            CGJResultEx* key = (CGJResultEx*)(P(x) + 16);
+            CGJResultEx* key = (CGJResultEx*)(AsPointer(x) + 16);
             left = leftish ? !LessGjResultEx(less, key, val) : LessGjResultEx(less, val, key);
-            x = Ln(x, left ? 0 : 8);
+            x = Link(x, left ? 0 : 8);
         }
         ++*(int*)((byte*)tree + 24);
-        Ln(nn, 4) = where;
-        if (where == head) Ln(head, 4) = Ln(head, 0) = Ln(head, 8) = nn;
+        Link(nn, 4) = where;
+        if (where == head) Link(head, 4) = Link(head, 0) = Link(head, 8) = nn;
         else if (left)
         {
-            Ln(where, 0) = nn;
-            if (where == Ln(head, 0)) Ln(head, 0) = nn;
+            Link(where, 0) = nn;
+            if (where == Link(head, 0)) Link(head, 0) = nn;
         }
         else
         {
-            Ln(where, 8) = nn;
-            if (where == Ln(head, 8)) Ln(head, 8) = nn;
+            Link(where, 8) = nn;
+            if (where == Link(head, 8)) Link(head, 8) = nn;
         }
-        for (int p = nn; Fl(Ln(p, 4), ResColor) == 0;)
+        for (int p = nn; Flag(Link(p, 4), ResColor) == 0;)
         {
-            int parent = Ln(p, 4), grand = Ln(parent, 4);
-            int side = parent == Ln(grand, 0) ? 0 : 8, other = 8 - side, uncle = Ln(grand, other);
-            if (Fl(uncle, ResColor) == 0)
+            int parent = Link(p, 4), grand = Link(parent, 4);
+            int side = parent == Link(grand, 0) ? 0 : 8, other = 8 - side, uncle = Link(grand, other);
+            if (Flag(uncle, ResColor) == 0)
             {
-                Fl(parent, ResColor) = Fl(uncle, ResColor) = 1;
-                Fl(grand, ResColor) = 0;
+                Flag(parent, ResColor) = Flag(uncle, ResColor) = 1;
+                Flag(grand, ResColor) = 0;
                 p = grand;
             }
             else
             {
-                if (p == Ln(parent, other))
+                if (p == Link(parent, other))
                 {
                     p = parent;
                     Rotate(head, p, other);
                 }
-                Fl(Ln(p, 4), ResColor) = 1;
-                Fl(Ln(Ln(p, 4), 4), ResColor) = 0;
-                Rotate(head, Ln(Ln(p, 4), 4), side);
+                Flag(Link(p, 4), ResColor) = 1;
+                Flag(Link(Link(p, 4), 4), ResColor) = 0;
+                Rotate(head, Link(Link(p, 4), 4), side);
             }
         }
-        Fl(Ln(head, 4), ResColor) = 1;
+        Flag(Link(head, 4), ResColor) = 1;
         *(int*)result = nn;
         return result;
     }
@@ -454,12 +454,12 @@ internal unsafe partial class Module1
     internal static std.TreeIterator* bwl(std.TreeIterator* it)
     {
         int n = *(int*)it, p;
-        if (Fl(n, ResNil) != 0) return it;
-        if (Fl(Ln(n, 8), ResNil) == 0)
-            for (n = Ln(n, 8); Fl(Ln(n, 0), ResNil) == 0;) n = Ln(n, 0);
+        if (Flag(n, ResNil) != 0) return it;
+        if (Flag(Link(n, 8), ResNil) == 0)
+            for (n = Link(n, 8); Flag(Link(n, 0), ResNil) == 0;) n = Link(n, 0);
         else
         {
-            while (Fl(p = Ln(n, 4), ResNil) == 0 && n == Ln(p, 8)) n = p;
+            while (Flag(p = Link(n, 4), ResNil) == 0 && n == Link(p, 8)) n = p;
             n = p;
         }
         *(int*)it = n;
@@ -471,25 +471,25 @@ internal unsafe partial class Module1
     {
         if (self == right) return;
         int head = *(int*)((byte*)self + 20), rhead = *(int*)((byte*)right + 20);
-        EraseNodes(Ln(head, 4), ResNil, 3);
-        Ln(head, 4) = Ln(head, 0) = Ln(head, 8) = head;
+        EraseNodes(Link(head, 4), ResNil, 3);
+        Link(head, 4) = Link(head, 0) = Link(head, 8) = head;
         *(int*)((byte*)self + 24) = 0;
-        VecAssign(self, right, El.W4);
-        int it = Ln(rhead, 0), pos;
+        VecAssign(self, right, ElementKind.W4);
+        int it = Link(rhead, 0), pos;
         for (; it != rhead; bwl((std.TreeIterator*)&it))
-            bza(self, (std.NodeIterator*)&pos, byy((std.NodeTreeBase*)self, (CGJResultEx*)(P(it) + 16)), false);
+            bza(self, (std.NodeIterator*)&pos, byy((std.NodeTreeBase*)self, (CGJResultEx*)(AsPointer(it) + 16)), false);
     }
 
     // basic_streambuf<char> (std.CharBuffer): vtable +0, lock +4, then the get and put areas,
     // reached through the indirect words _IGfirst +16, _IPfirst +20, _IGnext +32, _IPnext +36,
     // _IGcount +48, _IPcount +52.
-    private static int* Area(std.CharBuffer* b, int offset) => (int*)P(*(int*)((byte*)b + offset));
+    private static int* Area(std.CharBuffer* b, int offset) => (int*)AsPointer(*(int*)((byte*)b + offset));
 
-    internal static sbyte* cga(std.CharBuffer* b) => (sbyte*)P(*Area(b, 16));                      // eback
-    internal static sbyte* cft(std.CharBuffer* b) => (sbyte*)P(*Area(b, 32));                      // gptr
-    internal static sbyte* cgc(std.CharBuffer* b) => (sbyte*)P(*Area(b, 32) + *Area(b, 48));       // egptr
-    internal static sbyte* cfu(std.CharBuffer* b) => (sbyte*)P(*Area(b, 36));                      // pptr
-    internal static sbyte* cge(std.CharBuffer* b) => (sbyte*)P(*Area(b, 36) + *Area(b, 52));       // epptr
+    internal static sbyte* cga(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 16));                      // eback
+    internal static sbyte* cft(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 32));                      // gptr
+    internal static sbyte* cgc(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 32) + *Area(b, 48));       // egptr
+    internal static sbyte* cfu(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 36));                      // pptr
+    internal static sbyte* cge(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 36) + *Area(b, 52));       // epptr
 
     internal static void cfv(std.CharBuffer* b, int off)                                          // gbump
     {
@@ -499,15 +499,15 @@ internal unsafe partial class Module1
 
     internal static void cgd(std.CharBuffer* b, sbyte* first, sbyte* next, sbyte* last)          // setg
     {
-        *Area(b, 16) = A(first);
-        *Area(b, 32) = A(next);
+        *Area(b, 16) = AsWord(first);
+        *Area(b, 32) = AsWord(next);
         *Area(b, 48) = (int)(last - next);
     }
 
     internal static void cgf(std.CharBuffer* b, sbyte* first, sbyte* last)                       // setp
     {
-        *Area(b, 20) = A(first);
-        *Area(b, 36) = A(first);
+        *Area(b, 20) = AsWord(first);
+        *Area(b, 36) = AsWord(first);
         *Area(b, 52) = (int)(last - first);
     }
 
@@ -528,17 +528,17 @@ internal unsafe partial class Module1
         for (int offset = 40; offset <= 44; offset += 4)
             for (int n = *(int*)((byte*)s + offset), next; n != 0; n = next)
             {
-                next = *(int*)P(n);
-                delete(P(n));
+                next = *(int*)AsPointer(n);
+                delete(AsPointer(n));
             }
-        if (*(int*)((byte*)s + 48) != 0) delete(P(*(int*)((byte*)s + 48)));
+        if (*(int*)((byte*)s + 48) != 0) delete(AsPointer(*(int*)((byte*)s + 48)));
         *(int*)((byte*)s + 40) = *(int*)((byte*)s + 44) = *(int*)((byte*)s + 48) = 0;
     }
 
     /// <summary>std::exception destructor (bad_cast): frees the message at +4 when the flag at +8 says it is owned.</summary>
     internal static void cgk(std.bad_cast* e)
     {
-        if (*((byte*)e + 8) != 0) delete(P(*(int*)((byte*)e + 4)));
+        if (*((byte*)e + 8) != 0) delete(AsPointer(*(int*)((byte*)e + 4)));
         *(int*)((byte*)e + 4) = 0;
         *((byte*)e + 8) = 0;
     }
