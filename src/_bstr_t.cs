@@ -27,7 +27,7 @@ internal struct _bstr_t
     [SpecialName]
     public unsafe static void Release(_bstr_t* this_ptr)
     {
-        // Hands the handle to bkn and then zeroes it, so a second Release does nothing.
+        // Hands the handle to ReleaseBstrData and then zeroes it, so a second Release does nothing.
         uint data = (uint)(*(int*)this_ptr);
         if (data != 0u)
         {
