@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using ATL;
 using ReportExchange;
 using Xunit;
@@ -151,43 +150,50 @@ namespace ReportingBaseDLLNew.Tests
             Module1.delete(floors);
         }
 
-        static IntPtr LibraryHandle(object owner)
+        // How many holders keep the steel-picture library loaded: the count that the loader's
+        // handle block keeps, less the load made here to read it.
+        static int SteelPicLibraryLoads()
         {
-            object handle = owner.GetType().GetField("m_hModule", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-            return (IntPtr)Pointer.Unbox(handle);
+            HINSTANCE__* library;
+            fixed (byte* name = System.Text.Encoding.ASCII.GetBytes(SteelPicLibrary.FileName + "\0"))
+            {
+                library = Module1.LoadLibraryA((sbyte*)name);
+            }
+            int loads = *(int*)library - 1;
+            Assert.Equal(1, Module1.FreeLibrary(library));
+            return loads;
         }
 
         [Fact]
         public void SteelPicLibFaceLoadsConvertsAndFreesTheLibrary()
         {
+            Assert.Equal(0, SteelPicLibraryLoads());
             var face = new CSteelPicLibFace();
-            IntPtr handle = LibraryHandle(face);
-            Assert.NotEqual(IntPtr.Zero, handle);
+            Assert.Equal(1, SteelPicLibraryLoads());
             Assert.Equal(97, face.ToPoint(1.01f));
             face.SetInchToPoint(72);
             Assert.Equal(72, face.ToPoint(1f));
             Assert.Equal(2f, face.ToInch(144));
             face.Dispose();
-            Assert.Equal(0, Module1.FreeLibrary((HINSTANCE__*)handle));
+            Assert.Equal(0, SteelPicLibraryLoads());
         }
 
         [Fact]
         public void SteelPicStringFormatFreesTheLibraryOnDisposeAndFinalization()
         {
             var format = new CSteelPicStringFormat();
-            IntPtr handle = LibraryHandle(format);
-            Assert.NotEqual(IntPtr.Zero, handle);
+            Assert.Equal(1, SteelPicLibraryLoads());
             format.Dispose();
-            Assert.Equal(0, Module1.FreeLibrary((HINSTANCE__*)handle));
+            Assert.Equal(0, SteelPicLibraryLoads());
 
             // Made on a thread that ends, so no stack slot keeps the object alive.
-            var thread = new System.Threading.Thread(() => handle = LibraryHandle(new CSteelPicStringFormat()));
+            var thread = new System.Threading.Thread(() => new CSteelPicStringFormat());
             thread.Start();
             thread.Join();
-            Assert.NotEqual(IntPtr.Zero, handle);
+            Assert.Equal(1, SteelPicLibraryLoads());
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            Assert.Equal(0, Module1.FreeLibrary((HINSTANCE__*)handle));
+            Assert.Equal(0, SteelPicLibraryLoads());
         }
     }
 }
