@@ -79,9 +79,9 @@ internal partial class Module1
 						}
 						catch (OutOfMemoryException)
 						{
-							// If the larger growth fails, the fallback adds only 8 bytes to the
-							// buffer while the size still grows by 4 slots.
-							IntPtr intPtr5 = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+							// If the larger growth fails, the fallback adds 16 bytes to the buffer,
+							// the 4 slots that the size grows by.
+							IntPtr intPtr5 = new IntPtr((int)(*__pexit_list_size * 4 + 16));
 							IntPtr intPtr6 = new IntPtr((void*)ptr);
 							IntPtr intPtr7 = Marshal.ReAllocHGlobal(intPtr6, intPtr5);
 							IntPtr intPtr8 = intPtr7;

@@ -11,7 +11,7 @@ namespace ReportExchange
     public partial class CSteelPicLibFace : IDisposable
     {
         /// <summary>
-        /// A loaded native library, freed on Dispose.
+        /// A loaded native library, freed on Dispose or finalization.
         /// </summary>
         private unsafe HINSTANCE__* m_hModule;
         private unsafe IDrawSteelPic* m_pPicDrawInterface;
@@ -42,9 +42,8 @@ namespace ReportExchange
             }
             else
             {
-                // Finalization runs an empty method, so the library is freed only by an explicit
-                // Dispose.
                 InternalFinalConstruct();
+                OnFinalRelease();
             }
         }
 
@@ -59,8 +58,8 @@ namespace ReportExchange
             HINSTANCE__* hModule = this.m_hModule;
             if (0 != (nint)hModule)
             {
-                // m_hModule is not cleared after freeing, so calling Dispose twice frees it twice.
                 Module1.FreeLibrary(hModule);
+                this.m_hModule = null;
             }
         }
 

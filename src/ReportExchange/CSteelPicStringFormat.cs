@@ -31,7 +31,7 @@ namespace ReportExchange
             }
             else
             {
-                // Unlike CSteelPicLibFace, both the Dispose and finalizer paths free the library.
+                // As in CSteelPicLibFace, both the Dispose and finalizer paths free the library.
                 OnFinalRelease2();
             }
         }
@@ -47,8 +47,8 @@ namespace ReportExchange
             HINSTANCE__* hModule = this.m_hModule;
             if (0 != (nint)hModule)
             {
-                // m_hModule is not cleared, so a second release frees it again.
                 Module1.FreeLibrary(hModule);
+                this.m_hModule = null;
             }
         }
 
