@@ -34,7 +34,7 @@ internal partial class CDatabaseProvider
             NativeString* str = &strParamerArray->GetData()[i];
             sql.Append(i == 0 ? "" : ", ").Append(Quote(TypeTranser.ToString(str))).Append(" TEXT");
         }
-        ADODB._Connection.Execute(Module1.GetConnectionOrThrow((ih*)m_pDBHelper), sql.Append(")").ToString());
+        ADODB._Connection.Execute(Module1.GetConnectionOrThrow((_ConnectionPtr*)m_pDBHelper), sql.Append(")").ToString());
     }
 
     /// <summary>
@@ -51,14 +51,14 @@ internal partial class CDatabaseProvider
         m_pDBHelper = null;
         if (*(int*)helper != 0)
         {
-            ADODB._Connection.Release(Module1.GetConnectionOrThrow((ih*)helper));
+            ADODB._Connection.Release(Module1.GetConnectionOrThrow((_ConnectionPtr*)helper));
         }
         if (*(int*)((nint)helper + 12) != 0)
         {
-            ADOCG._Catalog.Release(Module1.GetCatalogOrThrow((ig*)((nint)helper + 12)));
+            ADOCG._Catalog.Release(Module1.GetCatalogOrThrow((_CatalogPtr*)((nint)helper + 12)));
         }
-        Module1.cfk((NativeString*)((nint)helper + 4));
-        Module1.cfk((NativeString*)((nint)helper + 8));
+        Module1.DestroyString((NativeString*)((nint)helper + 4));
+        Module1.DestroyString((NativeString*)((nint)helper + 8));
         Module1.delete(helper);
     }
 }

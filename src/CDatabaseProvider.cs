@@ -55,11 +55,11 @@ internal partial class CDatabaseProvider : IProvider, IDisposable
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe override bool CreateParameters(CStringArray* strParamerArray)
     {
-        // AddParameterTable runs between bjf and bjg. bjg is not reached if AddParameterTable
+        // AddParameterTable runs between OpenDatabase and CloseDatabase. CloseDatabase is not reached if AddParameterTable
         // throws.
-        Module1.bjf(m_pDBHelper);
+        Module1.OpenDatabase(m_pDBHelper);
         AddParameterTable(strParamerArray);
-        Module1.bjg(m_pDBHelper);
+        Module1.CloseDatabase(m_pDBHelper);
         return true;
     }
 
@@ -71,19 +71,19 @@ internal partial class CDatabaseProvider : IProvider, IDisposable
 
     public override unsafe void EndTable()
     {
-        Module1.bjn(m_pDBHelper);
-        // EndTable and BeforeExit both finish with bjg.
-        Module1.bjg(m_pDBHelper);
+        Module1.CommitTransaction(m_pDBHelper);
+        // EndTable and BeforeExit both finish with CloseDatabase.
+        Module1.CloseDatabase(m_pDBHelper);
     }
 
     public override unsafe void HandleComException()
     {
-        Module1.bjo(m_pDBHelper);
+        Module1.RollbackTransaction(m_pDBHelper);
     }
 
     public override unsafe void BeforeExit()
     {
-        Module1.bjg(m_pDBHelper);
+        Module1.CloseDatabase(m_pDBHelper);
     }
 
     unsafe private void InitObjects()
@@ -99,8 +99,8 @@ internal partial class CDatabaseProvider : IProvider, IDisposable
             {
                 if (pMem != null)
                 {
-                    pRet = Module1.biz(pMem);
-                    // The flag is set before construction completes, so a throw from biz leaves it
+                    pRet = Module1.ConstructMDBHelper(pMem);
+                    // The flag is set before construction completes, so a throw from ConstructMDBHelper leaves it
                     // false and the finally frees the raw block.
                     fFault = true;
                 }

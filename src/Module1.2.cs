@@ -33,8 +33,8 @@ internal partial class Module1
     }
     internal static unsafe void ClearStreamState(std.StreamImpl* this0) {
         std.StreamImpl* stream = (std.StreamImpl*)(((sbyte*)this0) + 96);
-        asg(stream);
-        cfo((std.StreamBase*)stream);
+        DestroyIos(stream);
+        DestroyIosBase((std.StreamBase*)stream);
     }
     /// <summary>
     /// Puts a character back into the read area. A meta of -1 stands for end of stream: the read
@@ -43,19 +43,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int UngetChar(std.CharStreamBuf* this0, int meta) {
         std.CharBuffer* buffer = (std.CharBuffer*)this0;
-        if (cft(buffer) != null && (nuint)cft(buffer) > (nuint)cga(buffer)) {
+        if (GetReadNext(buffer) != null && (nuint)GetReadNext(buffer) > (nuint)GetReadStart(buffer)) {
             bool isEof = meta == -1;
             if (!isEof) {
-                sbyte* previous = cft(buffer) - 1;
+                sbyte* previous = GetReadNext(buffer) - 1;
                 // With state bit 2 set, only the character that was actually read there may be put
                 // back. A different value is refused with -1 and the position is left unchanged.
                 if ((sbyte)meta != *previous && (*(int*)((nint)this0 + 64) & 2) != 0) {
                     return -1;
                 }
             }
-            cfv(buffer, -1);
+            AdvanceReadNext(buffer, -1);
             if (!isEof) {
-                *cft(buffer) = (sbyte)meta;
+                *GetReadNext(buffer) = (sbyte)meta;
             }
             return meta == -1 ? 0 : meta;
         }
@@ -66,25 +66,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int PeekChar(std.CharStreamBuf* this0) {
         std.CharBuffer* buffer = (std.CharBuffer*)this0;
-        if (cft(buffer) == null) {
+        if (GetReadNext(buffer) == null) {
             return -1;
         }
-        if ((nuint)cft(buffer) < (nuint)cgc(buffer)) {
+        if ((nuint)GetReadNext(buffer) < (nuint)GetReadEnd(buffer)) {
             // The byte is widened as unsigned, giving 0..255, so a 0xFF byte cannot be mistaken
             // for the -1 end marker.
-            return (byte)(*cft(buffer));
+            return (byte)(*GetReadNext(buffer));
         }
         // Word 60 holds a high-water mark of written data. When reading has caught up, and state
         // bit 4 is clear and a write area exists, the read end is extended to that mark. The mark
         // is first raised to the write pointer if writing has passed it.
         int* seekHigh = (int*)((nint)this0 + 60);
-        if ((*(int*)((nint)this0 + 64) & 4) == 0 && cfu(buffer) != null) {
-            if ((nuint)cfu(buffer) > (nuint)cft(buffer) || (uint)*seekHigh > (nuint)cft(buffer)) {
-                if ((uint)*seekHigh < (nuint)cfu(buffer)) {
-                    *seekHigh = (int)cfu(buffer);
+        if ((*(int*)((nint)this0 + 64) & 4) == 0 && GetWriteNext(buffer) != null) {
+            if ((nuint)GetWriteNext(buffer) > (nuint)GetReadNext(buffer) || (uint)*seekHigh > (nuint)GetReadNext(buffer)) {
+                if ((uint)*seekHigh < (nuint)GetWriteNext(buffer)) {
+                    *seekHigh = (int)GetWriteNext(buffer);
                 }
-                cgd(buffer, cga(buffer), cft(buffer), (sbyte*)*seekHigh);
-                return (byte)(*cft(buffer));
+                SetReadArea(buffer, GetReadStart(buffer), GetReadNext(buffer), (sbyte*)*seekHigh);
+                return (byte)(*GetReadNext(buffer));
             }
         }
         return -1;
@@ -97,21 +97,21 @@ internal partial class Module1
         std.CharBuffer* buffer = (std.CharBuffer*)this0;
         int* state = (int*)((nint)this0 + 64);
         if ((*state & 1) != 0) {
-            if (cfu(buffer) != null) {
-                cge(buffer);
+            if (GetWriteNext(buffer) != null) {
+                GetWriteEnd(buffer);
             } else {
-                cgc(buffer);
+                GetReadEnd(buffer);
             }
-            cga(buffer);
-            delete((void*)cga(buffer));
+            GetReadStart(buffer);
+            delete((void*)GetReadStart(buffer));
         }
-        cgd(buffer, null, null, null);
-        cgf(buffer, null, null);
+        SetReadArea(buffer, null, null, null);
+        SetWriteArea(buffer, null, null);
         *(int*)((nint)this0 + 60) = 0;
         *state = *state & -2;
     }
     internal static unsafe void ResetBadAnyCast(boost.bad_any_cast* this0) {
-        cgk((std.bad_cast*)this0);
+        DestroyBadCast((std.bad_cast*)this0);
     }
     internal static unsafe void DestroyColumnVector(std.NativeColumnItem* this0) {
         ClearColumnNames(this0);
@@ -132,7 +132,7 @@ internal partial class Module1
             // End equal to the capacity end in word 8 means the block is full, so room for one
             // more element is made before writing.
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                avi(this0, 1u);
+                GrowDataValueVector(this0, 1u);
             }
             DataValueType* source = (DataValueType*)(index * 4 + *(int*)this0);
             DataValueType* slot = (DataValueType*)*(int*)((nint)this0 + 4);
@@ -146,7 +146,7 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                avi(this0, 1u);
+                GrowDataValueVector(this0, 1u);
             }
             DataValueType* slot = (DataValueType*)*(int*)((nint)this0 + 4);
             bool done = false;
@@ -166,7 +166,7 @@ internal partial class Module1
     internal static unsafe void DestroyValueVector(std.DataValueVector* _Pdest)
     {
         if ((*(int*)_Pdest) != 0) {
-            cgp((std._Container_base0*)_Pdest);
+            OrphanAllIterators((std._Container_base0*)_Pdest);
             delete((void*)*(int*)_Pdest);
         }
         *(int*)_Pdest = 0;
@@ -183,7 +183,7 @@ internal partial class Module1
         if (inside) {
             nint index = ((nint)_Val - *(int*)this0) >> 2;
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                avi(this0, 1u);
+                GrowDataValueVector(this0, 1u);
             }
             DataValueType* source = (DataValueType*)(index * 4 + *(int*)this0);
             DataValueType* slot = (DataValueType*)*(int*)((nint)this0 + 4);
@@ -197,7 +197,7 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                avi(this0, 1u);
+                GrowDataValueVector(this0, 1u);
             }
             void* slot = (void*)*(int*)((nint)this0 + 4);
             bool done = false;
@@ -217,11 +217,11 @@ internal partial class Module1
     internal static unsafe void ClearColumnNames(std.NativeColumnItem* this0)
     {
         if (*(int*)this0 != 0) {
-            cgp((std._Container_base0*)this0);
+            OrphanAllIterators((std._Container_base0*)this0);
             ColumnName* _Right = (ColumnName*)*(int*)((nint)this0 + 4);
             ColumnName* _Ptr = (ColumnName*)*(int*)this0;
             while (_Ptr != _Right) {
-                cfk((ATL.NativeString*)_Ptr);
+                DestroyString((ATL.NativeString*)_Ptr);
                 _Ptr = (ColumnName*)((nint)_Ptr + 8);
             }
             delete((void*)*(int*)this0);
@@ -239,7 +239,7 @@ internal partial class Module1
         bool done = false;
         try {
             if (_Pdest != null) {
-                cfj(_Pdest, _Src);
+                CopyConstructString(_Pdest, _Src);
             }
             done = true;
         } finally { if (!done) { delete((void*)_Pdest, (void*)_Pdest); } }
@@ -264,7 +264,7 @@ internal partial class Module1
     }
     internal static unsafe void DestroyColumnName(std.NativeRefF* _Alval, ColumnName* _Pdest)
     {
-        cfk((ATL.NativeString*)_Pdest);
+        DestroyString((ATL.NativeString*)_Pdest);
     }
     internal static unsafe void delete(void* pObject, void* end) {
     }
@@ -295,19 +295,19 @@ internal partial class Module1
     {
         int retVal;
         retVal = *(int*)((nint)this0 + 8);
-        cgs(this0, retVal, newElement);
+        SetStringArrayAtGrow(this0, retVal, newElement);
         return retVal;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool EnsureDirectoryExists(ATL.NativeString* strPath) {
-        if (PathIsDirectoryA(cgo((ATL.StringKeyFinder*)strPath)) == 0
-            && CreateDirectoryA(cgo((ATL.StringKeyFinder*)strPath), 0) == 0) {
+        if (PathIsDirectoryA(GetStringChars((ATL.StringKeyFinder*)strPath)) == 0
+            && CreateDirectoryA(GetStringChars((ATL.StringKeyFinder*)strPath), 0) == 0) {
             return (byte)(0) != 0;
         }
         return (byte)(1) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool EqualsCString(ATL.NativeString* str1, sbyte* psz2) => (chb(str1, psz2) == 0) ? (byte)(1) != 0 : (byte)(0) != 0;
+    internal static unsafe bool EqualsCString(ATL.NativeString* str1, sbyte* psz2) => (CompareString(str1, psz2) == 0) ? (byte)(1) != 0 : (byte)(0) != 0;
     /// <summary>
     /// Floors are 24-byte records starting at word 5. Id 3 maps to offset 72. The caller must keep
     /// the id below the floor count, because nothing here checks it.
@@ -324,7 +324,7 @@ internal partial class Module1
         // Count = (end - begin) / 24. For example, 72 bytes gives 3 floors.
         while (result < (uint)((floors[1] - floors[0]) / 0x18)) {
             CLouCeng* floor = (CLouCeng*)(index + floors[0]);
-            if (chb(strLouCeng, cgo((ATL.StringKeyFinder*)((nint)floor + 8))) == 0) {
+            if (CompareString(strLouCeng, GetStringChars((ATL.StringKeyFinder*)((nint)floor + 8))) == 0) {
                 return result;
             }
             result++;
@@ -333,7 +333,7 @@ internal partial class Module1
         return 1000u;
     }
     internal static unsafe void DestroyCloudNodeName(CEachCloudNode* pNode) {
-        cfk((ATL.NativeString*)((nint)pNode + 4));
+        DestroyString((ATL.NativeString*)((nint)pNode + 4));
     }
     internal static unsafe void InitJudgBase(CJudgBase* this0, CGjResultExContainer* gjResultExContainer) {
     }
@@ -355,7 +355,7 @@ internal partial class Module1
     }
     internal static unsafe void DestroySplitFloorInfo(CSplitFloorInfo* this0)
     {
-        cfk((ATL.NativeString*)this0);
+        DestroyString((ATL.NativeString*)this0);
     }
     /// <summary>
     /// Searches from the last 24-byte entry back to the first and returns the highest matching
@@ -369,7 +369,7 @@ internal partial class Module1
         if (retVal >= 0) {
             int index;
             index = retVal * 24;
-            while (chb((ATL.NativeString*)(*(int*)vecInfo + index), cgo((ATL.StringKeyFinder*)strInfo)) != 0) {
+            while (CompareString((ATL.NativeString*)(*(int*)vecInfo + index), GetStringChars((ATL.StringKeyFinder*)strInfo)) != 0) {
                 retVal = retVal - 1;
                 index = index - 24;
                 if (retVal < 0) { return -1; }
@@ -380,16 +380,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool MatchesZhiJin(CJudg_ZhiJin* this0, ATL.NativeString* strInfo)
     {
-        return axk((CJudg_FloorHeight*)this0, strInfo);
+        return MatchesFloorHeight((CJudg_FloorHeight*)this0, strInfo);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool MatchesJieTou(CJudg_JieTou* this0, ATL.NativeString* strInfo)
     {
-        return axm((CJudg_SteelType*)this0, strInfo);
+        return MatchesSteelType((CJudg_SteelType*)this0, strInfo);
     }
-    internal static unsafe void ReleaseFbBuffer(std.fb* this0)
+    internal static unsafe void DestroyStringListMap(std.StringListMap* this0)
     {
-        azq((std.fj*)this0);
+        FreeStringListTree((std.StringListTree*)this0);
     }
     /// <summary>
     /// Sets byte 0 to 1 and word 1 to 0, then constructs the string array at offset 12. The array
@@ -399,30 +399,30 @@ internal partial class Module1
     {
         *(sbyte*)this0 = 1;
         *(int*)((nint)this0 + 4) = 0;
-        cgv((CStringArray*)((nint)this0 + 12));
+        ConstructStringArray((CStringArray*)((nint)this0 + 12));
         return this0;
     }
     internal static unsafe void DisposeParseNodeInfo(CParseNodeInfo* this0)
     {
-        cgu((CStringArray*)((nint)this0 + 12));
+        DestroyStringArray((CStringArray*)((nint)this0 + 12));
     }
-    internal static unsafe void ResetFgTree(std.fg* this0)
+    internal static unsafe void DestroyIntDoubleMap(std.IntDoubleMap* this0)
     {
-        bae((std.fo*)this0);
+        FreeIntDoubleTree((std.IntDoubleTree*)this0);
     }
     internal static unsafe void AssignParseNodes(CParseNodeInfo* this0, CStringArray* ary)
     {
-        chq(ary, 0, -1);
-        chp(ary, (CStringArray*)((nint)this0 + 12));
+        SetStringArraySize(ary, 0, -1);
+        AppendStringArray(ary, (CStringArray*)((nint)this0 + 12));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool EqualsString(ATL.NativeString* str1, ATL.NativeString* str2)
     {
-        return (chb(str1, cgo((ATL.StringKeyFinder*)str2)) == 0 ? (byte)1 : (byte)0) != 0;
+        return (CompareString(str1, GetStringChars((ATL.StringKeyFinder*)str2)) == 0 ? (byte)1 : (byte)0) != 0;
     }
     internal static unsafe void ClearStringVector(std.ElementPair* this0)
     {
-        bbb(this0);
+        DestroyPtrVector(this0);
     }
     internal static unsafe std.StringIterator* GetBeginIterator(std.ElementPair* this0, std.StringIterator* result)
     {
@@ -453,27 +453,27 @@ internal partial class Module1
         if (inside) {
             nint index = ((nint)_Val - *(int*)this0) >> 2;
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bba(this0, 1u);
+                GrowStringVector(this0, 1u);
             }
             ATL.NativeString* source = (ATL.NativeString*)(index * 4 + *(int*)this0);
             ATL.NativeString* slot = (ATL.NativeString*)*(int*)((nint)this0 + 4);
             bool done = false;
             try {
                 if (slot != null) {
-                    cfj(slot, source);
+                    CopyConstructString(slot, source);
                 }
                 done = true;
             } finally { if (!done) { delete((void*)slot, (void*)slot); } }
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bba(this0, 1u);
+                GrowStringVector(this0, 1u);
             }
             ATL.NativeString* slot = (ATL.NativeString*)*(int*)((nint)this0 + 4);
             bool done = false;
             try {
                 if (slot != null) {
-                    cfj(slot, _Val);
+                    CopyConstructString(slot, _Val);
                 }
                 done = true;
             } finally { if (!done) { delete((void*)slot, (void*)slot); } }
@@ -518,7 +518,7 @@ internal partial class Module1
     }
     internal static unsafe void ClearSplitFloorVector(std.SplitFloorVector* this0)
     {
-        bbe(this0);
+        DestroyFloorInfoVector(this0);
     }
     internal static unsafe std.SplitFloorIterator* GetSplitFloorBegin(std.SplitFloorVector* this0, std.SplitFloorIterator* result)
     {
@@ -541,15 +541,15 @@ internal partial class Module1
         if (inside) {
             uint index = (uint)(int)(((nint)_Val - *(int*)this0) / 24);
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbd(this0, 1u);
+                GrowSplitFloorVector(this0, 1u);
             }
-            bfb((std.NativeRefG*)((nint)this0 + 12), (CSplitFloorInfo*)*(int*)((nint)this0 + 4), (CSplitFloorInfo*)((int)(index * 24u) + *(int*)this0));
+            ConstructSplitFloorInfoAt((std.NativeRefG*)((nint)this0 + 12), (CSplitFloorInfo*)*(int*)((nint)this0 + 4), (CSplitFloorInfo*)((int)(index * 24u) + *(int*)this0));
             *(int*)((nint)this0 + 4) += 24;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbd(this0, 1u);
+                GrowSplitFloorVector(this0, 1u);
             }
-            bgn((CSplitFloorInfo*)*(int*)((nint)this0 + 4), _Val);
+            ConstructSplitFloorInfo((CSplitFloorInfo*)*(int*)((nint)this0 + 4), _Val);
             *(int*)((nint)this0 + 4) += 24;
         }
     }
@@ -563,7 +563,7 @@ internal partial class Module1
         if (inside) {
             nint index = ((nint)_Val - *(int*)this0) >> 2;
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbf(this0, 1u);
+                GrowJudgBaseVector(this0, 1u);
             }
             CJudgBase** source = (CJudgBase**)(index * 4 + *(int*)this0);
             CJudgBase** slot = (CJudgBase**)*(int*)((nint)this0 + 4);
@@ -577,7 +577,7 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbf(this0, 1u);
+                GrowJudgBaseVector(this0, 1u);
             }
             CJudgBase** slot = (CJudgBase**)*(int*)((nint)this0 + 4);
             bool done = false;
@@ -596,7 +596,7 @@ internal partial class Module1
     internal static unsafe void ClearJudgBaseVector(std.JudgBaseVector* _Pdest)
     {
         if ((*(int*)_Pdest) != 0) {
-            cgp((std._Container_base0*)_Pdest);
+            OrphanAllIterators((std._Container_base0*)_Pdest);
             delete((void*)*(int*)_Pdest);
         }
         *(int*)_Pdest = 0;
@@ -614,7 +614,7 @@ internal partial class Module1
     internal static unsafe void ClearCloudNodeVector(std.CloudNodeVector* _Pdest)
     {
         if (*(int*)_Pdest != 0) {
-            cgp((std._Container_base0*)_Pdest);
+            OrphanAllIterators((std._Container_base0*)_Pdest);
             delete((void*)*(int*)_Pdest);
         }
         *(int*)_Pdest = 0;
@@ -631,7 +631,7 @@ internal partial class Module1
         if (inside) {
             nint index = ((nint)_Val - *(int*)this0) >> 2;
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbk(this0, 1u);
+                GrowCloudNodeVector(this0, 1u);
             }
             CCloudNode** source = (CCloudNode**)(index * 4 + *(int*)this0);
             CCloudNode** slot = (CCloudNode**)*(int*)((nint)this0 + 4);
@@ -645,7 +645,7 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbk(this0, 1u);
+                GrowCloudNodeVector(this0, 1u);
             }
             void* slot = (void*)*(int*)((nint)this0 + 4);
             bool done = false;
@@ -659,12 +659,12 @@ internal partial class Module1
         }
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEmptyFn(std.fn* this0)
+    internal static unsafe bool IsPlainSetBEmpty(std.PlainSetBTree* this0)
     {
         return (*(int*)((nint)this0 + 8) == 0 ? (byte)1 : (byte)0) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualEq(std.eq* _Left, std.eq* _Right)
+    internal static unsafe bool IsEqualWordIterator(std.WordIterator* _Left, std.WordIterator* _Right)
     {
         return (*(int*)_Left == *(int*)_Right ? (byte)1 : (byte)0) != 0;
     }
@@ -678,7 +678,7 @@ internal partial class Module1
         return retVal;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsLessThanAi(std.HandleKey* _Left, std.HandleKey* _Right)
+    internal static unsafe bool IsLessThanHandleKey(std.HandleKey* _Left, std.HandleKey* _Right)
     {
         return ((uint)*(int*)_Left < (uint)*(int*)_Right ? (byte)1 : (byte)0) != 0;
     }
@@ -687,7 +687,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ClearJudgMngVector(std.JudgMngVector* _Pdest) {
         if ((*(int*)_Pdest) != 0) {
-            cgp((std._Container_base0*)_Pdest);
+            OrphanAllIterators((std._Container_base0*)_Pdest);
             delete((void*)*(int*)_Pdest);
         }
         *(int*)_Pdest = 0;
@@ -704,7 +704,7 @@ internal partial class Module1
         if (inside) {
             nint index = ((nint)_Val - *(int*)this0) >> 2;
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bby(this0, 1u);
+                GrowJudgMngVector(this0, 1u);
             }
             CJudgMng** source = (CJudgMng**)(index * 4 + *(int*)this0);
             CJudgMng** slot = (CJudgMng**)*(int*)((nint)this0 + 4);
@@ -718,7 +718,7 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bby(this0, 1u);
+                GrowJudgMngVector(this0, 1u);
             }
             void* slot = (void*)*(int*)((nint)this0 + 4);
             bool done = false;
@@ -748,7 +748,7 @@ internal partial class Module1
         if (inside) {
             nint index = ((nint)_Val - *(int*)this0) >> 2;
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbz(this0, 1u);
+                GrowUintVector(this0, 1u);
             }
             uint* source = (uint*)(index * 4 + *(int*)this0);
             uint* slot = (uint*)*(int*)((nint)this0 + 4);
@@ -762,7 +762,7 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbz(this0, 1u);
+                GrowUintVector(this0, 1u);
             }
             uint* slot = (uint*)*(int*)((nint)this0 + 4);
             bool done = false;
@@ -777,7 +777,7 @@ internal partial class Module1
     }
     internal static unsafe void ClearUintVector(std.UintVector* this0) {
         if (*(int*)this0 != 0) {
-            cgp((std._Container_base0*)this0);
+            OrphanAllIterators((std._Container_base0*)this0);
             delete((void*)*(int*)this0);
         }
         *(int*)this0 = 0;
@@ -810,7 +810,7 @@ internal partial class Module1
         if (inside) {
             nint index = ((nint)_Val - *(int*)this0) >> 2;
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbz(this0, 1u);
+                GrowUintVector(this0, 1u);
             }
             uint* source = (uint*)(index * 4 + *(int*)this0);
             uint* slot = (uint*)*(int*)((nint)this0 + 4);
@@ -824,7 +824,7 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         } else {
             if ((int)end == *(int*)((nint)this0 + 8)) {
-                bbz(this0, 1u);
+                GrowUintVector(this0, 1u);
             }
             void* slot = (void*)*(int*)((nint)this0 + 4);
             bool done = false;
@@ -837,24 +837,24 @@ internal partial class Module1
             *(int*)((nint)this0 + 4) += 0x4;
         }
     }
-    internal static unsafe std.FtVector* InitFtVector(std.FtVector* this0)
+    internal static unsafe std.EachCloudNodeVector* InitEachCloudNodeVector(std.EachCloudNodeVector* this0)
     {
         *(int*)this0 = 0;
         *(int*)((nint)this0 + 4) = 0;
         *(int*)((nint)this0 + 8) = 0;
         return this0;
     }
-    internal static unsafe void ClearFtVector(std.FtVector* this0)
+    internal static unsafe void ClearEachCloudNodeVector(std.EachCloudNodeVector* this0)
     {
-        bcb(this0);
+        DestroyEachCloudNodeVector(this0);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualFv(std.fv* _Left, std.fv* _Right)
+    internal static unsafe bool IsEqualWordPosition(std.WordPosition* _Left, std.WordPosition* _Right)
     {
         return (*(int*)_Left == *(int*)_Right ? (byte)1 : (byte)0) != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNotEqualFv(std.fv* _Left, std.fv* _Right)
+    internal static unsafe bool IsNotEqualWordPosition(std.WordPosition* _Left, std.WordPosition* _Right)
     {
         return (*(int*)_Left != *(int*)_Right ? (byte)1 : (byte)0) != 0;
     }

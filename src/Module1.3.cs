@@ -3,19 +3,19 @@ using System.Runtime.InteropServices;
 internal partial class Module1 {
     /// <summary>
     /// Vector layout: first at offset 0, last at 4, end of capacity at 8, allocator at 12. Each
-    /// 4-byte string element is destroyed with cfk before the buffer is freed. All three pointers
+    /// 4-byte string element is destroyed with DestroyString before the buffer is freed. All three pointers
     /// are zeroed so the vector is empty and reusable. Calling this on an empty vector only zeroes
     /// the pointers.
     /// </summary>
     internal static unsafe void DestroyPtrVector(std.ElementPair* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             ATL.NativeString* current;
             nint end = *(int*)((nint)vector + 4);
             current = (ATL.NativeString*)(*(int*)vector);
             if ((nint)current != end) {
                 do {
-                    cfk(current);
+                    DestroyString(current);
                     current = (ATL.NativeString*)((nint)current + 4);
                 } while ((nint)current != end);
             }
@@ -31,13 +31,13 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void DestroyFloorInfoVector(std.SplitFloorVector* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             CSplitFloorInfo* current;
             nint end = *(int*)((nint)vector + 4);
             current = (CSplitFloorInfo*)(*(int*)vector);
             if ((nint)current != end) {
                 do {
-                    cfk((ATL.NativeString*)current);
+                    DestroyString((ATL.NativeString*)current);
                     current = (CSplitFloorInfo*)((nint)current + 24);
                 } while ((nint)current != end);
             }
@@ -51,54 +51,54 @@ internal partial class Module1 {
     /// <summary>
     /// tree + 4 holds the head node. The returned slot is offset 4 of that head.
     /// </summary>
-    internal static unsafe std.gd._Node** GetHeadLinkSlot(std.fj* tree) {
-        return (std.gd._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
+    internal static unsafe std.StringListTreeNodes._Node** GetHeadLinkSlot(std.StringListTree* tree) {
+        return (std.StringListTreeNodes._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
     }
-    internal static unsafe void FreeNodeHead(std.ge* tree) {
+    internal static unsafe void FreeNodeHead(std.StringListTreeHead* tree) {
         delete((void*)(*(int*)((nint)tree + 4)));
     }
-    internal static unsafe void ReleaseNodeBuffer(std.gh* tree) {
+    internal static unsafe void ReleaseNodeBuffer(std.PlainSetATreeHead* tree) {
         delete((void*)(*(int*)((nint)tree + 4)));
     }
-    internal static unsafe std.gk._Node** GetNodeHeadLink(std.fn* tree) {
-        return (std.gk._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
+    internal static unsafe std.PlainSetBTreeNodes._Node** GetNodeHeadLink(std.PlainSetBTree* tree) {
+        return (std.PlainSetBTreeNodes._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
     }
-    internal static unsafe void ReleaseLinkBuffer(std.gl* tree) {
+    internal static unsafe void ReleaseLinkBuffer(std.PlainSetBTreeHead* tree) {
         delete((void*)(*(int*)((nint)tree + 4)));
     }
-    internal static unsafe sbyte* GetNodeNilFlag(std.gk._Node* _Pnode) {
+    internal static unsafe sbyte* GetNodeNilFlag(std.PlainSetBTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 16);
     }
-    internal static unsafe sbyte* GetNodeColorFlag(std.gk._Node* _Pnode) {
+    internal static unsafe sbyte* GetNodeColorFlag(std.PlainSetBTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 17);
     }
-    internal static unsafe std.gk._Node** GetLeftChildSlot(std.gk._Node* _Pnode) {
-        return (std.gk._Node**)(_Pnode);
+    internal static unsafe std.PlainSetBTreeNodes._Node** GetLeftChildSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
+        return (std.PlainSetBTreeNodes._Node**)(_Pnode);
     }
-    internal static unsafe std.gk._Node** GetRightChildSlot(std.gk._Node* _Pnode) {
-        return (std.gk._Node**)((nint)_Pnode + 4);
+    internal static unsafe std.PlainSetBTreeNodes._Node** GetRightChildSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
+        return (std.PlainSetBTreeNodes._Node**)((nint)_Pnode + 4);
     }
-    internal static unsafe std.gk._Node** GetParentSlot(std.gk._Node* _Pnode) {
-        return (std.gk._Node**)((nint)_Pnode + 8);
+    internal static unsafe std.PlainSetBTreeNodes._Node** GetParentSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
+        return (std.PlainSetBTreeNodes._Node**)((nint)_Pnode + 8);
     }
-    internal static unsafe void FreeTreeNode(std.gm* allocator, std.gk._Node* _Ptr, uint count) {
+    internal static unsafe void FreeTreeNode(std.PlainSetBNodeAllocator* allocator, std.PlainSetBTreeNodes._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe void ReleaseNodeMap(std.gp* tree) {
+    internal static unsafe void ReleaseNodeMap(std.IntDoubleTreeHead* tree) {
         delete((void*)(*(int*)((nint)tree + 4)));
     }
     /// <summary>
     /// Same teardown for 12-byte records, whose string sits at offset 4.
     /// </summary>
-    internal static unsafe void DestroyEachCloudNodeVector(std.FtVector* vector) {
+    internal static unsafe void DestroyEachCloudNodeVector(std.EachCloudNodeVector* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             CEachCloudNode* current;
             nint end = *(int*)((nint)vector + 4);
             current = (CEachCloudNode*)(*(int*)vector);
             if ((nint)current != end) {
                 do {
-                    cfk((ATL.NativeString*)((nint)current + 4));
+                    DestroyString((ATL.NativeString*)((nint)current + 4));
                     current = (CEachCloudNode*)((nint)current + 12);
                 } while ((nint)current != end);
             }
@@ -108,7 +108,7 @@ internal partial class Module1 {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe void FreeAgBlock(std.NativeRefA* allocator, ATL.NativeString* _Ptr, uint count) {
+    internal static unsafe void FreeStringBlock(std.NativeRefA* allocator, ATL.NativeString* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -122,7 +122,7 @@ internal partial class Module1 {
         CSplitFloorInfo* current = _First;
         if (_First != _Last) {
             do {
-                cfk((ATL.NativeString*)current);
+                DestroyString((ATL.NativeString*)current);
                 current = (CSplitFloorInfo*)((nint)current + 24);
             } while (current != _Last);
         }
@@ -155,28 +155,28 @@ internal partial class Module1 {
     internal static unsafe void FreeJudgBaseBlock(std.NativeRefH* allocator, CJudgBase** _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe sbyte* GetNodeFlag33(std.gd._Node* _Pnode) {
+    internal static unsafe sbyte* GetStringListNodeNilFlag(std.StringListTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 33);
     }
-    internal static unsafe std.gd._Node** GetTreeLeftSlot(std.gd._Node* _Pnode) {
-        return (std.gd._Node**)(_Pnode);
+    internal static unsafe std.StringListTreeNodes._Node** GetTreeLeftSlot(std.StringListTreeNodes._Node* _Pnode) {
+        return (std.StringListTreeNodes._Node**)(_Pnode);
     }
-    internal static unsafe std.gd._Node** GetTreeRightSlot(std.gd._Node* _Pnode) {
-        return (std.gd._Node**)((nint)_Pnode + 4);
+    internal static unsafe std.StringListTreeNodes._Node** GetTreeRightSlot(std.StringListTreeNodes._Node* _Pnode) {
+        return (std.StringListTreeNodes._Node**)((nint)_Pnode + 4);
     }
-    internal static unsafe std.gd._Node** GetTreeParentSlot(std.gd._Node* _Pnode) {
-        return (std.gd._Node**)((nint)_Pnode + 8);
+    internal static unsafe std.StringListTreeNodes._Node** GetTreeParentSlot(std.StringListTreeNodes._Node* _Pnode) {
+        return (std.StringListTreeNodes._Node**)((nint)_Pnode + 8);
     }
-    internal static unsafe std.fm* GetNodeValueRef(std.gd._Node* _Pnode) {
-        return (std.fm*)((nint)_Pnode + 12);
+    internal static unsafe std.StringListEntry* GetNodeValueRef(std.StringListTreeNodes._Node* _Pnode) {
+        return (std.StringListEntry*)((nint)_Pnode + 12);
     }
-    internal static unsafe void FreeCloudTreeNode(std.gs* allocator, std.gd._Node* _Ptr, uint count) {
+    internal static unsafe void FreeCloudTreeNode(std.StringListNodeAllocator* allocator, std.StringListTreeNodes._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe std.gg._Node** GetTreeHeadSlot(std.gg._Node* _Pnode) {
-        return (std.gg._Node**)(_Pnode);
+    internal static unsafe std.PlainSetATreeNodes._Node** GetTreeHeadSlot(std.PlainSetATreeNodes._Node* _Pnode) {
+        return (std.PlainSetATreeNodes._Node**)(_Pnode);
     }
-    internal static unsafe void FreeGgTreeNode(std.gt* allocator, std.gg._Node* _Ptr, uint count) {
+    internal static unsafe void FreePlainSetANode(std.PlainSetANodeAllocator* allocator, std.PlainSetATreeNodes._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
     internal static unsafe void FreeCloudNodeBlock(std.NativeRefI* allocator, CCloudNode** _Ptr, uint count) {
@@ -185,17 +185,17 @@ internal partial class Module1 {
     internal static unsafe void FreeUintBlock(std.NativeRefK* allocator, uint* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe void FreeGqNodeBlock(std.gv* allocator, std.gq._Node* _Ptr, uint count) {
+    internal static unsafe void FreeIntDoubleNode(std.IntDoubleNodeAllocator* allocator, std.IntDoubleTreeNodes._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
     internal static unsafe void FreeJudgMngBlock(std.NativeRefJ* allocator, CJudgMng** _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe void DestroyEachCloudNodeRange(std.FtVector* vector, CEachCloudNode* _First, CEachCloudNode* _Last) {
+    internal static unsafe void DestroyEachCloudNodeRange(std.EachCloudNodeVector* vector, CEachCloudNode* _First, CEachCloudNode* _Last) {
         CEachCloudNode* current = _First;
         if (_First != _Last) {
             do {
-                cfk((ATL.NativeString*)((nint)current + 4));
+                DestroyString((ATL.NativeString*)((nint)current + 4));
                 current = (CEachCloudNode*)((nint)current + 12);
             } while (current != _Last);
         }
@@ -203,69 +203,69 @@ internal partial class Module1 {
     internal static unsafe void FreeEachCloudNodeBlock(std.NativeRefL* allocator, CEachCloudNode* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe sbyte* GetNodeFlag32(std.gd._Node* _Pnode) {
+    internal static unsafe sbyte* GetStringListNodeColorFlag(std.StringListTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 32);
     }
-    internal static unsafe sbyte* GetGgNodeNilFlag(std.gg._Node* _Pnode) {
+    internal static unsafe sbyte* GetPlainSetANodeColorFlag(std.PlainSetATreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 16);
     }
-    internal static unsafe sbyte* GetGgNodeColorFlag(std.gg._Node* _Pnode) {
+    internal static unsafe sbyte* GetPlainSetANodeNilFlag(std.PlainSetATreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 17);
     }
-    internal static unsafe std.gg._Node** GetGgLeftSlot(std.gg._Node* _Pnode) {
-        return (std.gg._Node**)((nint)_Pnode + 4);
+    internal static unsafe std.PlainSetATreeNodes._Node** GetPlainSetAParentSlot(std.PlainSetATreeNodes._Node* _Pnode) {
+        return (std.PlainSetATreeNodes._Node**)((nint)_Pnode + 4);
     }
-    internal static unsafe std.gg._Node** GetGgRightSlot(std.gg._Node* _Pnode) {
-        return (std.gg._Node**)((nint)_Pnode + 8);
+    internal static unsafe std.PlainSetATreeNodes._Node** GetPlainSetARightSlot(std.PlainSetATreeNodes._Node* _Pnode) {
+        return (std.PlainSetATreeNodes._Node**)((nint)_Pnode + 8);
     }
-    internal static unsafe std.gq._Node** GetGqHeadSlot(std.fo* tree) {
-        return (std.gq._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
+    internal static unsafe std.IntDoubleTreeNodes._Node** GetIntDoubleRootSlot(std.IntDoubleTree* tree) {
+        return (std.IntDoubleTreeNodes._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
     }
-    internal static unsafe sbyte* GetGqNodeNilFlag(std.gq._Node* _Pnode) {
+    internal static unsafe sbyte* GetIntDoubleNodeColorFlag(std.IntDoubleTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 32);
     }
-    internal static unsafe sbyte* GetGqNodeColorFlag(std.gq._Node* _Pnode) {
+    internal static unsafe sbyte* GetIntDoubleNodeNilFlag(std.IntDoubleTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 33);
     }
-    internal static unsafe std.gq._Node** GetGqLeftSlot(std.gq._Node* _Pnode) {
-        return (std.gq._Node**)(_Pnode);
+    internal static unsafe std.IntDoubleTreeNodes._Node** GetIntDoubleLeftSlot(std.IntDoubleTreeNodes._Node* _Pnode) {
+        return (std.IntDoubleTreeNodes._Node**)(_Pnode);
     }
-    internal static unsafe std.gq._Node** GetGqRightSlot(std.gq._Node* _Pnode) {
-        return (std.gq._Node**)((nint)_Pnode + 4);
+    internal static unsafe std.IntDoubleTreeNodes._Node** GetIntDoubleParentSlot(std.IntDoubleTreeNodes._Node* _Pnode) {
+        return (std.IntDoubleTreeNodes._Node**)((nint)_Pnode + 4);
     }
-    internal static unsafe std.gq._Node** GetGqParentSlot(std.gq._Node* _Pnode) {
-        return (std.gq._Node**)((nint)_Pnode + 8);
+    internal static unsafe std.IntDoubleTreeNodes._Node** GetIntDoubleRightSlot(std.IntDoubleTreeNodes._Node* _Pnode) {
+        return (std.IntDoubleTreeNodes._Node**)((nint)_Pnode + 8);
     }
     /// <summary>
     /// Frees every node below and including _Rootnode. It recurses into the link at offset 8 and
     /// loops down the link at offset 0, so recursion depth follows only one side. It stops at a
     /// node whose byte at offset 17 is nonzero, and that node is never freed.
     /// </summary>
-    internal static unsafe void EraseGgTree(std.fl* tree, std.gg._Node* _Rootnode) {
-        std.gg._Node* node = _Rootnode;
+    internal static unsafe void ErasePlainSetASubtree(std.PlainSetATree* tree, std.PlainSetATreeNodes._Node* _Rootnode) {
+        std.PlainSetATreeNodes._Node* node = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 17) == 0) {
             do {
-                EraseGgTree(tree, (std.gg._Node*)(*(int*)((nint)node + 8)));
+                ErasePlainSetASubtree(tree, (std.PlainSetATreeNodes._Node*)(*(int*)((nint)node + 8)));
                 // The next link is read before the current node is deleted, since it cannot be
                 // read after the delete.
-                node = (std.gg._Node*)(*(int*)node);
+                node = (std.PlainSetATreeNodes._Node*)(*(int*)node);
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 17) == 0);
         }
     }
-    internal static unsafe std.gg._Node** GetGgHeadSlot(std.fl* tree) {
-        return (std.gg._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
+    internal static unsafe std.PlainSetATreeNodes._Node** GetPlainSetARootSlot(std.PlainSetATree* tree) {
+        return (std.PlainSetATreeNodes._Node**)((nint)(*(int*)((nint)tree + 4)) + 4);
     }
     /// <summary>
-    /// Same scheme as EraseGgTree, with the stop byte at offset 17.
+    /// Same scheme as ErasePlainSetASubtree, with the stop byte at offset 17.
     /// </summary>
-    internal static unsafe void EraseGkTree(std.fn* tree, std.gk._Node* _Rootnode) {
-        std.gk._Node* node = _Rootnode;
+    internal static unsafe void ErasePlainSetBSubtree(std.PlainSetBTree* tree, std.PlainSetBTreeNodes._Node* _Rootnode) {
+        std.PlainSetBTreeNodes._Node* node = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 17) == 0) {
             do {
-                EraseGkTree(tree, (std.gk._Node*)(*(int*)((nint)node + 8)));
-                node = (std.gk._Node*)(*(int*)node);
+                ErasePlainSetBSubtree(tree, (std.PlainSetBTreeNodes._Node*)(*(int*)((nint)node + 8)));
+                node = (std.PlainSetBTreeNodes._Node*)(*(int*)node);
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 17) == 0);
@@ -274,31 +274,31 @@ internal partial class Module1 {
     /// <summary>
     /// Same scheme, but this node type keeps its stop byte at offset 33.
     /// </summary>
-    internal static unsafe void EraseGqTree(std.fo* tree, std.gq._Node* _Rootnode) {
-        std.gq._Node* node = _Rootnode;
+    internal static unsafe void EraseIntDoubleSubtree(std.IntDoubleTree* tree, std.IntDoubleTreeNodes._Node* _Rootnode) {
+        std.IntDoubleTreeNodes._Node* node = _Rootnode;
         if (*(sbyte*)((nint)_Rootnode + 33) == 0) {
             do {
-                EraseGqTree(tree, (std.gq._Node*)(*(int*)((nint)node + 8)));
-                node = (std.gq._Node*)(*(int*)node);
+                EraseIntDoubleSubtree(tree, (std.IntDoubleTreeNodes._Node*)(*(int*)((nint)node + 8)));
+                node = (std.IntDoubleTreeNodes._Node*)(*(int*)node);
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             } while (*(sbyte*)((nint)node + 33) == 0);
         }
     }
     internal static unsafe std.SplitFloorIterator* InsertFloorInfoAt(std.SplitFloorVector* vector, std.SplitFloorIterator* result, std.PointerIterator _Where, CSplitFloorInfo* _Val) {
-        bgg(vector, result, _Where, _Val);
+        InsertSplitFloorAt(vector, result, _Where, _Val);
         return result;
     }
     /// <summary>
-    /// Copies into memory that is already allocated. A null destination skips construction. If cfj
+    /// Copies into memory that is already allocated. A null destination skips construction. If CopyConstructString
     /// throws, the finally runs the placement form of delete, which frees nothing.
     /// </summary>
-    internal static unsafe void ConstructAgAt(std.NativeRefA* _Alval, ATL.NativeString* _Pdest, ATL.NativeString* _Src) {
+    internal static unsafe void CopyStringAt(std.NativeRefA* _Alval, ATL.NativeString* _Pdest, ATL.NativeString* _Src) {
         ATL.NativeString* place = _Pdest;
         bool constructed = false;
         try {
             if (_Pdest != null) {
-                cfj(_Pdest, _Src);
+                CopyConstructString(_Pdest, _Src);
             }
             constructed = true;
         } finally {
@@ -307,14 +307,14 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void ConstructAgAtChecked(std.NativeRefA* _Alval, ATL.NativeString* _Pdest, ATL.NativeString* _Src) {
+    internal static unsafe void CopyStringAtChecked(std.NativeRefA* _Alval, ATL.NativeString* _Pdest, ATL.NativeString* _Src) {
         ATL.NativeString* place;
         void* target = (void*)_Pdest;
         place = _Pdest;
         bool constructed = false;
         try {
             if (_Pdest != null) {
-                cfj(_Pdest, _Src);
+                CopyConstructString(_Pdest, _Src);
             }
             constructed = true;
         } finally {
@@ -323,19 +323,19 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe std.fm* IdentityFmPointer(std.fm* _Val) {
+    internal static unsafe std.StringListEntry* IdentityStringListEntry(std.StringListEntry* _Val) {
         return _Val;
     }
     /// <summary>
     /// The allocator is taken from offset 12 of the vector.
     /// </summary>
-    internal static unsafe ATL.NativeString* UninitCopyAg(std.ElementPair* vector, ATL.NativeString* _First, ATL.NativeString* _Last, ATL.NativeString* _Ptr) {
+    internal static unsafe ATL.NativeString* UninitCopyString(std.ElementPair* vector, ATL.NativeString* _First, ATL.NativeString* _Last, ATL.NativeString* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-        return bgz(_First, _Last, _Ptr, (std.NativeRefA*)((nint)vector + 12), 0, tag);
+        return ConstructStringCopies(_First, _Last, _Ptr, (std.NativeRefA*)((nint)vector + 12), 0, tag);
     }
     internal static unsafe CSplitFloorInfo* UninitCopyFloorInfo(std.SplitFloorVector* vector, CSplitFloorInfo* _First, CSplitFloorInfo* _Last, CSplitFloorInfo* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-        return bha(_First, _Last, _Ptr, (std.NativeRefG*)((nint)vector + 12), 0, tag);
+        return ConstructSplitFloorCopies(_First, _Last, _Ptr, (std.NativeRefG*)((nint)vector + 12), 0, tag);
     }
     /// <summary>
     /// memmove allows the source and destination ranges to overlap. Three pointers mean 12 bytes,
@@ -357,9 +357,9 @@ internal partial class Module1 {
         uint byteCount = (uint) (int) (((nint) _Last - (nint) _First >> 2) * 4);
         return (uint*) ((nint) memmove((void*) _Ptr, (void*) _First, byteCount) + (int) byteCount);
     }
-    internal static unsafe CEachCloudNode* UninitCopyEachCloud(std.FtVector* vector, CEachCloudNode* _First, CEachCloudNode* _Last, CEachCloudNode* _Ptr) {
+    internal static unsafe CEachCloudNode* UninitCopyEachCloud(std.EachCloudNodeVector* vector, CEachCloudNode* _First, CEachCloudNode* _Last, CEachCloudNode* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-        return bhc(_First, _Last, _Ptr, (std.NativeRefL*)((nint)vector + 12), 0, tag);
+        return ConstructEachCloudCopies(_First, _Last, _Ptr, (std.NativeRefL*)((nint)vector + 12), 0, tag);
     }
     /// <summary>
     /// Linear search for the first record equal to _Val. It returns _Last when there is none,
@@ -367,10 +367,10 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe CSplitFloorInfo* FindFloorInfoMatch(CSplitFloorInfo* _First, CSplitFloorInfo* _Last, CSplitFloorInfo* _Val) {
         if (_First != _Last) {
-            // Equal means: chb reports the strings match, the ints at offsets 4 and 8 are equal,
+            // Equal means: CompareString reports the strings match, the ints at offsets 4 and 8 are equal,
             // and the doubles at offset 16 differ by less than 0.001. So 3.0005 matches 3.0, but
             // 3.002 does not.
-            while (chb((ATL.NativeString*) _First, cgo((ATL.StringKeyFinder*) _Val)) != 0 || *(int*) ((nint) _First + 4) != *(int*) ((nint) _Val + 4) || *(int*) ((nint) _First + 8) != *(int*) ((nint) _Val + 8) || !(System.Math.Abs(*(double*) ((nint) _First + 16) - *(double*) ((nint) _Val + 16)) < 0.001)) {
+            while (CompareString((ATL.NativeString*) _First, GetStringChars((ATL.StringKeyFinder*) _Val)) != 0 || *(int*) ((nint) _First + 4) != *(int*) ((nint) _Val + 4) || *(int*) ((nint) _First + 8) != *(int*) ((nint) _Val + 8) || !(System.Math.Abs(*(double*) ((nint) _First + 16) - *(double*) ((nint) _Val + 16)) < 0.001)) {
                 _First = (CSplitFloorInfo*) ((nint) _First + 24);
                 if (_First == _Last) {
                     break;
@@ -388,7 +388,7 @@ internal partial class Module1 {
         if (_First != _Last) {
             CSplitFloorInfo* source = (CSplitFloorInfo*) ((nint) _First + 8);
             do {
-                chr((ATL.NativeString*) _Dest, (ATL.NativeString*) ((nint) source - 8));
+                AssignString((ATL.NativeString*) _Dest, (ATL.NativeString*) ((nint) source - 8));
                 *(int*) ((nint) _Dest + 4) = *(int*) ((nint) source - 4);
                 *(int*) ((nint) _Dest + 8) = *(int*) source;
                 *(double*) ((nint) _Dest + 16) = *(double*) ((nint) source + 8);
@@ -413,14 +413,14 @@ internal partial class Module1 {
         }
     }
     /// <summary>
-    /// The source's string at offset 0 and the vector at offset 4 are passed separately to bhm.
+    /// The source's string at offset 0 and the vector at offset 4 are passed separately to ConstructStringListPair.
     /// </summary>
-    internal static unsafe void ConstructFmFromFc(std.NativeRefM* _Alval, std.fm* _Pdest, std.fc* _Src) {
-        std.fm* place = _Pdest;
+    internal static unsafe void ConstructStringListEntry(std.NativeRefM* _Alval, std.StringListEntry* _Pdest, std.StringListEntrySource* _Src) {
+        std.StringListEntry* place = _Pdest;
         bool constructed = false;
         try {
             if (_Pdest != null) {
-                bhm((std.hb*)_Pdest, (ATL.NativeString*) _Src, (std.ElementPair*)((nint)_Src + 4));
+                ConstructStringListPair((std.StringListEntryBase*)_Pdest, (ATL.NativeString*) _Src, (std.ElementPair*)((nint)_Src + 4));
             }
             constructed = true;
         } finally {
@@ -447,8 +447,8 @@ internal partial class Module1 {
     /// Only the int at offset 0 and the double at offset 8 are copied. Bytes 4 to 7 are left as
     /// they were.
     /// </summary>
-    internal static unsafe void ConstructFqFromGz(std.NativeRefO* _Alval, std.fq* _Pdest, std.gz* _Src) {
-        std.fq* place = _Pdest;
+    internal static unsafe void ConstructIntDoubleEntry(std.NativeRefO* _Alval, std.IntDoubleEntry* _Pdest, std.IntDoubleEntrySource* _Src) {
+        std.IntDoubleEntry* place = _Pdest;
         bool constructed = false;
         try {
             if (_Pdest != null) {
@@ -463,18 +463,18 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void DestroyFloorInfoAt(std.NativeRefG* _Alval, CSplitFloorInfo* _Pdest) {
-        cfk((ATL.NativeString*) _Pdest);
+        DestroyString((ATL.NativeString*) _Pdest);
     }
     internal static unsafe void DestroyEachCloudAt(std.NativeRefL* _Alval, CEachCloudNode* _Pdest) {
-        cfk((ATL.NativeString*) ((nint) _Pdest + 4));
+        DestroyString((ATL.NativeString*) ((nint) _Pdest + 4));
     }
-    internal static unsafe ATL.NativeString* UninitCopyAgIter(std.ElementPair* vector, std.StringIterator _First, std.StringIterator _Last, ATL.NativeString* _Ptr) {
+    internal static unsafe ATL.NativeString* UninitCopyStringIter(std.ElementPair* vector, std.StringIterator _First, std.StringIterator _Last, ATL.NativeString* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-        return bhn(_First, _Last, _Ptr, (std.NativeRefA*)((nint)vector + 12), tag);
+        return ConstructStringCopies(_First, _Last, _Ptr, (std.NativeRefA*)((nint)vector + 12), tag);
     }
     internal static unsafe CSplitFloorInfo* UninitCopyFloorIter(std.SplitFloorVector* vector, std.SplitFloorIterator _First, std.SplitFloorIterator _Last, CSplitFloorInfo* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-        return bho(_First, _Last, _Ptr, (std.NativeRefG*)((nint)vector + 12), tag);
+        return ConstructSplitFloorCopies(_First, _Last, _Ptr, (std.NativeRefG*)((nint)vector + 12), tag);
     }
     /// <summary>
     /// Returns where the original first element ends up: _First plus the length of [_Mid, _Last).
@@ -527,7 +527,7 @@ internal partial class Module1 {
                 next = (CSplitFloorInfo*) ((int) shiftBytes + (nint) start);
             }
             do {
-                bhp(hole, next);
+                SwapSplitFloorInfo(hole, next);
                 hole = next;
                 tail = (int) (((nint) _Last - (nint) next) / 24);
                 // Advance by shift while it stays inside the range, otherwise wrap. With count 6
@@ -545,52 +545,52 @@ internal partial class Module1 {
     /// <summary>
     /// These elements need no per-element destruction, so only the buffer is freed.
     /// </summary>
-    internal static unsafe void ClearHiVector(std.hi* vector) {
+    internal static unsafe void ClearPlainVector(std.PlainVector* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete((void*)(*(int*)vector));
         }
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe void ClearHkVector(std.ColumnBlock* vector) {
+    internal static unsafe void ClearColumnBlock(std.ColumnBlock* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete((void*)(*(int*)vector));
         }
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe void DestroyHpVector(std.ItemVector* vector) {
-        ClearHpVector(vector);
+    internal static unsafe void DestroyItemVector(std.ItemVector* vector) {
+        ClearItemVector(vector);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualHr(std.ColumnNameIterator* left, std.ColumnNameIterator* _Right) {
+    internal static unsafe bool IsDifferentColumnNameIterator(std.ColumnNameIterator* left, std.ColumnNameIterator* _Right) {
         return *(int*)left != *(int*)_Right;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualHs(std.ItemPosition* left, std.ItemPosition* _Right) {
+    internal static unsafe bool IsDifferentItemPosition(std.ItemPosition* left, std.ItemPosition* _Right) {
         return *(int*)left != *(int*)_Right;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualHu(std.AnyIterator* left, std.AnyIterator* _Right) {
+    internal static unsafe bool IsDifferentAnyIterator(std.AnyIterator* left, std.AnyIterator* _Right) {
         return *(int*)left != *(int*)_Right;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualHv(std.DoubleCursor* left, std.DoubleCursor* _Right) {
+    internal static unsafe bool IsDifferentDoubleCursor(std.DoubleCursor* left, std.DoubleCursor* _Right) {
         return *(int*)left != *(int*)_Right;
     }
     /// <summary>
     /// Reads the first-element pointer. The Second variant reads the last-element pointer at offset
     /// 4.
     /// </summary>
-    internal static unsafe std.hx* AssignHxFromHw(std.IntVector* vector, std.hx* result) {
+    internal static unsafe std.IntIterator* GetIntBegin(std.IntVector* vector, std.IntIterator* result) {
         *(int*)result = *(int*)vector;
         return result;
     }
-    internal static unsafe std.hx* AssignHxFromHwSecond(std.IntVector* vector, std.hx* result) {
+    internal static unsafe std.IntIterator* GetIntEnd(std.IntVector* vector, std.IntIterator* result) {
         *(int*)result = *(int*)((nint)vector + 4);
         return result;
     }
@@ -626,9 +626,9 @@ internal partial class Module1 {
         }
         return target;
     }
-    internal static unsafe void ReleaseHkVector(std.ColumnBlock* vector) {
+    internal static unsafe void FreeColumnBlockBuffer(std.ColumnBlock* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete((void*)(*(int*)vector));
         }
         *(int*)vector = 0;
@@ -636,17 +636,17 @@ internal partial class Module1 {
         *(int*)((nint)vector + 8) = 0;
     }
     /// <summary>
-    /// Same teardown for 16-byte items, each destroyed by bit.
+    /// Same teardown for 16-byte items, each destroyed by DestroyAnyVector.
     /// </summary>
-    internal static unsafe void ClearHpVector(std.ItemVector* vector) {
+    internal static unsafe void ClearItemVector(std.ItemVector* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             std.ItemNode* current;
             nint end = *(int*)((nint)vector + 4);
             current = (std.ItemNode*)(*(int*)vector);
             if ((nint)current != end) {
                 do {
-                    bit(current);
+                    DestroyAnyVector(current);
                     current = (std.ItemNode*)((nint)current + 16);
                 } while ((nint)current != end);
             }
@@ -660,12 +660,12 @@ internal partial class Module1 {
     /// Empties each 16-byte int vector in the range in place. Each buffer is freed and its three
     /// pointers are zeroed.
     /// </summary>
-    internal static unsafe void ClearHwRange(std.hm* allocator, std.IntVector* _First, std.IntVector* _Last) {
+    internal static unsafe void ClearIntVectorRange(std.IntVectorAllocator* allocator, std.IntVector* _First, std.IntVector* _Last) {
         std.IntVector* current = _First;
         if (_First != _Last) {
             do {
                 if (*(int*)current != 0) {
-                    cgp((std._Container_base0*)current);
+                    OrphanAllIterators((std._Container_base0*)current);
                     delete((void*)(*(int*)current));
                 }
                 *(int*)current = 0;
@@ -675,24 +675,24 @@ internal partial class Module1 {
             } while ((nint)current != (nint)_Last);
         }
     }
-    internal static unsafe void DestroyDyRange(std.ItemVector* vector, std.ItemNode* _First, std.ItemNode* _Last) {
+    internal static unsafe void DestroyItemNodeRange(std.ItemVector* vector, std.ItemNode* _First, std.ItemNode* _Last) {
         std.ItemNode* current = _First;
         if (_First != _Last) {
             do {
-                bit(current);
+                DestroyAnyVector(current);
                 current = (std.ItemNode*)((nint)current + 16);
             } while ((nint)current != (nint)_Last);
         }
     }
-    internal static unsafe void FreeDyBlock(std.NativeRefQ* allocator, std.ItemNode* _Ptr, uint count) {
+    internal static unsafe void FreeItemNodeBlock(std.NativeRefQ* allocator, std.ItemNode* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe void DestroyDy(std.ItemNode* item) {
-        bit(item);
+    internal static unsafe void DestroyItemNode(std.ItemNode* item) {
+        DestroyAnyVector(item);
     }
-    internal static unsafe void ClearHwVector(std.IntVector* vector) {
+    internal static unsafe void ClearIntVector(std.IntVector* vector) {
         if (*(int*)vector != 0) {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete((void*)(*(int*)vector));
         }
         *(int*)vector = 0;
@@ -709,15 +709,15 @@ internal partial class Module1 {
     /// The file path is stored at offset 4 of the helper and the database name at offset 8.
     /// </summary>
     internal static unsafe void SetFilePath(MDB.CMDBHelper* helper, ATL.NativeString* strFilePath) {
-        chr((ATL.NativeString*)((nint)helper + 4), strFilePath);
+        AssignString((ATL.NativeString*)((nint)helper + 4), strFilePath);
     }
     internal static unsafe void SetMdbName(MDB.CMDBHelper* helper, ATL.NativeString* strMDBName) {
-        chr((ATL.NativeString*)((nint)helper + 8), strMDBName);
+        AssignString((ATL.NativeString*)((nint)helper + 8), strMDBName);
     }
     /// <summary>
     /// Always leaves the pointer null. A nonzero argument then raises a COM error.
     /// </summary>
-    internal static unsafe ig* InitComPtrNull(ig* pointer, int @null) {
+    internal static unsafe _CatalogPtr* InitComPtrNull(_CatalogPtr* pointer, int @null) {
         *(int*)pointer = 0;
         if (@null != 0) {
             _com_issue_error(-2147467261);
@@ -727,7 +727,7 @@ internal partial class Module1 {
     /// <summary>
     /// Raises a COM error on a null catalog, so callers never call through null.
     /// </summary>
-    internal static unsafe ADOCG._Catalog* GetCatalogOrThrow(ig* pointer) {
+    internal static unsafe ADOCG._Catalog* GetCatalogOrThrow(_CatalogPtr* pointer) {
         uint catalog = (uint) *(int*)pointer;
         if (catalog == 0) {
             _com_issue_error(-2147467261);
@@ -737,7 +737,7 @@ internal partial class Module1 {
     /// <summary>
     /// Raises a COM error on a null connection, so callers never call through null.
     /// </summary>
-    internal static unsafe ADODB._Connection* GetConnectionOrThrow(ih* pointer) {
+    internal static unsafe ADODB._Connection* GetConnectionOrThrow(_ConnectionPtr* pointer) {
         uint connection = (uint) *(int*)pointer;
         if (connection == 0) {
             _com_issue_error(-2147467261);
@@ -752,7 +752,7 @@ internal partial class Module1 {
         return variant;
     }
     /// <summary>
-    /// The narrow form is converted once by cij and cached at offset 4. Later calls reuse that
+    /// The narrow form is converted once by ConvertBSTRToString and cached at offset 4. Later calls reuse that
     /// copy. A null string gives null.
     /// </summary>
     internal static unsafe sbyte* GetBstrCached(_bstr_t* bstr) {
@@ -762,7 +762,7 @@ internal partial class Module1 {
         if (raw != 0) {
             data = (_bstr_t.Data_t*) raw;
             if (*(int*) ((nint) data + 4) == 0) {
-                *(int*) ((nint) data + 4) = (int) cij(*(int*) data);
+                *(int*) ((nint) data + 4) = (int) ConvertBSTRToString(*(int*) data);
             }
             result = (sbyte*) *(int*) ((nint) data + 4);
         } else {
@@ -800,7 +800,7 @@ internal partial class Module1 {
         return (ushort) code;
     }
     /// <summary>
-    /// Builds a block with reference count 1 and no narrow cache. If cik throws, the finally frees
+    /// Builds a block with reference count 1 and no narrow cache. If ConvertStringToBSTR throws, the finally frees
     /// the block. If the allocation returned null, the null is stored and then a COM error is
     /// raised.
     /// </summary>
@@ -812,7 +812,7 @@ internal partial class Module1 {
             if (allocated != null) {
                 *(int*) ((nint) allocated + 4) = 0;
                 *(int*) ((nint) allocated + 8) = 1;
-                *(int*) allocated = (int) cik(s);
+                *(int*) allocated = (int) ConvertStringToBSTR(s);
                 data = allocated;
             } else {
                 data = null;
@@ -844,7 +844,7 @@ internal partial class Module1 {
             }
             uint narrowString = (uint) *(int*) ((nint) data + 4);
             if (narrowString != 0) {
-                cfl(narrowString);
+                DeleteNarrowString(narrowString);
             }
             delete((void*)data);
         }
@@ -860,21 +860,21 @@ internal partial class Module1 {
             *(int*) bstr = 0;
         }
     }
-    internal static unsafe void ReleaseJgVector(std.jg* vector) {
-        bmr((std.HeadLinkHolder*)vector);
+    internal static unsafe void DestroyStatisticsMap(std.StatisticsMap* vector) {
+        FreeStatisticsTree((std.HeadLinkHolder*)vector);
     }
-    internal static unsafe void ReleaseJiElement(std.EntryNode* entry) {
-        cfk((ATL.NativeString*)((nint)entry + 4));
+    internal static unsafe void DestroyEntryNode(std.EntryNode* entry) {
+        DestroyString((ATL.NativeString*)((nint)entry + 4));
     }
     internal static unsafe void DestroyStasticsData(StasticsData* data) {
-        bit((std.ItemNode*)data);
+        DestroyAnyVector((std.ItemNode*)data);
     }
     internal static unsafe void ReleaseReportAlgorithm(CNewReportStaAlgorithm* algorithm) {
-        bla(*(int*)((nint)algorithm + 4));
+        DeleteStatisticsMap(*(int*)((nint)algorithm + 4));
     }
     /// <summary>
     /// Appends an 8-byte element. If _Val points into this vector's own storage, its index is taken
-    /// before growing, because bna may move the buffer. The copy then reads from the same index in
+    /// before growing, because GrowEcItemVector may move the buffer. The copy then reads from the same index in
     /// the new buffer. For example, _Val at first + 16 gives index 2, read from new first + 16.
     /// </summary>
     internal static unsafe void InsertPointerAt(std.ConditionHolder* holder, std.EcItem* _Val) {
@@ -889,33 +889,33 @@ internal partial class Module1 {
             uint index = (uint) (int) ((nint) _Val - *(int*) holder >> 3);
             // Grows by one only when last has reached the end of capacity at offset 8.
             if (last == (uint) *(int*) ((nint) holder + 8)) {
-                bna(holder, 1U);
+                GrowEcItemVector(holder, 1U);
             }
-            bpc((std.NativeRefS*)((nint)holder + 12), *(int*)((nint)holder + 4), (int) (index * 8U) + *(int*) holder);
+            ConstructEcItem((std.NativeRefS*)((nint)holder + 12), *(int*)((nint)holder + 4), (int) (index * 8U) + *(int*) holder);
             *(int*) ((nint) holder + 4) = *(int*) ((nint) holder + 4) + 8;
         } else {
             if (last == (uint) *(int*) ((nint) holder + 8)) {
-                bna(holder, 1U);
+                GrowEcItemVector(holder, 1U);
             }
-            bpc((std.NativeRefS*)((nint)holder + 12), *(int*)((nint)holder + 4), _Val);
+            ConstructEcItem((std.NativeRefS*)((nint)holder + 12), *(int*)((nint)holder + 4), _Val);
             *(int*) ((nint) holder + 4) = *(int*) ((nint) holder + 4) + 8;
         }
     }
     /// <summary>
-    /// The elements are destroyed by bqo before the buffer is released.
+    /// The elements are destroyed by DestroyEcItemElements before the buffer is released.
     /// </summary>
     internal static unsafe void ClearPointerVector(std.ConditionHolder* holder) {
         if (*(int*) holder != 0) {
-            cgp((std._Container_base0*)holder);
+            OrphanAllIterators((std._Container_base0*)holder);
             std._Nonscalar_ptr_iterator_tag tag = new std._Nonscalar_ptr_iterator_tag();
-            bqo(*(int*) holder, *(int*) ((nint) holder + 4), (std.NativeRefS*)((nint)holder + 12), tag);
+            DestroyEcItemElements(*(int*) holder, *(int*) ((nint) holder + 4), (std.NativeRefS*)((nint)holder + 12), tag);
             delete((void*)(*(int*) holder));
         }
         *(int*) holder = 0;
         *(int*) ((nint) holder + 4) = 0;
         *(int*) ((nint) holder + 8) = 0;
     }
-    internal static unsafe void ReleaseJeVector(std.ConditionVector* vector) {
-        bnd(vector);
+    internal static unsafe void DestroyConditionVector(std.ConditionVector* vector) {
+        ClearConditionVector(vector);
     }
 }

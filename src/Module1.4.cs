@@ -6,16 +6,16 @@ internal unsafe partial class Module1
     /// Frees a vector of ReportNodeSet (36 bytes each). The words at +0, +4 and +8 hold the first
     /// element, the end of the used elements and the end of the capacity. The allocator is at +12.
     /// </summary>
-    internal static void bmo(std.NodeSetVector* vector)
+    internal static void ClearNodeSetVector(std.NodeSetVector* vector)
     {
         // A null first pointer means no storage was ever allocated, so there is nothing to destroy
         // or free.
         if (*(int*)vector != 0)
         { // 非空容器
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
             // 销毁节点内元素
-            bqp((ReportNodeSet*)*(int*)vector, (ReportNodeSet*)*(int*)((nint)vector + 4), (std.NativeRefU*)((nint)vector + 12), tag);
+            DestroyNodeSetElements((ReportNodeSet*)*(int*)vector, (ReportNodeSet*)*(int*)((nint)vector + 4), (std.NativeRefU*)((nint)vector + 12), tag);
             // 删除节点
             delete((void*)*(int*)vector);
         }
@@ -24,22 +24,22 @@ internal unsafe partial class Module1
         *(int*)((nint)vector + 8) = 0;
     }
 
-    internal static void bmp(std.NodeSetVector* vector, ReportNodeSet* _Val)
+    internal static void AppendNodeSet(std.NodeSetVector* vector, ReportNodeSet* _Val)
     {
         uint _Size = (uint)*(int*)((nint)vector + 4);
         // This checks whether _Val points into this vector's own elements. Appending a copy of one
         // of its own elements must survive a reallocation.
         if ((nuint)(nint)_Val < _Size && (uint)*(int*)vector <= (nuint)(nint)_Val)
         { // 插入中是已存在的对象
-            // The index is taken before any growth because bng may move the storage, which would
+            // The index is taken before any growth because GrowNodeSetVector may move the storage, which would
             // leave _Val pointing at freed memory. For example, _Val at first+72 gives index 2,
             // and the source is then found again at the new first+72.
             uint _Idx = (uint)(int)(((nint)_Val - *(int*)vector) / 36);
 
             if ((int)_Size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bng(vector, 1u);
+                GrowNodeSetVector(vector, 1u);
 
-            bql(
+            ConstructNodeSetAt(
                 (std.NativeRefU*)((nint)vector + 12),
                 (ReportNodeSet*)*(int*)((nint)vector + 4),
                 (ReportNodeSet*)((int)(_Idx * 36u) + *(int*)vector)
@@ -50,11 +50,11 @@ internal unsafe partial class Module1
         else
         { // 插入中是新对象
             if ((int)_Size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bng(vector, 1u);
+                GrowNodeSetVector(vector, 1u);
 
             // The new element is built in place at the old end, which growth has made sure is
             // inside the capacity.
-            bqq((ReportNodeSet*)*(int*)((nint)vector + 4), _Val);
+            ConstructNodeSet((ReportNodeSet*)*(int*)((nint)vector + 4), _Val);
             *(int*)((nint)vector + 4) += 36;
         }
     }
@@ -63,7 +63,7 @@ internal unsafe partial class Module1
     /// This is the same push_back pattern for 4-byte ints: the index is taken first, growth
     /// happens, and the source address is found again from the index.
     /// </summary>
-    internal static void bms(std.IntVector* vector, int* _Val)
+    internal static void AppendInt(std.IntVector* vector, int* _Val)
     {
         int* _A;
         uint size = (uint)*(int*)((nint)vector + 4);
@@ -73,7 +73,7 @@ internal unsafe partial class Module1
             // 3.
             nint _Idx = (nint)_Val - *(int*)vector >> 2;
             if ((int)size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bnk(vector, 1u);
+                GrowIntVector(vector, 1u);
 
             int* ptr = (int*)(_Idx * 4 + *(int*)vector);
             int* _Q = (int*)*(int*)((nint)vector + 4);
@@ -97,7 +97,7 @@ internal unsafe partial class Module1
         else
         {
             if ((int)size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bnk(vector, 1u);
+                GrowIntVector(vector, 1u);
 
             void* _Obj = (void*)*(int*)((nint)vector + 4);
             int* _P;
@@ -121,7 +121,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// This is push_back for 8-byte EntryNode values: an int at +0 and a string at +4.
     /// </summary>
-    internal static void bmv(std.EntryVector* vector, std.EntryNode* _Val)
+    internal static void AppendEntry(std.EntryVector* vector, std.EntryNode* _Val)
     {
         uint size = (uint)*(int*)((nint)vector + 4);
 
@@ -131,7 +131,7 @@ internal unsafe partial class Module1
             nint _Idx = (nint)_Val - *(int*)vector >> 3;
 
             if ((int)size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bnm(vector, 1u);
+                GrowEntryVector(vector, 1u);
 
             std.EntryNode* ptr = (std.EntryNode*)((_Idx * 8) + *(int*)vector);
             std.EntryNode* q = (std.EntryNode*)*(int*)((nint)vector + 4);
@@ -144,7 +144,7 @@ internal unsafe partial class Module1
                     *(int*)q = *(int*)ptr;
                     // The string part is copy-constructed after the plain int. If it throws, the
                     // catch releases the slot and the end pointer is not moved.
-                    cfj((ATL.NativeString*)((nint)q + 4), (ATL.NativeString*)((nint)ptr + 4));
+                    CopyConstructString((ATL.NativeString*)((nint)q + 4), (ATL.NativeString*)((nint)ptr + 4));
                 }
             }
             catch (Exception)
@@ -158,7 +158,7 @@ internal unsafe partial class Module1
         else
         {
             if ((int)size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bnm(vector, 1u);
+                GrowEntryVector(vector, 1u);
 
             std.EntryNode* obj = (std.EntryNode*)*(int*)((nint)vector + 4);
             std.EntryNode* _P = obj;
@@ -168,7 +168,7 @@ internal unsafe partial class Module1
                 if (obj != null)
                 {
                     *(int*)obj = *(int*)_Val;
-                    cfj((ATL.NativeString*)((nint)obj + 4), (ATL.NativeString*)((nint)_Val + 4));
+                    CopyConstructString((ATL.NativeString*)((nint)obj + 4), (ATL.NativeString*)((nint)_Val + 4));
                 }
             }
             catch (Exception)
@@ -181,15 +181,15 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void bmw(std.EntryVector* vector)
+    internal static void DestroyEntryVector(std.EntryVector* vector)
     {
-        bnn(vector);
+        ClearEntryVector(vector);
     }
 
     /// <summary>
-    /// This is push_back for 16-byte ItemNode values, built from the source through bqv.
+    /// This is push_back for 16-byte ItemNode values, built from the source through CopyAnyVector.
     /// </summary>
-    internal static void bmx(std.ItemVector* vector, std.ItemNode* _Val)
+    internal static void AppendItemNode(std.ItemVector* vector, std.ItemNode* _Val)
     {
         uint size = (uint)*(int*)((nint)vector + 4);
 
@@ -199,7 +199,7 @@ internal unsafe partial class Module1
             nint _Idx = (nint)_Val - *(int*)vector >> 4;
 
             if ((int)size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bnp(vector, 1u);
+                GrowItemVector(vector, 1u);
 
             std.ItemNode* ptr = (std.ItemNode*)(_Idx * 16 + *(int*)vector);
             std.ItemNode* q = (std.ItemNode*)*(int*)((nint)vector + 4);
@@ -208,7 +208,7 @@ internal unsafe partial class Module1
             try
             {
                 if (q != null)
-                    bqv(q, ptr);
+                    CopyAnyVector(q, ptr);
             }
             catch (Exception)
             {
@@ -221,7 +221,7 @@ internal unsafe partial class Module1
         else
         {
             if ((int)size == *(int*)((nint)vector + 8) /* _Capacity */)
-                bnp(vector, 1u);
+                GrowItemVector(vector, 1u);
 
             std.ItemNode* obj = (std.ItemNode*)*(int*)((nint)vector + 4);
             std.ItemNode* _P = obj;
@@ -229,7 +229,7 @@ internal unsafe partial class Module1
             try
             {
                 if (obj != null)
-                    bqv(obj, _Val);
+                    CopyAnyVector(obj, _Val);
             }
             catch (Exception)
             {
@@ -241,22 +241,22 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void bmz(std.ItemStringVector* vector)
+    internal static void DestroyItemStringVector(std.ItemStringVector* vector)
     {
-        bnq(vector);
+        ClearItemStringVector(vector);
     }
 
     /// <summary>
-    /// Destroys the EcItem range through bqo, then frees the block.
+    /// Destroys the EcItem range through DestroyEcItemElements, then frees the block.
     /// </summary>
-    internal static void bnb(std.ConditionHolder* vector)
+    internal static void ClearEcItemVector(std.ConditionHolder* vector)
     {
         if (*(int*)vector != 0)
         { // 非空容器
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
             // 销毁节点内元素
-            bqo((std.EcItem*)*(int*)vector, (std.EcItem*)*(int*)((nint)vector + 4), (std.NativeRefS*)((nint)vector + 12), tag);
+            DestroyEcItemElements((std.EcItem*)*(int*)vector, (std.EcItem*)*(int*)((nint)vector + 4), (std.NativeRefS*)((nint)vector + 12), tag);
             // 删除节点
             delete((void*)*(int*)vector);
         }
@@ -266,13 +266,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Each 32-byte condition is destroyed through blc before the block is freed.
+    /// Each 32-byte condition is destroyed through DestroyCondition before the block is freed.
     /// </summary>
-    internal static void bnd(std.ConditionVector* vector)
+    internal static void ClearConditionVector(std.ConditionVector* vector)
     {
         if (*(int*)vector != 0)
         { // 非空容器
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             ReportNodeSet.NodeSetConditon* ptr = (ReportNodeSet.NodeSetConditon*)*(int*)vector;
             ReportNodeSet.NodeSetConditon* end = (ReportNodeSet.NodeSetConditon*)*(int*)((nint)vector + 4);
             // 销毁节点内元素
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
             {
                 do
                 {
-                    blc(ptr);
+                    DestroyCondition(ptr);
                     ptr = (ReportNodeSet.NodeSetConditon*)((nint)ptr + 32);
                 }
                 while ((nint)ptr != (nint)end);
@@ -296,12 +296,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Returns the address of the link word at +4 inside the head node that the holder points to.
     /// </summary>
-    internal static std.jv._Node** bni(std.HeadLinkHolder* holder)
+    internal static std.StatisticsTreeNodes._Node** GetStatisticsRootSlot(std.HeadLinkHolder* holder)
     {
-        return (std.jv._Node**)(*(int*)((nint)holder + 4) + 4);
+        return (std.StatisticsTreeNodes._Node**)(*(int*)((nint)holder + 4) + 4);
     }
 
-    internal static void bnj(std.HeadHolder* holder)
+    internal static void FreeTreeHeadNode(std.HeadHolder* holder)
     {
         delete((void*)*(int*)((nint)holder + 4));
     }
@@ -309,11 +309,11 @@ internal unsafe partial class Module1
     /// <summary>
     /// Only the string at +4 of each 8-byte entry needs destroying. The int at +0 needs nothing.
     /// </summary>
-    internal static void bnn(std.EntryVector* vector)
+    internal static void ClearEntryVector(std.EntryVector* vector)
     {
         if (*(int*)vector != 0)
         { // 非空容器
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             std.EntryNode* ptr = (std.EntryNode*)*(int*)vector;
             std.EntryNode* end = (std.EntryNode*)*(int*)((nint)vector + 4);
             // 销毁节点内元素
@@ -321,7 +321,7 @@ internal unsafe partial class Module1
             {
                 do
                 {
-                    cfk((ATL.NativeString*)((nint)ptr + 4));
+                    DestroyString((ATL.NativeString*)((nint)ptr + 4));
                     ptr = (std.EntryNode*)((nint)ptr + 8);
                 }
                 while ((nint)ptr != (nint)end);
@@ -338,11 +338,11 @@ internal unsafe partial class Module1
     /// Frees a vector of 28-byte string buffers. Each buffer gives up its heap storage before the
     /// block itself is freed.
     /// </summary>
-    internal static void bnq(std.ItemStringVector* vector)
+    internal static void ClearItemStringVector(std.ItemStringVector* vector)
     {
         if (*(int*)vector != 0)
         { // 非空容器
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             std.StringBuffer* ptr = (std.StringBuffer*)*(int*)vector;
             std.StringBuffer* end = (std.StringBuffer*)*(int*)((nint)vector + 4);
 
@@ -370,53 +370,53 @@ internal unsafe partial class Module1
         *(int*)((nint)vector + 8) = 0;
     }
 
-    internal static void bns(std.ConditionHolder* vector, std.EcItem* _First, std.EcItem* _Last)
+    internal static void DestroyEcItemRange(std.ConditionHolder* vector, std.EcItem* _First, std.EcItem* _Last)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        bqo(_First, _Last, (std.NativeRefS*)((nint)vector + 12), tag);
+        DestroyEcItemElements(_First, _Last, (std.NativeRefS*)((nint)vector + 12), tag);
     }
 
-    internal static void bnt(std.NativeRefS* allocator, std.EcItem* _Ptr, uint __unnamed001)
+    internal static void FreeEcItemBlock(std.NativeRefS* allocator, std.EcItem* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static void bnv(std.NativeRefT* allocator, ReportNodeSet.NodeSetConditon* _Ptr, uint __unnamed001)
+    internal static void FreeConditionBlock(std.NativeRefT* allocator, ReportNodeSet.NodeSetConditon* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static void bny(std.NativeRefU* allocator, ReportNodeSet* _Ptr, uint __unnamed001)
+    internal static void FreeNodeSetBlock(std.NativeRefU* allocator, ReportNodeSet* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static sbyte* boc(std.jv._Node* _Pnode)
+    internal static sbyte* GetStatisticsNodeNilFlag(std.StatisticsTreeNodes._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 37);
     }
 
-    internal static std.jv._Node** bod(std.jv._Node* _Pnode)
+    internal static std.StatisticsTreeNodes._Node** GetStatisticsLeftSlot(std.StatisticsTreeNodes._Node* _Pnode)
     {
-        return (std.jv._Node**)_Pnode;
+        return (std.StatisticsTreeNodes._Node**)_Pnode;
     }
 
-    internal static std.jv._Node** boe(std.jv._Node* _Pnode)
+    internal static std.StatisticsTreeNodes._Node** GetStatisticsParentSlot(std.StatisticsTreeNodes._Node* _Pnode)
     {
-        return (std.jv._Node**)((nint)_Pnode + 4);
+        return (std.StatisticsTreeNodes._Node**)((nint)_Pnode + 4);
     }
 
-    internal static std.jv._Node** bof(std.jv._Node* _Pnode)
+    internal static std.StatisticsTreeNodes._Node** GetStatisticsRightSlot(std.StatisticsTreeNodes._Node* _Pnode)
     {
-        return (std.jv._Node**)((nint)_Pnode + 8);
+        return (std.StatisticsTreeNodes._Node**)((nint)_Pnode + 8);
     }
 
-    internal static std.TreeValue* bog(std.jv._Node* _Pnode)
+    internal static std.TreeValue* GetStatisticsNodeValue(std.StatisticsTreeNodes._Node* _Pnode)
     {
         return (std.TreeValue*)((nint)_Pnode + 12);
     }
 
-    internal static void boh(std.TreeAllocator* allocator, std.jv._Node* _Ptr, uint __unnamed001)
+    internal static void FreeStatisticsNode(std.TreeAllocator* allocator, std.StatisticsTreeNodes._Node* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -424,19 +424,19 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys the elements in [_First,_Last) but leaves the vector's storage allocated.
     /// </summary>
-    internal static void bok(std.EntryVector* vector, std.EntryNode* _First, std.EntryNode* _Last)
+    internal static void DestroyEntryRange(std.EntryVector* vector, std.EntryNode* _First, std.EntryNode* _Last)
     {
         std.EntryNode* ptr = _First;
         if ((nint)_First != (nint)_Last)
             do
             {
-                cfk((ATL.NativeString*)((nint)ptr + 4));
+                DestroyString((ATL.NativeString*)((nint)ptr + 4));
                 ptr = (std.EntryNode*)((nint)ptr + 8);
             }
             while ((nint)ptr != (nint)_Last);
     }
 
-    internal static void bol(std.NativeRefV* allocator, std.EntryNode* _Ptr, uint __unnamed001)
+    internal static void FreeEntryBlock(std.NativeRefV* allocator, std.EntryNode* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
@@ -445,7 +445,7 @@ internal unsafe partial class Module1
     /// Works out the new capacity in elements: the current capacity plus half of it, but never less
     /// than _Count. For example, a capacity of 10 gives 15, and a request for 20 gives 20.
     /// </summary>
-    internal static uint bon(std.ItemVector* vector, uint _Count)
+    internal static uint GetItemGrowCapacity(std.ItemVector* vector, uint _Count)
     {
         uint _Ret;
         // The size here comes from the capacity end (+8), not the used end, so growth is measured
@@ -467,18 +467,18 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static sbyte* boo(std.jv._Node* _Pnode)
+    internal static sbyte* GetStatisticsNodeColorFlag(std.StatisticsTreeNodes._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 36);
     }
 
-    internal static void boy(std.ItemVector* vector, std.ItemPosition _Where, std.ItemIterator _First, std.ItemIterator _Last)
+    internal static void InsertItemNodeRange(std.ItemVector* vector, std.ItemPosition _Where, std.ItemIterator _First, std.ItemIterator _Last)
     {
         std.forward_iterator_tag _Iter_cat = default(std.forward_iterator_tag);
-        bqk(vector, _Where, _First, _Last, _Iter_cat);
+        InsertItemRange(vector, _Where, _First, _Last, _Iter_cat);
     }
 
-    internal static void bph(std.NativeRefV* _Alval, std.EntryNode* _Pdest, std.EntryNode* _Src)
+    internal static void ConstructEntryAt(std.NativeRefV* _Alval, std.EntryNode* _Pdest, std.EntryNode* _Src)
     {
         std.EntryNode* _P;
         _P = _Pdest;
@@ -488,7 +488,7 @@ internal unsafe partial class Module1
             if (_Pdest != null)
             {
                 *(int*)_Pdest = *(int*)_Src;
-                cfj((ATL.NativeString*)((nint)_Pdest + 4), (ATL.NativeString*)((nint)_Src + 4));
+                CopyConstructString((ATL.NativeString*)((nint)_Pdest + 4), (ATL.NativeString*)((nint)_Src + 4));
             }
         }
         catch (Exception)
@@ -498,14 +498,14 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void bpi(std.NativeRefQ* _Alval, std.ItemNode* _Pdest, std.ItemNode* _Src)
+    internal static void ConstructItemNodeAt(std.NativeRefQ* _Alval, std.ItemNode* _Pdest, std.ItemNode* _Src)
     {
         std.ItemNode* saved;
         saved = _Pdest;
         try
         {
             if (_Pdest != null)
-                bqv(_Pdest, _Src);
+                CopyAnyVector(_Pdest, _Src);
         }
         catch (Exception)
         {
@@ -514,12 +514,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.TreeValue* bpj(std.TreeValue* _Val)
+    internal static std.TreeValue* IdentityStatisticsValue(std.TreeValue* _Val)
     {
         return _Val;
     }
 
-    internal static std.EntryNode* bpl(std.EntryNode* _First, std.EntryNode* _Last, std.EntryNode* _Dest)
+    internal static std.EntryNode* CopyEntryRange(std.EntryNode* _First, std.EntryNode* _Last, std.EntryNode* _Dest)
     {
         std.EntryNode* dest = _Dest;
         std.EntryNode* _Next = _First;
@@ -532,7 +532,7 @@ internal unsafe partial class Module1
             do
             {
                 *(int*)dest = *(int*)_Next;
-                chr((ATL.NativeString*)((nint)dest + 4), (ATL.NativeString*)((nint)dest + _Dest_1 + 4));
+                AssignString((ATL.NativeString*)((nint)dest + 4), (ATL.NativeString*)((nint)dest + _Dest_1 + 4));
                 dest = (std.EntryNode*)((nint)dest + 8);
                 _Next = (std.EntryNode*)((nint)_Next + 8);
             }
@@ -542,31 +542,31 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static std.EcItem* bpm(std.ConditionHolder* vector, std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Ptr)
+    internal static std.EcItem* UninitCopyEcItem(std.ConditionHolder* vector, std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return brl(_First, _Last, _Ptr, (std.NativeRefS*)((nint)vector + 12), 0, _Ubound_tag);
+        return ConstructEcItemCopies(_First, _Last, _Ptr, (std.NativeRefS*)((nint)vector + 12), 0, _Ubound_tag);
     }
 
-    internal static ReportNodeSet.NodeSetConditon* bpn(std.ConditionVector* vector, ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Ptr)
+    internal static ReportNodeSet.NodeSetConditon* UninitCopyCondition(std.ConditionVector* vector, ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return brn(_First, _Last, _Ptr, (std.NativeRefT*)((nint)vector + 12), 0, _Ubound_tag);
+        return ConstructConditionCopies(_First, _Last, _Ptr, (std.NativeRefT*)((nint)vector + 12), 0, _Ubound_tag);
     }
 
-    internal static boost.any* bpo(std.ItemNode* node, boost.any* _First, boost.any* _Last, boost.any* _Ptr)
+    internal static boost.any* UninitCopyAny(std.ItemNode* node, boost.any* _First, boost.any* _Last, boost.any* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return bro(_First, _Last, _Ptr, (std.NativeRefR*)((nint)node + 12), 0, _Ubound_tag);
+        return ConstructAnyCopies(_First, _Last, _Ptr, (std.NativeRefR*)((nint)node + 12), 0, _Ubound_tag);
     }
 
-    internal static ReportNodeSet* bpp(std.NodeSetVector* vector, ReportNodeSet* _First, ReportNodeSet* _Last, ReportNodeSet* _Ptr)
+    internal static ReportNodeSet* UninitCopyNodeSet(std.NodeSetVector* vector, ReportNodeSet* _First, ReportNodeSet* _Last, ReportNodeSet* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return brp(_First, _Last, _Ptr, (std.NativeRefU*)((nint)vector + 12), 0, _Ubound_tag);
+        return ConstructNodeSetCopies(_First, _Last, _Ptr, (std.NativeRefU*)((nint)vector + 12), 0, _Ubound_tag);
     }
 
-    internal static int* bpq(std.IntVector* vector, int* _First, int* _Last, int* _Ptr)
+    internal static int* MoveCopyInt(std.IntVector* vector, int* _First, int* _Last, int* _Ptr)
     {
         // The byte count is the element count times 4. memmove is used because the source and
         // destination can overlap when elements are shifted inside the same block.
@@ -576,25 +576,25 @@ internal unsafe partial class Module1
         return (int*)((nint)memmove((void*)_Ptr, (void*)_First, _Count) + (int)_Count);
     }
 
-    internal static std.EntryNode* bpr(std.EntryVector* vector, std.EntryNode* _First, std.EntryNode* _Last, std.EntryNode* _Ptr)
+    internal static std.EntryNode* UninitCopyEntry(std.EntryVector* vector, std.EntryNode* _First, std.EntryNode* _Last, std.EntryNode* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return brr(_First, _Last, _Ptr, (std.NativeRefV*)((nint)vector + 12), 0, _Ubound_tag);
+        return ConstructEntryCopies(_First, _Last, _Ptr, (std.NativeRefV*)((nint)vector + 12), 0, _Ubound_tag);
     }
 
-    internal static std.ItemNode* bps(std.ItemVector* vector, std.ItemNode* _First, std.ItemNode* _Last, std.ItemNode* _Ptr)
+    internal static std.ItemNode* UninitCopyItemNode(std.ItemVector* vector, std.ItemNode* _First, std.ItemNode* _Last, std.ItemNode* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return brt(_First, _Last, _Ptr, (std.NativeRefQ*)((nint)vector + 12), 0, _Ubound_tag);
+        return ConstructItemNodeCopies(_First, _Last, _Ptr, (std.NativeRefQ*)((nint)vector + 12), 0, _Ubound_tag);
     }
 
-    internal static ReportNodeSet* bqm(ReportNodeSet* _First, ReportNodeSet* _Last, ReportNodeSet* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static ReportNodeSet* CopyNodeSetRange(ReportNodeSet* _First, ReportNodeSet* _Last, ReportNodeSet* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         while ((nint)_First != (nint)_Last)
         {
-            chr((ATL.NativeString*)_Dest, (ATL.NativeString*)_First);
-            bqu((std.ConditionVector*)((nint)_Dest + 4), (std.ConditionVector*)((nint)_First + 4));
-            bqr((std.ElementPair*)((nint)_Dest + 20), (std.ElementPair*)((nint)_First + 20));
+            AssignString((ATL.NativeString*)_Dest, (ATL.NativeString*)_First);
+            AssignConditionVector((std.ConditionVector*)((nint)_Dest + 4), (std.ConditionVector*)((nint)_First + 4));
+            AssignStringVector((std.ElementPair*)((nint)_Dest + 20), (std.ElementPair*)((nint)_First + 20));
             _Dest = (ReportNodeSet*)((nint)_Dest + 36);
             _First = (ReportNodeSet*)((nint)_First + 36);
         }
@@ -605,7 +605,7 @@ internal unsafe partial class Module1
     /// Moves each 16-byte ItemNode by taking its three container words and zeroing the source. The
     /// source must then be left empty so that its later destruction frees nothing.
     /// </summary>
-    internal static std.ItemNode* bqn(std.ItemNode* _First, std.ItemNode* _Last, std.ItemNode* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static std.ItemNode* MoveItemNodeRange(std.ItemNode* _First, std.ItemNode* _Last, std.ItemNode* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         while ((nint)_First != (nint)_Last)
         {
@@ -613,10 +613,10 @@ internal unsafe partial class Module1
             // the element.
             if ((nint)_Dest != (nint)_First)
             {
-                // The destination is released through bit before it takes over the source's
+                // The destination is released through DestroyAnyVector before it takes over the source's
                 // storage.
-                bit(_Dest);
-                chg((std._Container_base0*)_Dest, (std._Container_base0*)_First);
+                DestroyAnyVector(_Dest);
+                SwapIteratorProxies((std._Container_base0*)_Dest, (std._Container_base0*)_First);
 
                 *(int*)_Dest = *(int*)_First;
                 *(int*)((nint)_Dest + 4) = *(int*)((nint)_First + 4);
@@ -635,17 +635,17 @@ internal unsafe partial class Module1
     /// <summary>
     /// This always returns null, whatever type is asked for.
     /// </summary>
-    internal static void* bqz(boost.detail.TypeInfoHolder* holder, type_info* info)
+    internal static void* GetNullForTypeInfo(boost.detail.TypeInfoHolder* holder, type_info* info)
     {
         return null;
     }
 
-    internal static bool brg(std.ConditionIterator* iterator, std.ConditionIterator* _Right)
+    internal static bool IsDifferentConditionIterator(std.ConditionIterator* iterator, std.ConditionIterator* _Right)
     {
         return *(int*)iterator != *(int*)_Right;
     }
 
-    internal static void bri(std.NativeRefW* _Alval, std.TreeValue* _Pdest, std.ValueSource* _Src)
+    internal static void ConstructStatisticsValueAt(std.NativeRefW* _Alval, std.TreeValue* _Pdest, std.ValueSource* _Src)
     {
         std.TreeValue* _P;
         _P = _Pdest;
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
         try
         {
             if (_Pdest != null)
-                bsj(_Pdest, _Src);
+                ConstructStatisticsValue(_Pdest, _Src);
         }
         catch (Exception)
         {
@@ -662,13 +662,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.ItemNode* brj(std.ItemVector* vector, std.ItemIterator _First, std.ItemIterator _Last, std.ItemNode* _Ptr)
+    internal static std.ItemNode* UninitCopyItemNodeIter(std.ItemVector* vector, std.ItemIterator _First, std.ItemIterator _Last, std.ItemNode* _Ptr)
     {
         std.ItemIterator _Last_2 = _Last;
         std.ItemIterator _First_1 = _First;
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
 
-        return bsk(_First_1, _Last_2, _Ptr, (std.NativeRefQ*)((nint)vector + 12), _Ubound_tag);
+        return ConstructItemNodeCopies(_First_1, _Last_2, _Ptr, (std.NativeRefQ*)((nint)vector + 12), _Ubound_tag);
     }
 
     /// <summary>
@@ -676,22 +676,22 @@ internal unsafe partial class Module1
     /// For example, with 6 elements and _Mid at index 4, that is index 2. An empty side leaves the
     /// range as it is and returns _First.
     /// </summary>
-    internal static std.ItemNode* brk(std.ItemNode* _First, std.ItemNode* _Mid, std.ItemNode* _Last)
+    internal static std.ItemNode* RotateItemNode(std.ItemNode* _First, std.ItemNode* _Mid, std.ItemNode* _Last)
     {
         if ((nint)_First != (nint)_Mid && (nint)_Mid != (nint)_Last)
         {
-            bsl(_First, _Mid, _Last, null, null);
+            RotateItemNodeCycles(_First, _Mid, _Last, null, null);
             _First = (std.ItemNode*)(((nint)_Last - (nint)_Mid >> 4) * 16 + (nint)_First);
         }
         return _First;
     }
 
-    internal static void brs(std.NativeRefV* _Alval, std.EntryNode* _Pdest)
+    internal static void DestroyEntryAt(std.NativeRefV* _Alval, std.EntryNode* _Pdest)
     {
-        cfk((ATL.NativeString*)((nint)_Pdest + 4));
+        DestroyString((ATL.NativeString*)((nint)_Pdest + 4));
     }
 
-    internal static ATL.NativeString* bru(ATL.NativeString* _First, ATL.NativeString* _Last, ATL.NativeString* _Dest)
+    internal static ATL.NativeString* CopyStringRange(ATL.NativeString* _First, ATL.NativeString* _Last, ATL.NativeString* _Dest)
     {
         ATL.NativeString* _Next;
         ATL.NativeString* dest = _Dest;
@@ -701,7 +701,7 @@ internal unsafe partial class Module1
         {
             do
             {
-                chr(dest, _Next /* _Src */);
+                AssignString(dest, _Next /* _Src */);
                 dest = (ATL.NativeString*)((nint)dest + 4);
                 _Next = (ATL.NativeString*)((nint)_Next + 4);
             }
@@ -710,31 +710,31 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static ATL.NativeString* brv(std.ElementPair* _This, ATL.NativeString* _First, ATL.NativeString* _Last, ATL.NativeString* _Ptr)
+    internal static ATL.NativeString* UninitMoveString(std.ElementPair* _This, ATL.NativeString* _First, ATL.NativeString* _Last, ATL.NativeString* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return bsm(_First, _Last, _Ptr, (std.NativeRefA*)((nint)_This + 12) /* _Myal */, _Ubound_tag);
+        return ConstructStringCopies(_First, _Last, _Ptr, (std.NativeRefA*)((nint)_This + 12) /* _Myal */, _Ubound_tag);
     }
 
-    internal static std.EcItem* brw(std.ConditionHolder* vector, std.EcIterator _First, std.EcIterator _Last, std.EcItem* _Ptr)
+    internal static std.EcItem* UninitCopyEcItemIter(std.ConditionHolder* vector, std.EcIterator _First, std.EcIterator _Last, std.EcItem* _Ptr)
     {
         std.EcIterator _Last_2 = _Last;
         std.EcIterator _First_1 = _First;
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
 
-        return bsn(_First_1, _Last_2, _Ptr, (std.NativeRefS*)((nint)vector + 12), _Ubound_tag);
+        return ConstructEcItemCopies(_First_1, _Last_2, _Ptr, (std.NativeRefS*)((nint)vector + 12), _Ubound_tag);
     }
 
-    internal static ReportNodeSet.NodeSetConditon* brx(std.ConditionVector* vector, std.ConditionIterator _First, std.ConditionIterator _Last, ReportNodeSet.NodeSetConditon* _Ptr)
+    internal static ReportNodeSet.NodeSetConditon* UninitCopyConditionIter(std.ConditionVector* vector, std.ConditionIterator _First, std.ConditionIterator _Last, ReportNodeSet.NodeSetConditon* _Ptr)
     {
         std.ConditionIterator _Last_2 = _Last;
         std.ConditionIterator _First_1 = _First;
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
 
-        return bso(_First_1, _Last_2, _Ptr, (std.NativeRefT*)((nint)vector + 12), _Ubound_tag);
+        return ConstructConditionCopies(_First_1, _Last_2, _Ptr, (std.NativeRefT*)((nint)vector + 12), _Ubound_tag);
     }
 
-    internal static ReportNodeSet.NodeSetConditon* bry(ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Dest)
+    internal static ReportNodeSet.NodeSetConditon* CopyConditionRange(ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Dest)
     {
         ReportNodeSet.NodeSetConditon* dest = _Dest;
         ReportNodeSet.NodeSetConditon* _Next = _First;
@@ -746,8 +746,8 @@ internal unsafe partial class Module1
             int _Dest_1 = (int)((nint)_First - (nint)_Dest);
             do
             {
-                bqr((std.ElementPair*)dest /* _Right */, (std.ElementPair*)_Next /* _Src */);
-                bsf((std.ConditionHolder*)((nint)dest + 16), (std.ConditionHolder*)((nint)dest + _Dest_1 + 16));
+                AssignStringVector((std.ElementPair*)dest /* _Right */, (std.ElementPair*)_Next /* _Src */);
+                AssignEcItemVector((std.ConditionHolder*)((nint)dest + 16), (std.ConditionHolder*)((nint)dest + _Dest_1 + 16));
                 dest = (ReportNodeSet.NodeSetConditon*)((nint)dest + 32);
                 _Next = (ReportNodeSet.NodeSetConditon*)((nint)_Next + 32);
             }
@@ -756,22 +756,22 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static ReportNodeSet.NodeSetConditon* brz(std.ConditionVector* _This, ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Ptr)
+    internal static ReportNodeSet.NodeSetConditon* UninitMoveCondition(std.ConditionVector* _This, ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return bsp(_First, _Last, _Ptr, (std.NativeRefT*)((nint)_This + 12) /* _Myal */, _Ubound_tag);
+        return ConstructConditionCopies(_First, _Last, _Ptr, (std.NativeRefT*)((nint)_This + 12) /* _Myal */, _Ubound_tag);
     }
 
-    internal static boost.any* bsa(std.ItemNode* node, std.AnyIterator _First, std.AnyIterator _Last, boost.any* _Ptr)
+    internal static boost.any* UninitCopyAnyIter(std.ItemNode* node, std.AnyIterator _First, std.AnyIterator _Last, boost.any* _Ptr)
     {
         std.AnyIterator _Last_2 = _Last;
         std.AnyIterator _First_1 = _First;
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
 
-        return bsq(_First_1, _Last_2, _Ptr, (std.NativeRefR*)((nint)node + 12), _Ubound_tag);
+        return ConstructAnyCopies(_First_1, _Last_2, _Ptr, (std.NativeRefR*)((nint)node + 12), _Ubound_tag);
     }
 
-    internal static ReportNodeSet.NodeSetConditon* bsb(ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Dest)
+    internal static ReportNodeSet.NodeSetConditon* CopyConditionRangeSecond(ReportNodeSet.NodeSetConditon* _First, ReportNodeSet.NodeSetConditon* _Last, ReportNodeSet.NodeSetConditon* _Dest)
     {
         ReportNodeSet.NodeSetConditon* dest = _Dest;
         ReportNodeSet.NodeSetConditon* _Next = _First;
@@ -781,8 +781,8 @@ internal unsafe partial class Module1
             int _Dest_1 = (int)((nint)_First - (nint)_Dest);
             do
             {
-                bqr((std.ElementPair*)dest /* _Right */, (std.ElementPair*)_Next /* _Src */);
-                bsf((std.ConditionHolder*)((nint)dest + 16), (std.ConditionHolder*)((nint)dest + _Dest_1 + 16));
+                AssignStringVector((std.ElementPair*)dest /* _Right */, (std.ElementPair*)_Next /* _Src */);
+                AssignEcItemVector((std.ConditionHolder*)((nint)dest + 16), (std.ConditionHolder*)((nint)dest + _Dest_1 + 16));
                 dest = (ReportNodeSet.NodeSetConditon*)((nint)dest + 32);
                 _Next = (ReportNodeSet.NodeSetConditon*)((nint)_Next + 32);
             }
@@ -791,19 +791,19 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static void bsd(std.NativeRefU* _Alval, ReportNodeSet* _Pdest, ReportNodeSet* _Src)
+    internal static void ConstructNodeSetAt(std.NativeRefU* _Alval, ReportNodeSet* _Pdest, ReportNodeSet* _Src)
     {
-        bsg(_Alval, _Pdest, _Src);
+        ConstructNodeSetInPlace(_Alval, _Pdest, _Src);
     }
 
-    internal static void bse(std.NativeRefQ* _Alval, std.ItemNode* _Pdest, std.ItemNode* _Src)
+    internal static void MoveConstructItemNodeAt(std.NativeRefQ* _Alval, std.ItemNode* _Pdest, std.ItemNode* _Src)
     {
         std.ItemNode* saved;
         saved = _Pdest;
         try
         {
             if (_Pdest != null)
-                cma(_Pdest, _Src);
+                MoveConstructItemNode(_Pdest, _Src);
         }
         catch (Exception)
         {
@@ -813,18 +813,18 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Move-constructs node from _Right. node is zeroed first so that the bit call below works on
+    /// Move-constructs node from _Right. node is zeroed first so that the DestroyAnyVector call below works on
     /// an empty container rather than leftover memory.
     /// </summary>
-    internal static std.ItemNode* cma(std.ItemNode* node, std.ItemNode* _Right)
+    internal static std.ItemNode* MoveConstructItemNode(std.ItemNode* node, std.ItemNode* _Right)
     {
         *(int*)node = 0;
         *(int*)((nint)node + 4) = 0;
         *(int*)((nint)node + 8) = 0;
         if ((nint)node != (nint)_Right)
         {
-            bit(node);
-            chg((std._Container_base0*)node, (std._Container_base0*)_Right);
+            DestroyAnyVector(node);
+            SwapIteratorProxies((std._Container_base0*)node, (std._Container_base0*)_Right);
             *(int*)node = *(int*)_Right;
             *(int*)((nint)node + 4) = *(int*)((nint)_Right + 4);
             *(int*)((nint)node + 8) = *(int*)((nint)_Right + 8);
@@ -835,7 +835,7 @@ internal unsafe partial class Module1
         return node;
     }
 
-    internal static bool bsi(std.EcIterator* iterator, std.EcIterator* _Right)
+    internal static bool IsDifferentEcIterator(std.EcIterator* iterator, std.EcIterator* _Right)
     {
         return *(int*)iterator != *(int*)_Right;
     }
@@ -844,7 +844,7 @@ internal unsafe partial class Module1
     /// Rotates [_First,_Last) so that _Mid becomes the first element. It does this by following
     /// swap cycles, and the number of cycles is the gcd of the total length and the shift.
     /// </summary>
-    internal static void bsl(std.ItemNode* _First, std.ItemNode* _Mid, std.ItemNode* _Last, int* __unnamed003, std.ItemNode* __unnamed004)
+    internal static void RotateItemNodeCycles(std.ItemNode* _First, std.ItemNode* _Mid, std.ItemNode* _Last, int* __unnamed003, std.ItemNode* __unnamed004)
     {
         int _D = (int)((nint)_Mid - (nint)_First >> 4);
         int total = (int)((nint)_Last - (nint)_First >> 4);
@@ -884,9 +884,9 @@ internal unsafe partial class Module1
                 {
                     if ((nint)_J != (nint)_I)
                     {
-                        // Only the three container words are swapped. chg is called on the pair
+                        // Only the three container words are swapped. SwapIteratorProxies is called on the pair
                         // first, and this order must be kept.
-                        chg((std._Container_base0*)_J, (std._Container_base0*)_I);
+                        SwapIteratorProxies((std._Container_base0*)_J, (std._Container_base0*)_I);
 
                         int held = *(int*)_J;
                         *(int*)_J = *(int*)_I;
@@ -921,7 +921,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.EcItem* bsr(std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Dest)
+    internal static std.EcItem* CopyEcItemRange(std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Dest)
     {
         std.EcItem* dest;
         dest = _Dest;
@@ -933,8 +933,8 @@ internal unsafe partial class Module1
             int _Dest_1 = (int)((nint)_First - (nint)_Dest);
             do
             {
-                chr((ATL.NativeString*)dest, (ATL.NativeString*)source);
-                chr((ATL.NativeString*)((nint)dest + 4), (ATL.NativeString*)((nint)dest + _Dest_1 + 4));
+                AssignString((ATL.NativeString*)dest, (ATL.NativeString*)source);
+                AssignString((ATL.NativeString*)((nint)dest + 4), (ATL.NativeString*)((nint)dest + _Dest_1 + 4));
                 dest = (std.EcItem*)((nint)dest + 8);
                 source = (std.EcItem*)((nint)source + 8);
             }
@@ -943,13 +943,13 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static std.EcItem* bss(std.ConditionHolder* vector, std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Ptr)
+    internal static std.EcItem* UninitMoveEcItem(std.ConditionHolder* vector, std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag _Ubound_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return bsu(_First, _Last, _Ptr, (std.NativeRefS*)((nint)vector + 12), _Ubound_tag);
+        return ConstructEcItemCopies(_First, _Last, _Ptr, (std.NativeRefS*)((nint)vector + 12), _Ubound_tag);
     }
 
-    internal static std.EcItem* bst(std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Dest)
+    internal static std.EcItem* CopyEcItemRangeSecond(std.EcItem* _First, std.EcItem* _Last, std.EcItem* _Dest)
     {
         std.EcItem* dest;
         dest = _Dest;
@@ -961,8 +961,8 @@ internal unsafe partial class Module1
 
             do
             {
-                chr((ATL.NativeString*)dest, (ATL.NativeString*)source);
-                chr((ATL.NativeString*)((nint)dest + 4), (ATL.NativeString*)((nint)dest + _Dest_1 + 4));
+                AssignString((ATL.NativeString*)dest, (ATL.NativeString*)source);
+                AssignString((ATL.NativeString*)((nint)dest + 4), (ATL.NativeString*)((nint)dest + _Dest_1 + 4));
                 dest = (std.EcItem*)((nint)dest + 8);
                 source = (std.EcItem*)((nint)source + 8);
             }
@@ -971,19 +971,19 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static void bsw(std.KpVector* vector)
+    internal static void DestroyKpVector(std.KpVector* vector)
     {
-        bsx(vector);
+        ClearKpVector(vector);
     }
 
     /// <summary>
     /// The string sits at +0 of each 8-byte KpItem.
     /// </summary>
-    internal static void bsx(std.KpVector* vector)
+    internal static void ClearKpVector(std.KpVector* vector)
     {
         if (*(int*)vector != 0)
         { // 非空容器
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             std.KpItem* ii = (std.KpItem*)*(int*)vector;
             std.KpItem* end = (std.KpItem*)*(int*)((nint)vector + 4);
 
@@ -992,7 +992,7 @@ internal unsafe partial class Module1
             {
                 do
                 {
-                    cfk((ATL.NativeString*)ii);
+                    DestroyString((ATL.NativeString*)ii);
                     ii = (std.KpItem*)((nint)ii + 8);
                 }
                 while ((nint)ii != (nint)end);
@@ -1009,7 +1009,7 @@ internal unsafe partial class Module1
     /// Counts the 24-byte records between the pointers at +20 and +24. For example, a 72-byte span
     /// gives 3.
     /// </summary>
-    internal static int bsy(CGjResultExContainer* container)
+    internal static int GetLouCengCount(CGjResultExContainer* container)
     {
         return (*(int*)((nint)container + 24) - *(int*)((nint)container + 20)) / 24;
     }
@@ -1018,23 +1018,23 @@ internal unsafe partial class Module1
     /// A node matches when its first string equals the first key. Then, if the flag at +8 is set,
     /// its second string (+20) must equal the second key exactly.
     /// </summary>
-    internal static bool btn(FindSpecifyPoint* finder, QDDENODE* pNode)
+    internal static bool MatchesSpecifyPoint(FindSpecifyPoint* finder, QDDENODE* pNode)
     {
-        if (chb((ATL.NativeString*)pNode, cgo((ATL.StringKeyFinder*)finder)) == 0)
+        if (CompareString((ATL.NativeString*)pNode, GetStringChars((ATL.StringKeyFinder*)finder)) == 0)
         {
             if (*(byte*)((nint)finder + 8) != 0)
             {
-                return chb((ATL.NativeString*)((nint)pNode + 20), cgo((ATL.StringKeyFinder*)((nint)finder + 4))) == 0;
+                return CompareString((ATL.NativeString*)((nint)pNode + 20), GetStringChars((ATL.StringKeyFinder*)((nint)finder + 4))) == 0;
             }
 
-            // With the flag clear, the node also matches when chi is true for the second key.
+            // With the flag clear, the node also matches when IsStringEmpty is true for the second key.
             // Otherwise the second key must equal the node's second string.
             FindSpecifyPoint* second = (FindSpecifyPoint*)((nint)finder + 4);
-            if (chi((ATL.StringKeyFinder*)second))
+            if (IsStringEmpty((ATL.StringKeyFinder*)second))
             {
                 return true;
             }
-            if (chb((ATL.NativeString*)second, cgo((ATL.StringKeyFinder*)((nint)pNode + 20))) == 0)
+            if (CompareString((ATL.NativeString*)second, GetStringChars((ATL.StringKeyFinder*)((nint)pNode + 20))) == 0)
             {
                 return true;
             }
@@ -1045,22 +1045,22 @@ internal unsafe partial class Module1
     /// <summary>
     /// Nothing needs releasing here.
     /// </summary>
-    internal static void btp(std.BlockQueueIterator* iterator)
+    internal static void DestroyBlockQueueIterator(std.BlockQueueIterator* iterator)
     {
     }
 
-    internal static void bts(std.BlockQueueCursor* cursor)
+    internal static void DestroyBlockQueueCursor(std.BlockQueueCursor* cursor)
     {
     }
 
     /// <summary>
     /// No elements are destroyed here. Only the block is freed.
     /// </summary>
-    internal static void btu(lessGjResultEx* vector)
+    internal static void ClearLessGjResultEx(lessGjResultEx* vector)
     {
         if (*(int*)vector != 0)
         { // 非空容器
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             // 删除节点
             delete((void*)*(int*)vector);
         }
@@ -1069,20 +1069,20 @@ internal unsafe partial class Module1
         *(int*)((nint)vector + 8) = 0;
     }
 
-    internal static void btw(std.LfHandle* handle)
+    internal static void DestroyLfHandleString(std.LfHandle* handle)
     {
-        cfk((ATL.NativeString*)((nint)handle + 4));
+        DestroyString((ATL.NativeString*)((nint)handle + 4));
     }
 
     /// <summary>
     /// This is a strict less-than on the string at +108. Equal keys return false, so sorting and
     /// searching see them as equivalent.
     /// </summary>
-    internal static bool bty(lessGjResultEx* comparer, CGJResultEx* gjResult1, CGJResultEx* gjResult2)
+    internal static bool CompareLessByOffset108(lessGjResultEx* comparer, CGJResultEx* gjResult1, CGJResultEx* gjResult2)
     {
         int less;
 
-        if (chb((ATL.NativeString*)((nint)gjResult1 + 108) /* _Left */, cgo((ATL.StringKeyFinder*)((nint)gjResult2 + 108)) /* _Right */) >= 0)
+        if (CompareString((ATL.NativeString*)((nint)gjResult1 + 108) /* _Left */, GetStringChars((ATL.StringKeyFinder*)((nint)gjResult2 + 108)) /* _Right */) >= 0)
         {
             less = 0;
         }

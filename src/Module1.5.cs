@@ -7,7 +7,7 @@ internal partial class Module1
     internal static unsafe bool CompareLessByOffset100(lessGjResultEx* comparer, CGJResultEx* gjResult1, CGJResultEx* gjResult2)
     {
         // The text field at byte offset 100 is compared, and a negative result means less.
-        if (chb((ATL.NativeString*)((byte*)gjResult1 + 100), cgo((ATL.StringKeyFinder*)((byte*)gjResult2 + 100))) < 0) return true;
+        if (CompareString((ATL.NativeString*)((byte*)gjResult1 + 100), GetStringChars((ATL.StringKeyFinder*)((byte*)gjResult2 + 100))) < 0) return true;
         return false;
     }
 
@@ -15,7 +15,7 @@ internal partial class Module1
     internal static unsafe bool CompareLessByOffset132(lessGjResultEx* comparer, CGJResultEx* gjResult1, CGJResultEx* gjResult2)
     {
         // Same as the offset-100 comparison, but on the text field at byte offset 132.
-        if (chb((ATL.NativeString*)((byte*)gjResult1 + 132), cgo((ATL.StringKeyFinder*)((byte*)gjResult2 + 132))) < 0) return true;
+        if (CompareString((ATL.NativeString*)((byte*)gjResult1 + 132), GetStringChars((ATL.StringKeyFinder*)((byte*)gjResult2 + 132))) < 0) return true;
         return false;
     }
 
@@ -31,7 +31,7 @@ internal partial class Module1
             case TeamType.TEAM_COLOR:
                 return *(uint*)((byte*)gjResult1 + 4) < *(uint*)((byte*)gjResult2 + 4);
             case TeamType.POI_ID:
-                return bty(comparer, gjResult1, gjResult2);
+                return CompareLessByOffset108(comparer, gjResult1, gjResult2);
             case TeamType.POI_TYPE:
                 return *(uint*)((byte*)gjResult1 + 8) < *(uint*)((byte*)gjResult2 + 8);
             case TeamType.POI_SUBTYPE:
@@ -45,7 +45,7 @@ internal partial class Module1
             case TeamType.POI_DATA13:
                 break;
             case TeamType.POI_HIERARCHYNODE:
-                return bua(comparer, gjResult1, gjResult2);
+                return LessByHierarchyNode(comparer, gjResult1, gjResult2);
             case TeamType.GJPACKAGE_TYPE:
                 return CompareLessByOffset132(comparer, gjResult1, gjResult2);
             // This case compares the 32-bit field at offset 0, the same field FILL_COLOR uses.
@@ -56,9 +56,9 @@ internal partial class Module1
             case TeamType.FEN_BU_SHAI_XUAN:
                 break;
             case TeamType.PHONG_NUM:
-                return bud(comparer, gjResult1, gjResult2);
+                return LessByPhongNum(comparer, gjResult1, gjResult2);
             case TeamType.BUILD_ITEM:
-                return bue(comparer, gjResult1, gjResult2);
+                return LessByBuildItem(comparer, gjResult1, gjResult2);
         }
 
         return false;
@@ -95,7 +95,7 @@ internal partial class Module1
             // before constructing.
             if (last == *(CLouCeng**)((byte*)vector + 8))
             {
-                bvs(vector, 1u);
+                GrowLouCengVector(vector, 1u);
             }
             // The source address is recomputed from the index against the possibly new buffer
             // start. Elements are 24 bytes, so index 3 sits 72 bytes in.
@@ -107,7 +107,7 @@ internal partial class Module1
                 // A null slot is skipped, but last still advances by one element below.
                 if (slot != null)
                 {
-                    aqr(slot, source);
+                    ConstructLouCeng(slot, source);
                 }
                 constructed = true;
             }
@@ -128,7 +128,7 @@ internal partial class Module1
             // directly.
             if (last == *(CLouCeng**)((byte*)vector + 8))
             {
-                bvs(vector, 1u);
+                GrowLouCengVector(vector, 1u);
             }
             CLouCeng* slot = *(CLouCeng**)((byte*)vector + 4);
             bool constructed = false;
@@ -136,7 +136,7 @@ internal partial class Module1
             {
                 if (slot != null)
                 {
-                    aqr(slot, value);
+                    ConstructLouCeng(slot, value);
                 }
                 constructed = true;
             }
@@ -159,7 +159,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -197,7 +197,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -228,7 +228,7 @@ internal partial class Module1
             long index = ((byte*)value - (byte*)first) >> 2;
             if (last == *(QDDENODE***)((byte*)vector + 8))
             {
-                bwa(vector, 1u);
+                GrowNodePtrVector(vector, 1u);
             }
             // The index is re-based onto the buffer that may have just been reallocated by growth.
             QDDENODE** source = (QDDENODE**)(*(byte**)vector + index * 4);
@@ -255,7 +255,7 @@ internal partial class Module1
         {
             if (last == *(QDDENODE***)((byte*)vector + 8))
             {
-                bwa(vector, 1u);
+                GrowNodePtrVector(vector, 1u);
             }
             QDDENODE** slot = *(QDDENODE***)((byte*)vector + 4);
             bool constructed = false;
@@ -302,7 +302,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -318,7 +318,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             DestroyColumnBlockRange(vector, *(std.ColumnBlock**)vector, *(std.ColumnBlock**)((byte*)vector + 4));
             delete(*(void**)vector);
         }
@@ -337,7 +337,7 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe std.NodeRef* AssignNodeRef(std.NodeRef* self, std.NodeRef* right)
     {
-        bwg((std.NodeTree*)self, (std.NodeTree*)right);
+        AssignResultSet((std.NodeTree*)self, (std.NodeTree*)right);
         return self;
     }
 
@@ -361,7 +361,7 @@ internal partial class Module1
 
     internal static unsafe std.TreeCursor* ResetTreeIterator(std.TreeCursor* cursor)
     {
-        bwl((std.TreeIterator*)cursor);
+        IncrementTreeIterator((std.TreeIterator*)cursor);
         return cursor;
     }
 
@@ -390,12 +390,12 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             byte* last = *(byte**)((byte*)vector + 4);
             byte* current = *(byte**)vector;
             while (current != last)
             {
-                bzo((CGJResultEx*)current);
+                DestroyResult((CGJResultEx*)current);
                 current += 208;
             }
             delete(*(void**)vector);
@@ -409,7 +409,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -421,7 +421,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -433,7 +433,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            cgp((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             DestroyColumnBlockRange(vector, *(std.ColumnBlock**)vector, *(std.ColumnBlock**)((byte*)vector + 4));
             delete(*(void**)vector);
         }
@@ -451,7 +451,7 @@ internal partial class Module1
     {
         if (*(void**)list != null)
         {
-            cgp((std._Container_base0*)list);
+            OrphanAllIterators((std._Container_base0*)list);
             delete(*(void**)list);
         }
         *(int*)list = 0;
@@ -464,7 +464,7 @@ internal partial class Module1
         byte* current = (byte*)first;
         while (current != (byte*)last)
         {
-            bzo((CGJResultEx*)current);
+            DestroyResult((CGJResultEx*)current);
             current += 208;
         }
     }
@@ -564,7 +564,7 @@ internal partial class Module1
         {
             if (*(void**)current != null)
             {
-                cgp((std._Container_base0*)current);
+                OrphanAllIterators((std._Container_base0*)current);
                 delete(*(void**)current);
             }
             *(int*)current = 0;
@@ -626,7 +626,7 @@ internal partial class Module1
             node = *(std.NodeList._Node**)node;
             // The result stored 16 bytes into the node is destroyed before the node memory is
             // released.
-            bzo((CGJResultEx*)((byte*)root + 16));
+            DestroyResult((CGJResultEx*)((byte*)root + 16));
             delete((void*)root);
             root = node;
         }
@@ -634,49 +634,49 @@ internal partial class Module1
 
     internal static unsafe std.TeamTypeInsertIterator* InsertTeamType(std.TeamTypeVector* vector, std.TeamTypeInsertIterator* result, std.TeamTypeIterator where, TeamType* value)
     {
-        bzf(vector, result, where, value);
+        InsertTeamTypeValue(vector, result, where, value);
         return result;
     }
 
     internal static unsafe void AppendResultRange(std.RecordVector* vector, std.ForwardCursor first, std.ForwardCursor last)
     {
-        bzg(vector, first, last, new std.input_iterator_tag());
+        InsertRecordRange(vector, first, last, new std.input_iterator_tag());
     }
 
     internal static unsafe std.NodeIterator* EmplaceNodeIterator(std.NodeTree* tree, std.NodeIterator* result, CGJResultEx* value)
     {
-        bza(tree, result, byy((std.NodeTreeBase*)tree, value), false);
+        InsertResultNode(tree, result, MakeResultNode((std.NodeTreeBase*)tree, value), false);
         return result;
     }
 
     internal static unsafe ColumnName* CopyColumnNameRange(std.NativeColumnItem* items, std.ColumnNameIterator first, std.ColumnNameIterator last, ColumnName* pointer)
     {
-        return bzy(first, last, pointer, (std.NativeRefF*)((byte*)items + 12), new std._Nonscalar_ptr_iterator_tag());
+        return ConstructColumnNameCopies(first, last, pointer, (std.NativeRefF*)((byte*)items + 12), new std._Nonscalar_ptr_iterator_tag());
     }
 
     internal static unsafe TeamType* CopyTeamTypeRange(std.TeamTypeVector* vector, std.TeamTypeIterator first, std.TeamTypeIterator last, TeamType* pointer)
     {
-        return bzz(first, last, pointer, (std.TeamTypeAllocator*)((byte*)vector + 12), new std._Nonscalar_ptr_iterator_tag());
+        return ConstructTeamTypeCopies(first, last, pointer, (std.TeamTypeAllocator*)((byte*)vector + 12), new std._Nonscalar_ptr_iterator_tag());
     }
 
     internal static unsafe DataType* CopyDataTypeRange(std.DataTypeVector* vector, std.DataTypeIterator first, std.DataTypeIterator last, DataType* pointer)
     {
-        return caa(first, last, pointer, (std.DataTypeAllocator*)((byte*)vector + 12), new std._Nonscalar_ptr_iterator_tag());
+        return ConstructDataTypeCopies(first, last, pointer, (std.DataTypeAllocator*)((byte*)vector + 12), new std._Nonscalar_ptr_iterator_tag());
     }
 
     internal static unsafe std.ColumnBlock* CopyColumnBlockRange(std.ColumnBlockVector* vector, std.ColumnBlockIterator first, std.ColumnBlockIterator last, std.ColumnBlock* pointer)
     {
-        return cab(first, last, pointer, (std.ColumnBlockAllocator*)((byte*)vector + 12), new std._Nonscalar_ptr_iterator_tag());
+        return ConstructColumnBlockCopies(first, last, pointer, (std.ColumnBlockAllocator*)((byte*)vector + 12), new std._Nonscalar_ptr_iterator_tag());
     }
 
     internal static unsafe double* CopyDoubleRange(std.ColumnBlock* block, std.DoubleCursor first, std.DoubleCursor last, double* pointer)
     {
-        return cac(first, last, pointer, (std.NativeRefP*)((byte*)block + 12), new std._Nonscalar_ptr_iterator_tag());
+        return ConstructDoubleCopies(first, last, pointer, (std.NativeRefP*)((byte*)block + 12), new std._Nonscalar_ptr_iterator_tag());
     }
 
     internal static unsafe CLouCeng* CopyLouCengRange(std.LouCengAccessor* vector, CLouCeng* first, CLouCeng* last, CLouCeng* pointer)
     {
-        return cad(first, last, pointer, (std.NativeRefC*)((byte*)vector + 12), 0, new std._Nonscalar_ptr_iterator_tag());
+        return ConstructLouCengCopies(first, last, pointer, (std.NativeRefC*)((byte*)vector + 12), 0, new std._Nonscalar_ptr_iterator_tag());
     }
 
     internal static unsafe QDDENODE** MoveNodePtrRange(std.NodePtrVector* vector, QDDENODE** first, QDDENODE** last, QDDENODE** pointer)
@@ -694,7 +694,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyResultAt(std.NativeRefB* allocator, CGJResultEx* dest)
     {
-        bzo(dest);
+        DestroyResult(dest);
     }
 
     /// <summary>
@@ -708,7 +708,7 @@ internal partial class Module1
         {
             if (dest != null)
             {
-                bzn(dest, source);
+                ConstructResult(dest, source);
             }
             constructed = true;
         }
@@ -745,7 +745,7 @@ internal partial class Module1
         {
             if (dest != null)
             {
-                bzn(dest, source);
+                ConstructResult(dest, source);
             }
             constructed = true;
         }
@@ -761,7 +761,7 @@ internal partial class Module1
     /// <summary>
     /// The field layout is: 32-bit words at 0 to 32, doubles at 40 to 88, a word at 96, strings at
     /// 100 to 144, two pairs at 148 and 164, strings at 180 to 196, and a word at 200. Strings are
-    /// assigned through chr rather than copied bitwise.
+    /// assigned through AssignString rather than copied bitwise.
     /// </summary>
     internal static unsafe CGJResultEx* AssignResult(CGJResultEx* target, CGJResultEx* source)
     {
@@ -778,13 +778,13 @@ internal partial class Module1
         *(int*)(to + 96) = *(int*)(from + 96);
         for (int offset = 100; offset <= 144; offset += 4)
         {
-            chr((ATL.NativeString*)(to + offset), (ATL.NativeString*)(from + offset));
+            AssignString((ATL.NativeString*)(to + offset), (ATL.NativeString*)(from + offset));
         }
-        bqr((std.ElementPair*)(to + 148), (std.ElementPair*)(from + 148));
-        bqr((std.ElementPair*)(to + 164), (std.ElementPair*)(from + 164));
+        AssignStringVector((std.ElementPair*)(to + 148), (std.ElementPair*)(from + 148));
+        AssignStringVector((std.ElementPair*)(to + 164), (std.ElementPair*)(from + 164));
         for (int offset = 180; offset <= 196; offset += 4)
         {
-            chr((ATL.NativeString*)(to + offset), (ATL.NativeString*)(from + offset));
+            AssignString((ATL.NativeString*)(to + offset), (ATL.NativeString*)(from + offset));
         }
         *(int*)(to + 200) = *(int*)(from + 200);
         return target;
@@ -801,7 +801,7 @@ internal partial class Module1
             long index = ((byte*)value - (byte*)first) >> 2;
             if (last == *(TeamType**)((byte*)vector + 8))
             {
-                bzr(vector, 1u);
+                GrowTeamTypeVector(vector, 1u);
             }
             TeamType* source = (TeamType*)(*(byte**)vector + index * 4);
             TeamType* slot = *(TeamType**)((byte*)vector + 4);
@@ -827,7 +827,7 @@ internal partial class Module1
         {
             if (last == *(TeamType**)((byte*)vector + 8))
             {
-                bzr(vector, 1u);
+                GrowTeamTypeVector(vector, 1u);
             }
             TeamType* slot = *(TeamType**)((byte*)vector + 4);
             bool constructed = false;

@@ -25,7 +25,7 @@ internal partial class Module1
 		{
 			return -1;
 		}
-		if (cfc())
+		if (EnterExitListLock())
 		{
 			try
 			{
@@ -106,7 +106,7 @@ internal partial class Module1
 			{
 				// The lock is released even if growth throws. An OutOfMemoryException leaves @new
 				// null, so the call returns -1.
-				cfd();
+				LeaveExitListLock();
 			}
 			if (@new != null)
 			{
@@ -124,7 +124,7 @@ internal partial class Module1
 		// starts empty because the begin and end pointers are equal.
 		bool flag = true;
 		int result = 0;
-		if (cfe() == flag)
+		if (IsDefaultAppDomain() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			aqf = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -140,9 +140,9 @@ internal partial class Module1
 	internal unsafe static int _initatexit_app_domain()
 	{
 		// Same setup for the app-domain list. Unlike _initatexit_m, this one returns 1 even when
-		// cfe() is false.
+		// IsDefaultAppDomain() is false.
 		bool flag = true;
-		if (cfe() == flag)
+		if (IsDefaultAppDomain() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());

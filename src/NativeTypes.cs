@@ -171,7 +171,7 @@ internal struct ICompTypeMngFactory
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct ig
+internal struct _CatalogPtr
 {
 }
 
@@ -179,7 +179,7 @@ internal struct ig
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct ih
+internal struct _ConnectionPtr
 {
 }
 
@@ -261,7 +261,7 @@ internal enum COLUMN_TYPE
 namespace ATL
 {
     /// <summary>
-    /// The CString base that GetString (cgo) reads the characters through.
+    /// The CString base that GetString (GetStringChars) reads the characters through.
     /// </summary>
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]

@@ -23,7 +23,7 @@ class TypeTranser
     static unsafe public string ToString(NativeString* str)
     {
         // Builds a managed copy, so later changes to the native string are not reflected.
-        return new string(Module1.cgo((StringKeyFinder*)str));
+        return new string(Module1.GetStringChars((StringKeyFinder*)str));
     }
 
     static public double ToDouble(ValueType dValue)

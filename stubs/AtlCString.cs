@@ -31,7 +31,7 @@ internal partial class Module1
     /// <summary>
     /// Copy constructor: dest shares src's characters.
     /// </summary>
-    internal static unsafe void cfj(NativeString* dest, NativeString* src)
+    internal static unsafe void CopyConstructString(NativeString* dest, NativeString* src)
     {
         int chars = *(int*)src;
         *(int*)dest = chars;
@@ -44,7 +44,7 @@ internal partial class Module1
     /// <summary>
     /// Destructor: the last holder frees the block.
     /// </summary>
-    internal static unsafe void cfk(NativeString* str)
+    internal static unsafe void DestroyString(NativeString* str)
     {
         int chars = *(int*)str;
         if (chars != 0 && Interlocked.Decrement(ref ((int*)chars)[-1]) == 0)
@@ -56,17 +56,17 @@ internal partial class Module1
     /// <summary>
     /// Assignment: takes src's characters and lets go of the old ones.
     /// </summary>
-    internal static unsafe void chr(NativeString* dest, NativeString* src)
+    internal static unsafe void AssignString(NativeString* dest, NativeString* src)
     {
         NativeString old = *dest;
-        cfj(dest, src);
-        cfk(&old);
+        CopyConstructString(dest, src);
+        DestroyString(&old);
     }
 
     /// <summary>
     /// GetString: the zero-terminated characters, never null.
     /// </summary>
-    internal static unsafe sbyte* cgo(StringKeyFinder* str)
+    internal static unsafe sbyte* GetStringChars(StringKeyFinder* str)
     {
         int chars = *(int*)str;
         if (chars != 0)
@@ -83,7 +83,7 @@ internal partial class Module1
     /// <summary>
     /// IsEmpty.
     /// </summary>
-    internal static unsafe bool chi(StringKeyFinder* str)
+    internal static unsafe bool IsStringEmpty(StringKeyFinder* str)
     {
         return *(int*)str == 0 || ((int*)*(int*)str)[-2] == 0;
     }
@@ -91,9 +91,9 @@ internal partial class Module1
     /// <summary>
     /// Compare: below, at or above zero as strcmp orders the bytes.
     /// </summary>
-    internal static unsafe int chb(NativeString* str, sbyte* psz)
+    internal static unsafe int CompareString(NativeString* str, sbyte* psz)
     {
-        byte* left = (byte*)cgo((StringKeyFinder*)str);
+        byte* left = (byte*)GetStringChars((StringKeyFinder*)str);
         byte* right = (byte*)psz;
         while (*left != 0 && *left == *right)
         {

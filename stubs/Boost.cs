@@ -63,7 +63,7 @@ namespace boost
                 Module1.memmove(value, holder + 8, (uint)*(int*)(holder + 4));
                 if (*(int*)holder == TypeId(typeof(NativeString)))
                 {
-                    Module1.cfj((NativeString*)value, (NativeString*)(holder + 8));
+                    Module1.CopyConstructString((NativeString*)value, (NativeString*)(holder + 8));
                 }
             }
         }
@@ -78,7 +78,7 @@ namespace boost
             {
                 if (*(int*)holder == TypeId(typeof(NativeString)))
                 {
-                    Module1.cfk((NativeString*)(holder + 8));
+                    Module1.DestroyString((NativeString*)(holder + 8));
                 }
                 Module1.delete(holder);
                 *(int*)a = 0;

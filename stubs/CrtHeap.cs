@@ -152,7 +152,7 @@ internal partial class Module1
     /// <summary>
     /// Takes the exit-list lock for _atexit_helper; true once it is held.
     /// </summary>
-    internal static bool cfc()
+    internal static bool EnterExitListLock()
     {
         System.Threading.Monitor.Enter(exitLock);
         return true;
@@ -161,7 +161,7 @@ internal partial class Module1
     /// <summary>
     /// Releases the exit-list lock.
     /// </summary>
-    internal static void cfd()
+    internal static void LeaveExitListLock()
     {
         System.Threading.Monitor.Exit(exitLock);
     }
@@ -169,7 +169,7 @@ internal partial class Module1
     /// <summary>
     /// Whether the module runs in the process's default application domain.
     /// </summary>
-    internal static bool cfe()
+    internal static bool IsDefaultAppDomain()
     {
         return AppDomain.CurrentDomain.IsDefaultAppDomain();
     }

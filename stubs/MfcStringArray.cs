@@ -35,7 +35,7 @@ internal partial class Module1
     /// <summary>
     /// Constructor.
     /// </summary>
-    internal static unsafe void cgv(CStringArray* array)
+    internal static unsafe void ConstructStringArray(CStringArray* array)
     {
         for (int i = 0; i < 5; i++)
         {
@@ -46,9 +46,9 @@ internal partial class Module1
     /// <summary>
     /// Destructor: destroys every element and frees the block.
     /// </summary>
-    internal static unsafe void cgu(CStringArray* array)
+    internal static unsafe void DestroyStringArray(CStringArray* array)
     {
-        chq(array, 0, -1);
+        SetStringArraySize(array, 0, -1);
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ internal partial class Module1
     /// zero keeps the current one; growth past the capacity adds the step, or size/8 between 4
     /// and 1024 when no step is set.
     /// </summary>
-    internal static unsafe void chq(CStringArray* array, int newSize, int growBy)
+    internal static unsafe void SetStringArraySize(CStringArray* array, int newSize, int growBy)
     {
         int* words = (int*)array;
         if (newSize < 0)
@@ -70,7 +70,7 @@ internal partial class Module1
         NativeString* data = (NativeString*)words[1];
         for (int i = newSize; i < words[2]; i++)
         {
-            cfk(data + i);
+            DestroyString(data + i);
         }
         if (newSize == 0)
         {
@@ -100,7 +100,7 @@ internal partial class Module1
     /// <summary>
     /// Append: copies every element of source to the end; returns the first new index.
     /// </summary>
-    internal static unsafe int chp(CStringArray* array, CStringArray* source)
+    internal static unsafe int AppendStringArray(CStringArray* array, CStringArray* source)
     {
         if (array == source)
         {
@@ -108,10 +108,10 @@ internal partial class Module1
         }
         int first = GetArraySize(array);
         int count = GetArraySize(source);
-        chq(array, first + count, -1);
+        SetStringArraySize(array, first + count, -1);
         for (int i = 0; i < count; i++)
         {
-            chr(GetArrayElement(array, first + i), GetArrayElement(source, i));
+            AssignString(GetArrayElement(array, first + i), GetArrayElement(source, i));
         }
         return first;
     }
@@ -119,7 +119,7 @@ internal partial class Module1
     /// <summary>
     /// SetAtGrow: grows the array to reach index, then assigns the element.
     /// </summary>
-    internal static unsafe void cgs(CStringArray* array, int index, NativeString* newElement)
+    internal static unsafe void SetStringArrayAtGrow(CStringArray* array, int index, NativeString* newElement)
     {
         if (index < 0)
         {
@@ -127,9 +127,9 @@ internal partial class Module1
         }
         if (index >= GetArraySize(array))
         {
-            chq(array, index + 1, -1);
+            SetStringArraySize(array, index + 1, -1);
         }
-        chr(GetArrayElement(array, index), newElement);
+        AssignString(GetArrayElement(array, index), newElement);
     }
 
     internal static void AfxThrowInvalidArgException()

@@ -68,7 +68,7 @@ internal partial class Module1
     /// <summary>
     /// ConvertStringToBSTR: a new BSTR holding the narrow text.
     /// </summary>
-    internal static unsafe char* cik(sbyte* text)
+    internal static unsafe char* ConvertStringToBSTR(sbyte* text)
     {
         if (text == null)
         {
@@ -86,9 +86,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// ConvertBSTRToString: a new zero-terminated narrow copy, freed with cfl.
+    /// ConvertBSTRToString: a new zero-terminated narrow copy, freed with DeleteNarrowString.
     /// </summary>
-    internal static unsafe sbyte* cij(int bstr)
+    internal static unsafe sbyte* ConvertBSTRToString(int bstr)
     {
         if (bstr == 0)
         {
@@ -101,9 +101,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// delete[] of a narrow copy made by cij.
+    /// delete[] of a narrow copy made by ConvertBSTRToString.
     /// </summary>
-    internal static unsafe void cfl(uint narrow)
+    internal static unsafe void DeleteNarrowString(uint narrow)
     {
         delete((void*)narrow);
     }

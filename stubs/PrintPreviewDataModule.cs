@@ -23,16 +23,16 @@ internal struct IPrintPreviewDataModule
     {
         // The heap hands out zeroed blocks, so the three vectors start empty.
         IPrintPreviewDataModule* module = (IPrintPreviewDataModule*)Module1.@new(68u);
-        Module1.cgv((CStringArray*)((byte*)module + Parameters));
+        Module1.ConstructStringArray((CStringArray*)((byte*)module + Parameters));
         return module;
     }
 
     internal static unsafe void Destroy(IPrintPreviewDataModule* module)
     {
-        Module1.cgu((CStringArray*)((byte*)module + Parameters));
+        Module1.DestroyStringArray((CStringArray*)((byte*)module + Parameters));
         Module1.ClearColumnNames((NativeColumnItem*)((byte*)module + Header));
         Module1.DestroyValueVector((DataValueVector*)((byte*)module + Types));
-        Module1.ClearHpVector((ItemVector*)((byte*)module + Rows));
+        Module1.ClearItemVector((ItemVector*)((byte*)module + Rows));
         Module1.delete(module);
     }
 
@@ -43,7 +43,7 @@ internal struct IPrintPreviewDataModule
             NativeString text = default;
             Module1.SetNativeString(&text, name);
             Module1.AppendArrayElement((CStringArray*)((byte*)module + Parameters), &text);
-            Module1.cfk(&text);
+            Module1.DestroyString(&text);
         }
     }
 
@@ -87,8 +87,8 @@ internal struct IPrintPreviewDataModule
                 SetAny(&items[i], values[i]);
                 ((int*)row)[1] = ((int*)row)[2] = (int)(items + i + 1);
             }
-            Module1.bmx((ItemVector*)((byte*)module + Rows), row);
-            Module1.DestroyDy(row);
+            Module1.AppendItemNode((ItemVector*)((byte*)module + Rows), row);
+            Module1.DestroyItemNode(row);
             Module1.delete(row);
         }
     }

@@ -33,18 +33,18 @@ internal unsafe partial class Module1
         {
             case ElementKind.W4: *(int*)d = *(int*)s; break;
             case ElementKind.D8: *(double*)d = *(double*)s; break;
-            case ElementKind.Str: ConstructAgAt(null, (ATL.NativeString*)d, (ATL.NativeString*)s); break;
+            case ElementKind.Str: CopyStringAt(null, (ATL.NativeString*)d, (ATL.NativeString*)s); break;
             case ElementKind.Any: boost.any.Copy((boost.any*)d, (boost.any*)s); break;
-            case ElementKind.Entry: bph(null, (std.EntryNode*)d, (std.EntryNode*)s); break;
-            case ElementKind.Ec: bpc(null, AsWord(d), AsWord(s)); break;
-            case ElementKind.Col: cfj((ATL.NativeString*)d, (ATL.NativeString*)s); *(int*)(d + 4) = *(int*)(s + 4); break;
+            case ElementKind.Entry: ConstructEntryAt(null, (std.EntryNode*)d, (std.EntryNode*)s); break;
+            case ElementKind.Ec: ConstructEcItem(null, AsWord(d), AsWord(s)); break;
+            case ElementKind.Col: CopyConstructString((ATL.NativeString*)d, (ATL.NativeString*)s); *(int*)(d + 4) = *(int*)(s + 4); break;
             case ElementKind.Cloud: ConstructCloudNode((CEachCloudNode*)d, (CEachCloudNode*)s); break;
-            case ElementKind.Item: bpi(null, (std.ItemNode*)d, (std.ItemNode*)s); break;
+            case ElementKind.Item: ConstructItemNodeAt(null, (std.ItemNode*)d, (std.ItemNode*)s); break;
             case ElementKind.Block: VecCopy(d, s, ElementKind.D8); break;
-            case ElementKind.Floor: bgn((CSplitFloorInfo*)d, (CSplitFloorInfo*)s); break;
-            case ElementKind.Lou: aqr((CLouCeng*)d, (CLouCeng*)s); break;
+            case ElementKind.Floor: ConstructSplitFloorInfo((CSplitFloorInfo*)d, (CSplitFloorInfo*)s); break;
+            case ElementKind.Lou: ConstructLouCeng((CLouCeng*)d, (CLouCeng*)s); break;
             case ElementKind.Cond: ConstructCondition((ReportNodeSet.NodeSetConditon*)d, (ReportNodeSet.NodeSetConditon*)s); break;
-            case ElementKind.NodeSet: bqq((ReportNodeSet*)d, (ReportNodeSet*)s); break;
+            case ElementKind.NodeSet: ConstructNodeSet((ReportNodeSet*)d, (ReportNodeSet*)s); break;
             default: ConstructResultAt(null, (CGJResultEx*)d, (CGJResultEx*)s); break;
         }
     }
@@ -54,18 +54,18 @@ internal unsafe partial class Module1
     {
         switch (k)
         {
-            case ElementKind.Str: cfk((ATL.NativeString*)d); break;
+            case ElementKind.Str: DestroyString((ATL.NativeString*)d); break;
             case ElementKind.Any: boost.any.Destroy((boost.any*)d); break;
-            case ElementKind.Entry: brs(null, (std.EntryNode*)d); break;
-            case ElementKind.Ec: bqo(AsWord(d), AsWord(d + 8), null, default); break;
+            case ElementKind.Entry: DestroyEntryAt(null, (std.EntryNode*)d); break;
+            case ElementKind.Ec: DestroyEcItemElements(AsWord(d), AsWord(d + 8), null, default); break;
             case ElementKind.Col: DestroyColumnName(null, (ColumnName*)d); break;
             case ElementKind.Cloud: DestroyEachCloudAt(null, (CEachCloudNode*)d); break;
-            case ElementKind.Item: bit((std.ItemNode*)d); break;
-            case ElementKind.Block: ClearHkVector((std.ColumnBlock*)d); break;
+            case ElementKind.Item: DestroyAnyVector((std.ItemNode*)d); break;
+            case ElementKind.Block: ClearColumnBlock((std.ColumnBlock*)d); break;
             case ElementKind.Floor: DestroyFloorInfoAt(null, (CSplitFloorInfo*)d); break;
             case ElementKind.Lou: DestroyLouCeng((CLouCeng*)d); break;
-            case ElementKind.Cond: blc((ReportNodeSet.NodeSetConditon*)d); break;
-            case ElementKind.NodeSet: bqp((ReportNodeSet*)d, (ReportNodeSet*)(d + 36), null, default); break;
+            case ElementKind.Cond: DestroyCondition((ReportNodeSet.NodeSetConditon*)d); break;
+            case ElementKind.NodeSet: DestroyNodeSetElements((ReportNodeSet*)d, (ReportNodeSet*)(d + 36), null, default); break;
             case ElementKind.Res: DestroyResultAt(null, (CGJResultEx*)d); break;
         }
     }
@@ -107,7 +107,7 @@ internal unsafe partial class Module1
     /// The shared growth routine. Makes room for extra more elements and constructs the cnt
     /// elements at src into the vector at index at (cnt 0: growth only, which does nothing while
     /// the capacity suffices). A new block gets the existing capacity rule: 1.5 times the capacity,
-    /// at least the needed count (see GetGrowCapacity / bon). The old elements are copied into it
+    /// at least the needed count (see GetGrowCapacity / GetItemGrowCapacity). The old elements are copied into it
     /// around the new ones, then destroyed and their block freed; src may point into the vector.
     /// </summary>
     private static void Rebuild(void* v, uint extra, uint at, byte* src, uint cnt, ElementKind k)
@@ -199,115 +199,110 @@ internal unsafe partial class Module1
     }
 
     // Debug-iterator bookkeeping: the release STL keeps no iterator proxies, so there is nothing
-    // to orphan (cgp) or to swap between two containers (chg).
-    internal static void cgp(std._Container_base0* container) { }
-    internal static void chg(std._Container_base0* left, std._Container_base0* right) { }
+    // to orphan (OrphanAllIterators) or to swap between two containers (SwapIteratorProxies).
+    internal static void OrphanAllIterators(std._Container_base0* container) { }
+    internal static void SwapIteratorProxies(std._Container_base0* left, std._Container_base0* right) { }
 
     // ItemNode = vector<boost::any>: copy-construct and destroy
-    internal static void bqv(std.ItemNode* dest, std.ItemNode* src) => VecCopy(dest, src, ElementKind.Any);
-    internal static void bit(std.ItemNode* node) => VecFree(node, ElementKind.Any);
+    internal static void CopyAnyVector(std.ItemNode* dest, std.ItemNode* src) => VecCopy(dest, src, ElementKind.Any);
+    internal static void DestroyAnyVector(std.ItemNode* node) => VecFree(node, ElementKind.Any);
 
     /// <summary>
     /// NativeColumnItem (vector of 8-byte ColumnName) copy. As with NativeString.CopyAssign,
     /// this_ptr is raw storage: its old words are overwritten, not released.
     /// </summary>
-    internal static void bui(std.NativeColumnItem* dest, std.NativeColumnItem* src) => VecCopy(dest, src, ElementKind.Col);
+    internal static void CopyColumnItem(std.NativeColumnItem* dest, std.NativeColumnItem* src) => VecCopy(dest, src, ElementKind.Col);
 
     // vector growth, all called as (vector, 1u) when the vector is full
-    internal static void avi(std.DataValueVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-    internal static void bnp(std.ItemVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Item);
-    internal static void bba(std.ElementPair* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Str);
-    internal static void bbd(std.SplitFloorVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Floor);
-    internal static void bbf(std.JudgBaseVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-    internal static void bbk(std.CloudNodeVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-    internal static void bby(std.JudgMngVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-    internal static void bbz(std.UintVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-    internal static void bna(std.ConditionHolder* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Ec);
-    internal static void bng(std.NodeSetVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.NodeSet);
-    internal static void bnk(std.IntVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-    internal static void bnm(std.EntryVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Entry);
-    internal static void bvs(std.LouCengAccessor* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Lou);
-    internal static void bwa(std.NodePtrVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-    internal static void bzr(std.TeamTypeVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
-
-    // vector destructors
-    internal static void bbb(std.ElementPair* v) => DestroyPtrVector(v);
-    internal static void bbe(std.SplitFloorVector* v) => DestroyFloorInfoVector(v);
-    internal static void bcb(std.FtVector* v) => DestroyEachCloudNodeVector(v);
+    internal static void GrowDataValueVector(std.DataValueVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void GrowItemVector(std.ItemVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Item);
+    internal static void GrowStringVector(std.ElementPair* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Str);
+    internal static void GrowSplitFloorVector(std.SplitFloorVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Floor);
+    internal static void GrowJudgBaseVector(std.JudgBaseVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void GrowCloudNodeVector(std.CloudNodeVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void GrowJudgMngVector(std.JudgMngVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void GrowUintVector(std.UintVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void GrowEcItemVector(std.ConditionHolder* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Ec);
+    internal static void GrowNodeSetVector(std.NodeSetVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.NodeSet);
+    internal static void GrowIntVector(std.IntVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void GrowEntryVector(std.EntryVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Entry);
+    internal static void GrowLouCengVector(std.LouCengAccessor* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.Lou);
+    internal static void GrowNodePtrVector(std.NodePtrVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
+    internal static void GrowTeamTypeVector(std.TeamTypeVector* v, uint n) => Rebuild(v, n, 0, null, 0, ElementKind.W4);
 
     // vector assignment
-    internal static void bqr(std.ElementPair* dest, std.ElementPair* src) => VecAssign(dest, src, ElementKind.Str);
-    internal static void bqu(std.ConditionVector* dest, std.ConditionVector* src) => VecAssign(dest, src, ElementKind.Cond);
-    internal static void bsf(std.ConditionHolder* dest, std.ConditionHolder* src) => VecAssign(dest, src, ElementKind.Ec);
+    internal static void AssignStringVector(std.ElementPair* dest, std.ElementPair* src) => VecAssign(dest, src, ElementKind.Str);
+    internal static void AssignConditionVector(std.ConditionVector* dest, std.ConditionVector* src) => VecAssign(dest, src, ElementKind.Cond);
+    internal static void AssignEcItemVector(std.ConditionHolder* dest, std.ConditionHolder* src) => VecAssign(dest, src, ElementKind.Ec);
 
     // vector insert
-    internal static void bgg(std.SplitFloorVector* v, std.SplitFloorIterator* result, std.PointerIterator where, CSplitFloorInfo* val) =>
+    internal static void InsertSplitFloorAt(std.SplitFloorVector* v, std.SplitFloorIterator* result, std.PointerIterator where, CSplitFloorInfo* val) =>
         *(int*)result = Insert(v, IteratorTarget(where), (byte*)val, 1, ElementKind.Floor);
-    internal static void bzf(std.TeamTypeVector* v, std.TeamTypeInsertIterator* result, std.TeamTypeIterator where, TeamType* value) =>
+    internal static void InsertTeamTypeValue(std.TeamTypeVector* v, std.TeamTypeInsertIterator* result, std.TeamTypeIterator where, TeamType* value) =>
         *(int*)result = Insert(v, IteratorTarget(where), (byte*)value, 1, ElementKind.W4);
-    internal static void bqk(std.ItemVector* v, std.ItemPosition where, std.ItemIterator f, std.ItemIterator l, std.forward_iterator_tag tag) =>
+    internal static void InsertItemRange(std.ItemVector* v, std.ItemPosition where, std.ItemIterator f, std.ItemIterator l, std.forward_iterator_tag tag) =>
         Insert(v, IteratorTarget(where), IteratorTarget(f), (uint)(IteratorTarget(l) - IteratorTarget(f)) / 16, ElementKind.Item);
     // Appends the 208-byte results of [f, l) at the end.
-    internal static void bzg(std.RecordVector* v, std.ForwardCursor f, std.ForwardCursor l, std.input_iterator_tag tag) =>
+    internal static void InsertRecordRange(std.RecordVector* v, std.ForwardCursor f, std.ForwardCursor l, std.input_iterator_tag tag) =>
         Insert(v, AsPointer(*(int*)((byte*)v + 4)), IteratorTarget(f), (uint)(IteratorTarget(l) - IteratorTarget(f)) / 208, ElementKind.Res);
 
     // uninitialized range copies
-    internal static ATL.NativeString* bgz(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Str);
-    internal static CSplitFloorInfo* bha(CSplitFloorInfo* f, CSplitFloorInfo* l, CSplitFloorInfo* d, std.NativeRefG* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Floor);
-    internal static CEachCloudNode* bhc(CEachCloudNode* f, CEachCloudNode* l, CEachCloudNode* d, std.NativeRefL* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CEachCloudNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cloud);
-    internal static ATL.NativeString* bhn(std.StringIterator f, std.StringIterator l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Str);
-    internal static CSplitFloorInfo* bho(std.SplitFloorIterator f, std.SplitFloorIterator l, CSplitFloorInfo* d, std.NativeRefG* al, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Floor);
-    internal static std.EcItem* brl(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Ec);
-    internal static ReportNodeSet.NodeSetConditon* brn(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cond);
-    internal static boost.any* bro(boost.any* f, boost.any* l, boost.any* d, std.NativeRefR* al, int u, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Any);
-    internal static ReportNodeSet* brp(ReportNodeSet* f, ReportNodeSet* l, ReportNodeSet* d, std.NativeRefU* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.NodeSet);
-    internal static std.EntryNode* brr(std.EntryNode* f, std.EntryNode* l, std.EntryNode* d, std.NativeRefV* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EntryNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Entry);
-    internal static std.ItemNode* brt(std.ItemNode* f, std.ItemNode* l, std.ItemNode* d, std.NativeRefQ* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Item);
-    internal static std.ItemNode* bsk(std.ItemIterator f, std.ItemIterator l, std.ItemNode* d, std.NativeRefQ* al, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Item);
-    internal static ATL.NativeString* bsm(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Str);
-    internal static std.EcItem* bsn(std.EcIterator f, std.EcIterator l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Ec);
-    internal static ReportNodeSet.NodeSetConditon* bso(std.ConditionIterator f, std.ConditionIterator l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Cond);
-    internal static ReportNodeSet.NodeSetConditon* bsp(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cond);
-    internal static boost.any* bsq(std.AnyIterator f, std.AnyIterator l, boost.any* d, std.NativeRefR* al, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Any);
-    internal static std.EcItem* bsu(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Ec);
-    internal static ColumnName* bzy(std.ColumnNameIterator f, std.ColumnNameIterator l, ColumnName* d, std.NativeRefF* al, std._Nonscalar_ptr_iterator_tag t) => (ColumnName*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Col);
-    internal static TeamType* bzz(std.TeamTypeIterator f, std.TeamTypeIterator l, TeamType* d, std.TeamTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (TeamType*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.W4);
-    internal static DataType* caa(std.DataTypeIterator f, std.DataTypeIterator l, DataType* d, std.DataTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (DataType*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.W4);
-    internal static std.ColumnBlock* cab(std.ColumnBlockIterator f, std.ColumnBlockIterator l, std.ColumnBlock* d, std.ColumnBlockAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (std.ColumnBlock*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Block);
-    internal static double* cac(std.DoubleCursor f, std.DoubleCursor l, double* d, std.NativeRefP* al, std._Nonscalar_ptr_iterator_tag t) => (double*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.D8);
-    internal static CLouCeng* cad(CLouCeng* f, CLouCeng* l, CLouCeng* d, std.NativeRefC* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CLouCeng*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Lou);
+    internal static ATL.NativeString* ConstructStringCopies(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Str);
+    internal static CSplitFloorInfo* ConstructSplitFloorCopies(CSplitFloorInfo* f, CSplitFloorInfo* l, CSplitFloorInfo* d, std.NativeRefG* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Floor);
+    internal static CEachCloudNode* ConstructEachCloudCopies(CEachCloudNode* f, CEachCloudNode* l, CEachCloudNode* d, std.NativeRefL* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CEachCloudNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cloud);
+    internal static ATL.NativeString* ConstructStringCopies(std.StringIterator f, std.StringIterator l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Str);
+    internal static CSplitFloorInfo* ConstructSplitFloorCopies(std.SplitFloorIterator f, std.SplitFloorIterator l, CSplitFloorInfo* d, std.NativeRefG* al, std._Nonscalar_ptr_iterator_tag t) => (CSplitFloorInfo*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Floor);
+    internal static std.EcItem* ConstructEcItemCopies(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Ec);
+    internal static ReportNodeSet.NodeSetConditon* ConstructConditionCopies(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cond);
+    internal static boost.any* ConstructAnyCopies(boost.any* f, boost.any* l, boost.any* d, std.NativeRefR* al, int u, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Any);
+    internal static ReportNodeSet* ConstructNodeSetCopies(ReportNodeSet* f, ReportNodeSet* l, ReportNodeSet* d, std.NativeRefU* al, int u, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.NodeSet);
+    internal static std.EntryNode* ConstructEntryCopies(std.EntryNode* f, std.EntryNode* l, std.EntryNode* d, std.NativeRefV* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.EntryNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Entry);
+    internal static std.ItemNode* ConstructItemNodeCopies(std.ItemNode* f, std.ItemNode* l, std.ItemNode* d, std.NativeRefQ* al, int u, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Item);
+    internal static std.ItemNode* ConstructItemNodeCopies(std.ItemIterator f, std.ItemIterator l, std.ItemNode* d, std.NativeRefQ* al, std._Nonscalar_ptr_iterator_tag t) => (std.ItemNode*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Item);
+    internal static ATL.NativeString* ConstructStringCopies(ATL.NativeString* f, ATL.NativeString* l, ATL.NativeString* d, std.NativeRefA* al, std._Nonscalar_ptr_iterator_tag t) => (ATL.NativeString*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Str);
+    internal static std.EcItem* ConstructEcItemCopies(std.EcIterator f, std.EcIterator l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Ec);
+    internal static ReportNodeSet.NodeSetConditon* ConstructConditionCopies(std.ConditionIterator f, std.ConditionIterator l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Cond);
+    internal static ReportNodeSet.NodeSetConditon* ConstructConditionCopies(ReportNodeSet.NodeSetConditon* f, ReportNodeSet.NodeSetConditon* l, ReportNodeSet.NodeSetConditon* d, std.NativeRefT* al, std._Nonscalar_ptr_iterator_tag t) => (ReportNodeSet.NodeSetConditon*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Cond);
+    internal static boost.any* ConstructAnyCopies(std.AnyIterator f, std.AnyIterator l, boost.any* d, std.NativeRefR* al, std._Nonscalar_ptr_iterator_tag t) => (boost.any*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Any);
+    internal static std.EcItem* ConstructEcItemCopies(std.EcItem* f, std.EcItem* l, std.EcItem* d, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => (std.EcItem*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Ec);
+    internal static ColumnName* ConstructColumnNameCopies(std.ColumnNameIterator f, std.ColumnNameIterator l, ColumnName* d, std.NativeRefF* al, std._Nonscalar_ptr_iterator_tag t) => (ColumnName*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Col);
+    internal static TeamType* ConstructTeamTypeCopies(std.TeamTypeIterator f, std.TeamTypeIterator l, TeamType* d, std.TeamTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (TeamType*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.W4);
+    internal static DataType* ConstructDataTypeCopies(std.DataTypeIterator f, std.DataTypeIterator l, DataType* d, std.DataTypeAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (DataType*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.W4);
+    internal static std.ColumnBlock* ConstructColumnBlockCopies(std.ColumnBlockIterator f, std.ColumnBlockIterator l, std.ColumnBlock* d, std.ColumnBlockAllocator* al, std._Nonscalar_ptr_iterator_tag t) => (std.ColumnBlock*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.Block);
+    internal static double* ConstructDoubleCopies(std.DoubleCursor f, std.DoubleCursor l, double* d, std.NativeRefP* al, std._Nonscalar_ptr_iterator_tag t) => (double*)UninitializedCopy(IteratorTarget(f), IteratorTarget(l), (byte*)d, ElementKind.D8);
+    internal static CLouCeng* ConstructLouCengCopies(CLouCeng* f, CLouCeng* l, CLouCeng* d, std.NativeRefC* al, int u, std._Nonscalar_ptr_iterator_tag t) => (CLouCeng*)UninitializedCopy((byte*)f, (byte*)l, (byte*)d, ElementKind.Lou);
 
-    // EcItem = pair of two strings. bpc constructs one at dest (skipped when 0) from src; bqo
+    // EcItem = pair of two strings. ConstructEcItem constructs one at dest (skipped when 0) from src; DestroyEcItemElements
     // destroys [f, l). Both are called with raw words and with EcItem pointers.
-    internal static void bpc(std.NativeRefS* al, int dest, int src)
+    internal static void ConstructEcItem(std.NativeRefS* al, int dest, int src)
     {
         if (dest == 0) return;
-        cfj((ATL.NativeString*)AsPointer(dest), (ATL.NativeString*)AsPointer(src));
-        cfj((ATL.NativeString*)AsPointer(dest + 4), (ATL.NativeString*)AsPointer(src + 4));
+        CopyConstructString((ATL.NativeString*)AsPointer(dest), (ATL.NativeString*)AsPointer(src));
+        CopyConstructString((ATL.NativeString*)AsPointer(dest + 4), (ATL.NativeString*)AsPointer(src + 4));
     }
 
-    internal static void bpc(std.NativeRefS* al, int dest, std.EcItem* src) => bpc(al, dest, AsWord(src));
+    internal static void ConstructEcItem(std.NativeRefS* al, int dest, std.EcItem* src) => ConstructEcItem(al, dest, AsWord(src));
 
-    internal static void bqo(int f, int l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t)
+    internal static void DestroyEcItemElements(int f, int l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t)
     {
         for (; f != l; f += 8)
         {
-            cfk((ATL.NativeString*)AsPointer(f + 4));
-            cfk((ATL.NativeString*)AsPointer(f));
+            DestroyString((ATL.NativeString*)AsPointer(f + 4));
+            DestroyString((ATL.NativeString*)AsPointer(f));
         }
     }
 
-    internal static void bqo(std.EcItem* f, std.EcItem* l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => bqo(AsWord(f), AsWord(l), al, t);
+    internal static void DestroyEcItemElements(std.EcItem* f, std.EcItem* l, std.NativeRefS* al, std._Nonscalar_ptr_iterator_tag t) => DestroyEcItemElements(AsWord(f), AsWord(l), al, t);
 
     /// <summary>pair&lt;CString, vector&lt;CString&gt;&gt; built from its two parts.</summary>
-    internal static void bhm(std.hb* dest, ATL.NativeString* key, std.ElementPair* list)
+    internal static void ConstructStringListPair(std.StringListEntryBase* dest, ATL.NativeString* key, std.ElementPair* list)
     {
-        cfj((ATL.NativeString*)dest, key);
+        CopyConstructString((ATL.NativeString*)dest, key);
         VecCopy((byte*)dest + 4, list, ElementKind.Str);
     }
 
     /// <summary>iter_swap of two CSplitFloorInfo: the 24 bytes trade places, no count changes.</summary>
-    internal static void bhp(CSplitFloorInfo* a, CSplitFloorInfo* b)
+    internal static void SwapSplitFloorInfo(CSplitFloorInfo* a, CSplitFloorInfo* b)
     {
         for (int i = 0; i < 6; i++)
         {
@@ -334,9 +329,9 @@ internal unsafe partial class Module1
             EraseNodes(Link(n, 8), nil, kind);
             int left = Link(n, 0);
             if (kind == 1) DestroyPtrVector((std.ElementPair*)(AsPointer(n) + 16));
-            if (kind == 2) bit((std.ItemNode*)(AsPointer(n) + 16));
-            if (kind == 1 || kind == 2) cfk((ATL.NativeString*)(AsPointer(n) + 12));
-            if (kind == 3) bzo((CGJResultEx*)(AsPointer(n) + 16));
+            if (kind == 2) DestroyAnyVector((std.ItemNode*)(AsPointer(n) + 16));
+            if (kind == 1 || kind == 2) DestroyString((ATL.NativeString*)(AsPointer(n) + 12));
+            if (kind == 3) DestroyResult((CGJResultEx*)(AsPointer(n) + 16));
             delete(AsPointer(n));
             n = left;
         }
@@ -353,15 +348,15 @@ internal unsafe partial class Module1
         *(int*)((byte*)tree + 8) = 0;
     }
 
-    internal static void azq(std.fj* tree) => FreeTree(tree, 33, 1);     // map<CString, vector<CString>>
-    internal static void bae(std.fo* tree) => FreeTree(tree, 33, 0);     // map<int, double>
-    internal static void bmr(std.HeadLinkHolder* tree) => FreeTree(tree, 37, 2); // statistics map
+    internal static void FreeStringListTree(std.StringListTree* tree) => FreeTree(tree, 33, 1);     // map<CString, vector<CString>>
+    internal static void FreeIntDoubleTree(std.IntDoubleTree* tree) => FreeTree(tree, 33, 0);     // map<int, double>
+    internal static void FreeStatisticsTree(std.HeadLinkHolder* tree) => FreeTree(tree, 37, 2); // statistics map
 
     // The result multiset: CGJResultEx at +16, color +224, is-nil +225, head at tree +20.
     private const int ResColor = 224, ResNil = 225;
 
     /// <summary>Makes a red node holding a copy of value, its links at the head.</summary>
-    internal static std.NodeList._Node* byy(std.NodeTreeBase* tree, CGJResultEx* value)
+    internal static std.NodeList._Node* MakeResultNode(std.NodeTreeBase* tree, CGJResultEx* value)
     {
         int head = *(int*)((byte*)tree + 20), n = AsWord(@new(232u));
         Link(n, 0) = Link(n, 4) = Link(n, 8) = head;
@@ -369,7 +364,7 @@ internal unsafe partial class Module1
         Flag(n, ResNil) = 0;
         try
         {
-            bzn((CGJResultEx*)(AsPointer(n) + 16), value);
+            ConstructResult((CGJResultEx*)(AsPointer(n) + 16), value);
         }
         catch
         {
@@ -394,10 +389,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// multiset insert of a node made by byy: goes down by lessGjResultEx (leftish puts it before
+    /// multiset insert of a node made by MakeResultNode: goes down by lessGjResultEx (leftish puts it before
     /// its equals, otherwise after), links it, rebalances, and returns its iterator in result.
     /// </summary>
-    internal static std.NodeIterator* bza(std.NodeTree* tree, std.NodeIterator* result, std.NodeList._Node* node, bool leftish)
+    internal static std.NodeIterator* InsertResultNode(std.NodeTree* tree, std.NodeIterator* result, std.NodeList._Node* node, bool leftish)
     {
         lessGjResultEx* less = (lessGjResultEx*)tree;
         int head = *(int*)((byte*)tree + 20), nn = AsWord(node), where = head, x = Link(head, 4);
@@ -451,7 +446,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>++iterator: the in-order successor; end (the head) stays where it is.</summary>
-    internal static std.TreeIterator* bwl(std.TreeIterator* it)
+    internal static std.TreeIterator* IncrementTreeIterator(std.TreeIterator* it)
     {
         int n = *(int*)it, p;
         if (Flag(n, ResNil) != 0) return it;
@@ -467,7 +462,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>multiset assignment: erase all, take the comparator's kinds, insert right's values in order.</summary>
-    internal static void bwg(std.NodeTree* self, std.NodeTree* right)
+    internal static void AssignResultSet(std.NodeTree* self, std.NodeTree* right)
     {
         if (self == right) return;
         int head = *(int*)((byte*)self + 20), rhead = *(int*)((byte*)right + 20);
@@ -476,8 +471,8 @@ internal unsafe partial class Module1
         *(int*)((byte*)self + 24) = 0;
         VecAssign(self, right, ElementKind.W4);
         int it = Link(rhead, 0), pos;
-        for (; it != rhead; bwl((std.TreeIterator*)&it))
-            bza(self, (std.NodeIterator*)&pos, byy((std.NodeTreeBase*)self, (CGJResultEx*)(AsPointer(it) + 16)), false);
+        for (; it != rhead; IncrementTreeIterator((std.TreeIterator*)&it))
+            InsertResultNode(self, (std.NodeIterator*)&pos, MakeResultNode((std.NodeTreeBase*)self, (CGJResultEx*)(AsPointer(it) + 16)), false);
     }
 
     // basic_streambuf<char> (std.CharBuffer): vtable +0, lock +4, then the get and put areas,
@@ -485,26 +480,26 @@ internal unsafe partial class Module1
     // _IGcount +48, _IPcount +52.
     private static int* Area(std.CharBuffer* b, int offset) => (int*)AsPointer(*(int*)((byte*)b + offset));
 
-    internal static sbyte* cga(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 16));                      // eback
-    internal static sbyte* cft(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 32));                      // gptr
-    internal static sbyte* cgc(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 32) + *Area(b, 48));       // egptr
-    internal static sbyte* cfu(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 36));                      // pptr
-    internal static sbyte* cge(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 36) + *Area(b, 52));       // epptr
+    internal static sbyte* GetReadStart(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 16));                      // eback
+    internal static sbyte* GetReadNext(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 32));                      // gptr
+    internal static sbyte* GetReadEnd(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 32) + *Area(b, 48));       // egptr
+    internal static sbyte* GetWriteNext(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 36));                      // pptr
+    internal static sbyte* GetWriteEnd(std.CharBuffer* b) => (sbyte*)AsPointer(*Area(b, 36) + *Area(b, 52));       // epptr
 
-    internal static void cfv(std.CharBuffer* b, int off)                                          // gbump
+    internal static void AdvanceReadNext(std.CharBuffer* b, int off)                                          // gbump
     {
         *Area(b, 48) -= off;
         *Area(b, 32) += off;
     }
 
-    internal static void cgd(std.CharBuffer* b, sbyte* first, sbyte* next, sbyte* last)          // setg
+    internal static void SetReadArea(std.CharBuffer* b, sbyte* first, sbyte* next, sbyte* last)          // setg
     {
         *Area(b, 16) = AsWord(first);
         *Area(b, 32) = AsWord(next);
         *Area(b, 48) = (int)(last - next);
     }
 
-    internal static void cgf(std.CharBuffer* b, sbyte* first, sbyte* last)                       // setp
+    internal static void SetWriteArea(std.CharBuffer* b, sbyte* first, sbyte* last)                       // setp
     {
         *Area(b, 20) = AsWord(first);
         *Area(b, 36) = AsWord(first);
@@ -512,7 +507,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>basic_ios destructor: the stream buffer (+56) and tied stream (+60) are not owned, only dropped.</summary>
-    internal static void asg(std.StreamImpl* s)
+    internal static void DestroyIos(std.StreamImpl* s)
     {
         *(int*)((byte*)s + 56) = 0;
         *(int*)((byte*)s + 60) = 0;
@@ -523,7 +518,7 @@ internal unsafe partial class Module1
     /// linked through its first word, and the locale block (+48). The callbacks are native code
     /// and are not called.
     /// </summary>
-    internal static void cfo(std.StreamBase* s)
+    internal static void DestroyIosBase(std.StreamBase* s)
     {
         for (int offset = 40; offset <= 44; offset += 4)
             for (int n = *(int*)((byte*)s + offset), next; n != 0; n = next)
@@ -536,7 +531,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>std::exception destructor (bad_cast): frees the message at +4 when the flag at +8 says it is owned.</summary>
-    internal static void cgk(std.bad_cast* e)
+    internal static void DestroyBadCast(std.bad_cast* e)
     {
         if (*((byte*)e + 8) != 0) delete(AsPointer(*(int*)((byte*)e + 4)));
         *(int*)((byte*)e + 4) = 0;

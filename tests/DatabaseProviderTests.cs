@@ -34,7 +34,7 @@ namespace ReportingBaseDLLNew.Tests
 
         static void Free(NativeString* str)
         {
-            Module1.cfk(str);
+            Module1.DestroyString(str);
             Module1.delete(str);
         }
 
@@ -48,7 +48,7 @@ namespace ReportingBaseDLLNew.Tests
         static bool Create(CDatabaseProvider provider, params string[] names)
         {
             CStringArray* array = (CStringArray*)Module1.@new(20u);
-            Module1.cgv(array);
+            Module1.ConstructStringArray(array);
             foreach (string name in names)
             {
                 NativeString* str = Native(name);
@@ -56,7 +56,7 @@ namespace ReportingBaseDLLNew.Tests
                 Free(str);
             }
             try { return provider.CreateParameters(array); }
-            finally { Module1.cgu(array); Module1.delete(array); }
+            finally { Module1.DestroyStringArray(array); Module1.delete(array); }
         }
 
         // Writes to the file (which fails while another connection holds it), then lists each

@@ -114,15 +114,15 @@ namespace ReportingBaseDLLNew.Tests
             Module1.SetNativeString(name, "构件");
             var columns = (std.NativeColumnItem*)Module1.@new(16u);
             int* block = (int*)Module1.@new(16u);
-            Module1.cfj((NativeString*)block, name);
-            Module1.cfj((NativeString*)(block + 2), name);
+            Module1.CopyConstructString((NativeString*)block, name);
+            Module1.CopyConstructString((NativeString*)(block + 2), name);
             ((int*)columns)[0] = (int)block;
             ((int*)columns)[1] = ((int*)columns)[2] = (int)(block + 4);
             Assert.Equal(3, ((int*)*(int*)name)[-1]);
             new IProvider().BeginTableHeader(columns);
             Assert.Equal(0, ((int*)columns)[0] | ((int*)columns)[1] | ((int*)columns)[2]);
             Assert.Equal(1, ((int*)*(int*)name)[-1]);
-            Module1.cfk(name);
+            Module1.DestroyString(name);
             Module1.delete(name);
             Module1.delete(columns);
         }
@@ -131,13 +131,13 @@ namespace ReportingBaseDLLNew.Tests
         public void FloorDataAddsOneStringColumnPerFloor()
         {
             CStringArray* floors = (CStringArray*)Module1.@new(24u);
-            Module1.cgv(floors);
+            Module1.ConstructStringArray(floors);
             NativeString* name = (NativeString*)(floors + 1);
             foreach (string floor in new[] { "1F", "2F", "屋面" })
             {
                 Module1.SetNativeString(name, floor);
                 Module1.AppendArrayElement(floors, name);
-                Module1.cfk(name);
+                Module1.DestroyString(name);
             }
             var table = new DataTable("LouCeng");
             var provider = new CDataTableProvider();
@@ -146,7 +146,7 @@ namespace ReportingBaseDLLNew.Tests
             Assert.Equal(new[] { "1F", "2F", "屋面" }, new[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName, table.Columns[2].ColumnName });
             Assert.All(table.Columns.Cast<DataColumn>(), c => Assert.Equal(typeof(string), c.DataType));
             Assert.Throws<DuplicateNameException>(() => provider.CreateFloorData(floors));
-            Module1.cgu(floors);
+            Module1.DestroyStringArray(floors);
             Module1.delete(floors);
         }
 

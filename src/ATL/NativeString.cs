@@ -18,13 +18,13 @@ namespace ATL
         [SpecialName]
         public unsafe static void CopyAssign(NativeString* this_ptr, NativeString* rhs)
         {
-            Module1.cfj(this_ptr, rhs);
+            Module1.CopyConstructString(this_ptr, rhs);
         }
 
         [SpecialName]
         public unsafe static void Destroy(NativeString* this_ptr)
         {
-            Module1.cfk(this_ptr);
+            Module1.DestroyString(this_ptr);
         }
     };
 

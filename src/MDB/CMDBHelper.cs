@@ -7,8 +7,8 @@ using ATL;
 namespace MDB
 {
     /// <summary>
-    /// The MDB database helper, 16 bytes: the connection com-ptr (ih) at +0, the database's folder
-    /// (CString) at +4, its file name (CString) at +8 and the catalog com-ptr (ig) at +12.
+    /// The MDB database helper, 16 bytes: the connection com-ptr (_ConnectionPtr) at +0, the database's folder
+    /// (CString) at +4, its file name (CString) at +8 and the catalog com-ptr (_CatalogPtr) at +12.
     /// </summary>
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 16)]
@@ -21,26 +21,26 @@ namespace MDB
 
 internal partial class Module1
 {
-    // Each open of the database holds one transaction: bjf opens it (making the folder and the
-    // file when missing) and begins the transaction; bjn commits a pending one; bjo rolls a
-    // pending one back, so a failed step leaves nothing half-written; bjg, when open, commits what
+    // Each open of the database holds one transaction: OpenDatabase opens it (making the folder and the
+    // file when missing) and begins the transaction; CommitTransaction commits a pending one; RollbackTransaction rolls a
+    // pending one back, so a failed step leaves nothing half-written; CloseDatabase, when open, commits what
     // is pending and closes.
 
     /// <summary>
     /// Constructor: null com-ptrs, empty strings.
     /// </summary>
-    internal static unsafe MDB.CMDBHelper* biz(MDB.CMDBHelper* this0)
+    internal static unsafe MDB.CMDBHelper* ConstructMDBHelper(MDB.CMDBHelper* this0)
     {
-        InitComPtrNull((ig*)this0, 0);
+        InitComPtrNull((_CatalogPtr*)this0, 0);
         SetNativeString((NativeString*)((nint)this0 + 4), "");
         SetNativeString((NativeString*)((nint)this0 + 8), "");
-        InitComPtrNull((ig*)((nint)this0 + 12), 0);
+        InitComPtrNull((_CatalogPtr*)((nint)this0 + 12), 0);
         return this0;
     }
 
-    internal static unsafe void bjf(MDB.CMDBHelper* this0)
+    internal static unsafe void OpenDatabase(MDB.CMDBHelper* this0)
     {
-        ih* connectionPtr = (ih*)this0;
+        _ConnectionPtr* connectionPtr = (_ConnectionPtr*)this0;
         if (*(int*)connectionPtr == 0)
         {
             *(int*)connectionPtr = (int)ADODB._Connection.CreateInstance();
@@ -56,7 +56,7 @@ internal partial class Module1
             string path = Path.Combine(TypeTranser.ToString(folder), TypeTranser.ToString((NativeString*)((nint)this0 + 8)));
             if (!File.Exists(path))
             {
-                ig* catalogPtr = (ig*)((nint)this0 + 12);
+                _CatalogPtr* catalogPtr = (_CatalogPtr*)((nint)this0 + 12);
                 if (*(int*)catalogPtr == 0)
                 {
                     *(int*)catalogPtr = (int)ADOCG._Catalog.CreateInstance();
@@ -71,28 +71,28 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bjg(MDB.CMDBHelper* this0)
+    internal static unsafe void CloseDatabase(MDB.CMDBHelper* this0)
     {
-        if (*(int*)this0 != 0 && ADODB._Connection.GetState(GetConnectionOrThrow((ih*)this0)) != 0)
+        if (*(int*)this0 != 0 && ADODB._Connection.GetState(GetConnectionOrThrow((_ConnectionPtr*)this0)) != 0)
         {
-            bjn(this0);
-            ADODB._Connection.Close(GetConnectionOrThrow((ih*)this0));
+            CommitTransaction(this0);
+            ADODB._Connection.Close(GetConnectionOrThrow((_ConnectionPtr*)this0));
         }
     }
 
-    internal static unsafe void bjn(MDB.CMDBHelper* this0)
+    internal static unsafe void CommitTransaction(MDB.CMDBHelper* this0)
     {
-        if (*(int*)this0 != 0 && ADODB._Connection.TransLevel(GetConnectionOrThrow((ih*)this0)) > 0)
+        if (*(int*)this0 != 0 && ADODB._Connection.TransLevel(GetConnectionOrThrow((_ConnectionPtr*)this0)) > 0)
         {
-            ADODB._Connection.CommitTrans(GetConnectionOrThrow((ih*)this0));
+            ADODB._Connection.CommitTrans(GetConnectionOrThrow((_ConnectionPtr*)this0));
         }
     }
 
-    internal static unsafe void bjo(MDB.CMDBHelper* this0)
+    internal static unsafe void RollbackTransaction(MDB.CMDBHelper* this0)
     {
-        if (*(int*)this0 != 0 && ADODB._Connection.TransLevel(GetConnectionOrThrow((ih*)this0)) > 0)
+        if (*(int*)this0 != 0 && ADODB._Connection.TransLevel(GetConnectionOrThrow((_ConnectionPtr*)this0)) > 0)
         {
-            ADODB._Connection.RollbackTrans(GetConnectionOrThrow((ih*)this0));
+            ADODB._Connection.RollbackTrans(GetConnectionOrThrow((_ConnectionPtr*)this0));
         }
     }
 }

@@ -243,63 +243,63 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct eq
+    internal struct WordIterator
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fb
+    internal struct StringListMap
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fc
+    internal struct StringListEntrySource
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fg
+    internal struct IntDoubleMap
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fj
+    internal struct StringListTree
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fl
+    internal struct PlainSetATree
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fm
+    internal struct StringListEntry
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fn
+    internal struct PlainSetBTree
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fo
+    internal struct IntDoubleTree
     {
     }
 
@@ -321,7 +321,7 @@ namespace std
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fq
+    internal struct IntDoubleEntry
     {
     }
 
@@ -329,7 +329,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct FtVector
+    internal struct EachCloudNodeVector
     {
     }
 
@@ -337,70 +337,70 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct fv
+    internal struct WordPosition
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct ge
+    internal struct StringListTreeHead
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gh
+    internal struct PlainSetATreeHead
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gl
+    internal struct PlainSetBTreeHead
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gm
+    internal struct PlainSetBNodeAllocator
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gp
+    internal struct IntDoubleTreeHead
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gs
+    internal struct StringListNodeAllocator
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gt
+    internal struct PlainSetANodeAllocator
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gv
+    internal struct IntDoubleNodeAllocator
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gz
+    internal struct IntDoubleEntrySource
     {
     }
 
@@ -415,7 +415,7 @@ namespace std
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct hb
+    internal struct StringListEntryBase
     {
     }
 
@@ -437,14 +437,14 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct hi
+    internal struct PlainVector
     {
     }
 
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct hm
+    internal struct IntVectorAllocator
     {
     }
 
@@ -452,7 +452,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct hx
+    internal struct IntIterator
     {
     }
 
@@ -515,7 +515,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct jg
+    internal struct StatisticsMap
     {
     }
 
@@ -783,7 +783,7 @@ namespace std
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gd
+    internal struct StringListTreeNodes
     {
         [NativeCppClass]
         [MiscellaneousBits(64)]
@@ -796,7 +796,7 @@ namespace std
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gg
+    internal struct PlainSetATreeNodes
     {
         [NativeCppClass]
         [MiscellaneousBits(64)]
@@ -809,7 +809,7 @@ namespace std
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gk
+    internal struct PlainSetBTreeNodes
     {
         [NativeCppClass]
         [MiscellaneousBits(64)]
@@ -822,7 +822,7 @@ namespace std
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct gq
+    internal struct IntDoubleTreeNodes
     {
         [NativeCppClass]
         [MiscellaneousBits(64)]
@@ -835,7 +835,7 @@ namespace std
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct jv
+    internal struct StatisticsTreeNodes
     {
         [NativeCppClass]
         [MiscellaneousBits(64)]

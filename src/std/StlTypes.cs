@@ -55,7 +55,7 @@ namespace std
     };
 
     /// <summary>
-    /// A 16-byte native column list. Copying goes through bui, and destroying clears the column
+    /// A 16-byte native column list. Copying goes through CopyColumnItem, and destroying clears the column
     /// names through ClearColumnNames.
     /// </summary>
     [NativeCppClass]
@@ -67,7 +67,7 @@ namespace std
         [SpecialName]
         public unsafe static void CopyAssign(NativeColumnItem* this_ptr, NativeColumnItem* rhs)
         {
-            Module1.bui(this_ptr, rhs);
+            Module1.CopyColumnItem(this_ptr, rhs);
         }
 
         [SpecialName]
