@@ -1,5 +1,5 @@
 // Stands in for the MSVC CRT that the native half linked: the heap (operator new and delete),
-// memmove, and the module exit-list state that Module1.6.cs keeps. Every pointer in this code is
+// memmove, and the module exit-list state that Module1.AtExit.cs keeps. Every pointer in this code is
 // kept in a 32-bit word, so every block comes from one region mapped below 4 GB with libc mmap,
 // and a small first-fit allocator hands it out and takes it back.
 using System;
