@@ -66,19 +66,19 @@ internal partial class Module1 {
     internal static unsafe void ReleaseLinkBuffer(std.PlainSetBTreeHead* tree) {
         delete((void*)(*(int*)((nint)tree + 4)));
     }
-    internal static unsafe sbyte* GetNodeNilFlag(std.PlainSetBTreeNodes._Node* _Pnode) {
+    internal static unsafe sbyte* GetPlainSetBNodeColorFlag(std.PlainSetBTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 16);
     }
-    internal static unsafe sbyte* GetNodeColorFlag(std.PlainSetBTreeNodes._Node* _Pnode) {
+    internal static unsafe sbyte* GetPlainSetBNodeNilFlag(std.PlainSetBTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 17);
     }
-    internal static unsafe std.PlainSetBTreeNodes._Node** GetLeftChildSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
+    internal static unsafe std.PlainSetBTreeNodes._Node** GetPlainSetBLeftSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
         return (std.PlainSetBTreeNodes._Node**)(_Pnode);
     }
-    internal static unsafe std.PlainSetBTreeNodes._Node** GetRightChildSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
+    internal static unsafe std.PlainSetBTreeNodes._Node** GetPlainSetBParentSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
         return (std.PlainSetBTreeNodes._Node**)((nint)_Pnode + 4);
     }
-    internal static unsafe std.PlainSetBTreeNodes._Node** GetParentSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
+    internal static unsafe std.PlainSetBTreeNodes._Node** GetPlainSetBRightSlot(std.PlainSetBTreeNodes._Node* _Pnode) {
         return (std.PlainSetBTreeNodes._Node**)((nint)_Pnode + 8);
     }
     internal static unsafe void FreeTreeNode(std.PlainSetBNodeAllocator* allocator, std.PlainSetBTreeNodes._Node* _Ptr, uint count) {
@@ -112,7 +112,7 @@ internal partial class Module1 {
         delete((void*)_Ptr);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreEqualHandles(std.StringIterator* left, std.StringIterator* _Right) {
+    internal static unsafe bool IsDifferentStringIterator(std.StringIterator* left, std.StringIterator* _Right) {
         return *(int*)left != *(int*)_Right;
     }
     /// <summary>
@@ -158,22 +158,22 @@ internal partial class Module1 {
     internal static unsafe sbyte* GetStringListNodeNilFlag(std.StringListTreeNodes._Node* _Pnode) {
         return (sbyte*)((nint)_Pnode + 33);
     }
-    internal static unsafe std.StringListTreeNodes._Node** GetTreeLeftSlot(std.StringListTreeNodes._Node* _Pnode) {
+    internal static unsafe std.StringListTreeNodes._Node** GetStringListLeftSlot(std.StringListTreeNodes._Node* _Pnode) {
         return (std.StringListTreeNodes._Node**)(_Pnode);
     }
-    internal static unsafe std.StringListTreeNodes._Node** GetTreeRightSlot(std.StringListTreeNodes._Node* _Pnode) {
+    internal static unsafe std.StringListTreeNodes._Node** GetStringListParentSlot(std.StringListTreeNodes._Node* _Pnode) {
         return (std.StringListTreeNodes._Node**)((nint)_Pnode + 4);
     }
-    internal static unsafe std.StringListTreeNodes._Node** GetTreeParentSlot(std.StringListTreeNodes._Node* _Pnode) {
+    internal static unsafe std.StringListTreeNodes._Node** GetStringListRightSlot(std.StringListTreeNodes._Node* _Pnode) {
         return (std.StringListTreeNodes._Node**)((nint)_Pnode + 8);
     }
     internal static unsafe std.StringListEntry* GetNodeValueRef(std.StringListTreeNodes._Node* _Pnode) {
         return (std.StringListEntry*)((nint)_Pnode + 12);
     }
-    internal static unsafe void FreeCloudTreeNode(std.StringListNodeAllocator* allocator, std.StringListTreeNodes._Node* _Ptr, uint count) {
+    internal static unsafe void FreeStringListNode(std.StringListNodeAllocator* allocator, std.StringListTreeNodes._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe std.PlainSetATreeNodes._Node** GetTreeHeadSlot(std.PlainSetATreeNodes._Node* _Pnode) {
+    internal static unsafe std.PlainSetATreeNodes._Node** GetPlainSetALeftSlot(std.PlainSetATreeNodes._Node* _Pnode) {
         return (std.PlainSetATreeNodes._Node**)(_Pnode);
     }
     internal static unsafe void FreePlainSetANode(std.PlainSetANodeAllocator* allocator, std.PlainSetATreeNodes._Node* _Ptr, uint count) {

@@ -606,7 +606,7 @@ internal partial class Module1
         delete((void*)pointer);
     }
 
-    internal static unsafe sbyte* GetNodeIsNilPtr(std.NodeList._Node* node)
+    internal static unsafe sbyte* GetNodeColorFlag(std.NodeList._Node* node)
     {
         return (sbyte*)((byte*)node + 224);
     }
