@@ -18,9 +18,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
 	{
-		delegate*<void>* ptr = null;
-		delegate*<void>* ptr2 = null;
-		delegate*<void> @new = null;
+		delegate*<void>* begin = null;
+		delegate*<void>* end = null;
+		delegate*<void> registered = null;
 		if (func == null)
 		{
 			return -1;
@@ -33,70 +33,62 @@ internal partial class Module1
 				{
 					// Both ends are stored encoded, so they are decoded before any arithmetic and
 					// encoded again before being written back.
-					ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-					ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
-					int num = (int)((nint)ptr2 - (nint)ptr);
+					begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+					end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					int usedBytes = (int)((nint)end - (nint)begin);
 					// Byte distance over 4 gives the used slot count. When size minus one is below
 					// it the list is full, and a size of 0 wraps to the maximum so it never counts
 					// as full.
-					if (unchecked(*__pexit_list_size - 1u) < ((uint)num >> 2))
+					if (unchecked(*__pexit_list_size - 1u) < ((uint)usedBytes >> 2))
 					{
 						try
 						{
 							// Growth doubles the size, capped at 2048 extra bytes. For example, 32
 							// slots means 128 bytes plus 128 gives 256 bytes.
-							uint num2 = *__pexit_list_size * 4;
-							uint num3;
-							if (num2 < 2048)
+							uint oldBytes = *__pexit_list_size * 4;
+							uint growBytes;
+							if (oldBytes < 2048)
 							{
-								num3 = num2;
+								growBytes = oldBytes;
 							}
 							else
 							{
-								num3 = 2048u;
+								growBytes = 2048u;
 							}
 							// The slot count below grows by the same amount, at most 512 slots,
 							// which is 2048 bytes over 4.
-							IntPtr intPtr = new IntPtr((int)(num2 + num3));
-							IntPtr intPtr2 = new IntPtr((void*)ptr);
-							IntPtr intPtr3 = Marshal.ReAllocHGlobal(intPtr2, intPtr);
-							IntPtr intPtr4 = intPtr3;
-							ptr = (delegate*<void>*)intPtr4.ToPointer();
+							begin = (delegate*<void>*)Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(oldBytes + growBytes))).ToPointer();
 							// The end pointer is rebuilt from the saved byte offset because the
 							// reallocation may move the block.
-							ptr2 = (delegate*<void>*)((nint)ptr + num);
-							uint num4 = *__pexit_list_size;
-							uint num5;
-							if (512 < num4)
+							end = (delegate*<void>*)((nint)begin + usedBytes);
+							uint oldSize = *__pexit_list_size;
+							uint growSize;
+							if (512 < oldSize)
 							{
-								num5 = 512u;
+								growSize = 512u;
 							}
 							else
 							{
-								num5 = num4;
+								growSize = oldSize;
 							}
-							*__pexit_list_size = num4 + num5;
+							*__pexit_list_size = oldSize + growSize;
 						}
 						catch (OutOfMemoryException)
 						{
 							// If the larger growth fails, the fallback adds 16 bytes to the buffer,
 							// the 4 slots that the size grows by.
-							IntPtr intPtr5 = new IntPtr((int)(*__pexit_list_size * 4 + 16));
-							IntPtr intPtr6 = new IntPtr((void*)ptr);
-							IntPtr intPtr7 = Marshal.ReAllocHGlobal(intPtr6, intPtr5);
-							IntPtr intPtr8 = intPtr7;
-							ptr = (delegate*<void>*)intPtr8.ToPointer();
-							ptr2 = (delegate*<void>*)((nint)ptr + num);
+							begin = (delegate*<void>*)Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4 + 16))).ToPointer();
+							end = (delegate*<void>*)((nint)begin + usedBytes);
 							*__pexit_list_size = *__pexit_list_size + 4;
 						}
 					}
-					*ptr2 = func;
+					*end = func;
 					// Each slot is 4 bytes wide, which matches the 4-byte pointer layout used
 					// throughout.
-					ptr2 = (delegate*<void>*)((nint)ptr2 + 4);
-					@new = func;
-					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(ptr);
-					*__ponexitend_e = (delegate*<void>*)EncodePointer(ptr2);
+					end = (delegate*<void>*)((nint)end + 4);
+					registered = func;
+					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(begin);
+					*__ponexitend_e = (delegate*<void>*)EncodePointer(end);
 				}
 				catch (OutOfMemoryException)
 				{
@@ -104,11 +96,11 @@ internal partial class Module1
 			}
 			finally
 			{
-				// The lock is released even if growth throws. An OutOfMemoryException leaves @new
+				// The lock is released even if growth throws. An OutOfMemoryException leaves registered
 				// null, so the call returns -1.
 				LeaveExitListLock();
 			}
-			if (@new != null)
+			if (registered != null)
 			{
 				return 0;
 			}
@@ -122,14 +114,12 @@ internal partial class Module1
 	{
 		// Sets up the module exit list with 128 bytes, which is 32 four-byte slots. The list
 		// starts empty because the begin and end pointers are equal.
-		bool flag = true;
 		int result = 0;
-		if (IsDefaultAppDomain() == flag)
+		if (IsDefaultAppDomain())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			aqf = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			aqg = aqf;
-			aqe = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
@@ -141,11 +131,9 @@ internal partial class Module1
 	{
 		// Same setup for the app-domain list. Unlike _initatexit_m, this one returns 1 even when
 		// IsDefaultAppDomain() is false.
-		bool flag = true;
-		if (IsDefaultAppDomain() == flag)
+		if (IsDefaultAppDomain())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}

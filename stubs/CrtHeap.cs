@@ -140,9 +140,9 @@ internal partial class Module1
 
     // The module and app-domain exit lists that _initatexit_m and _initatexit_app_domain set up:
     // encoded begin and end pointers and the slot count.
-    internal static unsafe delegate*<void>* aqf;
-    internal static unsafe delegate*<void>* aqg;
-    internal static uint aqe;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
+    internal static unsafe delegate*<void>* __onexitend_m;
+    internal static uint __exit_list_size;
     internal static unsafe delegate*<void>* __onexitbegin_app_domain;
     internal static unsafe delegate*<void>* __onexitend_app_domain;
     internal static uint __exit_list_size_app_domain;
