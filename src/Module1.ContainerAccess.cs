@@ -26,10 +26,10 @@ internal partial class Module1
             if (16u <= num) { start = (sbyte*)((int*)this0)[0]; } else { start = (sbyte*)this0; }
             if ((nuint)p >= (nuint)start) {
                 data = 16u <= num ? (sbyte*)((int*)this0)[0] : (sbyte*)this0;
-                if ((nuint)(data + ((int*)this0)[4]) > (nuint)p) { return (byte)(1) != 0; }
+                if ((nuint)(data + ((int*)this0)[4]) > (nuint)p) { return true; }
             }
         }
-        return (byte)(0) != 0;
+        return false;
     }
     internal static unsafe void ClearStreamState(std.StreamImpl* this0) {
         std.StreamImpl* stream = (std.StreamImpl*)(((sbyte*)this0) + 96);
@@ -302,12 +302,12 @@ internal partial class Module1
     internal static unsafe bool EnsureDirectoryExists(ATL.NativeString* strPath) {
         if (PathIsDirectoryA(GetStringChars((ATL.StringKeyFinder*)strPath)) == 0
             && CreateDirectoryA(GetStringChars((ATL.StringKeyFinder*)strPath), 0) == 0) {
-            return (byte)(0) != 0;
+            return false;
         }
-        return (byte)(1) != 0;
+        return true;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool EqualsCString(ATL.NativeString* str1, sbyte* psz2) => (CompareString(str1, psz2) == 0) ? (byte)(1) != 0 : (byte)(0) != 0;
+    internal static unsafe bool EqualsCString(ATL.NativeString* str1, sbyte* psz2) => CompareString(str1, psz2) == 0;
     /// <summary>
     /// Floors are 24-byte records starting at word 5. Id 3 maps to offset 72. The caller must keep
     /// the id below the floor count, because nothing here checks it.
