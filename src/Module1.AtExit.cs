@@ -143,7 +143,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetCurrentModuleHandle()
 	{
-		return typeof(g.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]
@@ -151,7 +151,7 @@ internal partial class Module1
 	internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
 	{
 		// The token is reinterpreted as a metadata method token of this module, so it must belong
-		// to the same module as g.ThisModule.
+		// to the same module as CrtImplementationDetails.ThisModule.
 		global::System.IntPtr functionPointer = GetCurrentModuleHandle().ResolveMethodHandle((int)(void*)methodToken).GetFunctionPointer();
 		return (delegate*<void*>)functionPointer.ToPointer();
 	}

@@ -9,10 +9,10 @@ internal static partial class Module1
 	/// These static fields last for the whole process and start at zero, false or default.
 	/// </summary>
 	internal static int InitCounter;
-	internal static g.Progress.State CurrentProgress;
+	internal static CrtImplementationDetails.Progress.State CurrentProgress;
 	internal static bool IsCancelled;
-	internal static g.Progress.State PreviousProgress;
+	internal static CrtImplementationDetails.Progress.State PreviousProgress;
 	internal static int ProgressStepCount;
-	internal static g.Progress.State PendingProgress;
-	internal static g.Progress.State SavedProgress;
+	internal static CrtImplementationDetails.Progress.State PendingProgress;
+	internal static CrtImplementationDetails.Progress.State SavedProgress;
 }

@@ -272,7 +272,7 @@ namespace ATL
     }
 }
 
-namespace g
+namespace CrtImplementationDetails
 {
     internal class Progress
     {
